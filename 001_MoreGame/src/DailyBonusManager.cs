@@ -1,0 +1,41 @@
+using System;
+using TORVILOR.MODULE.DailyBonus;
+using UnityEngine;
+
+public class DailyBonusManager{
+
+    /// <summary>
+    /// Returns null and creates nothing when today's bonus was already claimed. The check passes no
+    /// coins, so once day index 4 is claimed this also returns null.
+    /// </summary>
+    public static DailyBonusMainScript Show(Texture2D[] itemIcons, Texture2D[] boxGiftIcons,int[] coins,
+        string layerName,Action<RectTransform> charCallback,
+        Action<int,int> onSaveGiftClaimed,bool isLandscape = true, Action onDailyPanelClose = null,
+        Camera panelCamera = null)
+    {
+        var isUnclaimed = C.IsShouldClaimed();
+        if (!isUnclaimed)
+        {
+            Debug.Log("daily gift NOT ready for claim !");
+            return null;
+        }
+        
+        // Falls back to the main camera when none is given.
+        if (panelCamera == null) panelCamera = Camera.main;
+        
+        var prefabName = isLandscape ? "DailyBonusPanel" : "DailyBonusPanel_Portrait";
+        var prefab = Resources.Load<GameObject>(prefabName);
+        var panel = GameObject.Instantiate(prefab).GetComponent<DailyBonusMainScript>();
+        panel.isLandscape = isLandscape;
+        panel.SetCamera(panelCamera);
+        panel.itemIcons = itemIcons;
+        panel.boxGiftIcons = boxGiftIcons;
+        panel.OnDailyPanelClose = onDailyPanelClose;
+        panel.OnSaveGiftClaimed = onSaveGiftClaimed;
+        panel.LayerName = layerName;
+        panel.coinNums = coins;
+        // The caller gets the character root right after setup, before the panel's Start runs.
+        charCallback?.Invoke(panel.charRoot);
+        return panel;
+    }
+}
