@@ -10,6 +10,9 @@ public class AppsFlyerEventHelper
 
 	public static void Init(string iosAppId, string androidPackageName)
 	{
+		string appId = Application.platform == RuntimePlatform.IPhonePlayer ? iosAppId : androidPackageName;
+		AppsFlyer.initSDK(AF_DEV_KEY, appId);
+		AppsFlyer.startSDK();
 	}
 
 	public static void TrackEvent(string eventName)
@@ -21,18 +24,27 @@ public class AppsFlyerEventHelper
 
 	public static void TrackEvent(string eventName, Dictionary<string, string> parameters)
 	{
+		AppsFlyer.sendEvent(eventName, parameters);
 	}
 
 	public static void TrackLevelAchievedEvent(int level)
 	{
+		var parameters = new Dictionary<string, string>();
+		parameters[AFInAppEvents.LEVEL] = level.ToString();
+		TrackEvent(AFInAppEvents.LEVEL_ACHIEVED, parameters);
 	}
 
 	public static void TrackTutorialCompleteEvent(string tutorialId, string tutorialName)
 	{
+		var parameters = new Dictionary<string, string>();
+		parameters[AFInAppEvents.CONTENT_ID] = tutorialId;
+		parameters[AFInAppEvents.CONTENT] = tutorialName;
+		TrackEvent(AFInAppEvents.TUTORIAL_COMPLETION, parameters);
 	}
 
 
 	public static void StopTracking()
 	{
+		AppsFlyer.stopSDK(true);
 	}
 }

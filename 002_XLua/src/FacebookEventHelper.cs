@@ -9,10 +9,18 @@ public class FacebookEventHelper : MonoBehaviour
 
 	private void Start ()
 	{
+		if (FB.IsInitialized) {
+			FB.ActivateApp();
+		} else if (!facebookInitCalled) {
+			facebookInitCalled = true;
+			FB.Init(InitCallback);
+		}
 	}
 
 	public static void TrackAppActivateEvent()
 	{
+		if (FB.IsInitialized)
+			FB.ActivateApp();
 	}
 
 	/// <summary>
@@ -37,15 +45,31 @@ public class FacebookEventHelper : MonoBehaviour
 
 	public static void TrackEvent(string eventName, Dictionary<string, object> parameters)
 	{
+		if (FB.IsInitialized)
+			FB.LogAppEvent(eventName, null, parameters);
 	}
 	public static void TrackLevelAchievedEvent(int level)
 	{
+		var parameters = new Dictionary<string, object>();
+		parameters[AppEventParameterName.Level] = level.ToString();
+		TrackEvent(AppEventName.AchievedLevel, parameters);
 	}
 	public static void TrackTutorialCompleteEvent(string tutorialId, string tutorialName)
 	{
+		var parameters = new Dictionary<string, object>();
+		parameters[AppEventParameterName.ContentID] = tutorialId;
+		parameters[AppEventParameterName.Description] = tutorialName;
+		parameters[AppEventParameterName.Success] = "1";
+		TrackEvent(AppEventName.CompletedTutorial, parameters);
 	}
 	public static void TrackPurchaseEvent(float revenue, string currency, string skuId, string skuName)
 	{
+		if (!FB.IsInitialized)
+			return;
+		var parameters = new Dictionary<string, object>();
+		parameters[AppEventParameterName.ContentID] = skuId;
+		parameters[AppEventParameterName.Description] = skuName;
+		FB.LogPurchase(revenue, currency, parameters);
 	}
 
 }

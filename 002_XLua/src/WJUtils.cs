@@ -1,0 +1,82 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The game's bridge to the phone's own side (channel, native actions, ads, sharing) and a set of
+/// shared helpers. Native calls go through WJNative, the player's platform plug-in.
+/// </summary>
+public class WJUtils
+{
+    public delegate void MoreGameButtonClickedCallbackDelegate();
+
+    /// <summary>
+    /// Raised when the more-games button is clicked (reported by the native side with action
+    /// _ACTION_VOID_MOREGAME_BUTTON_CLICK).
+    /// </summary>
+    public static event MoreGameButtonClickedCallbackDelegate OnMoreGameButtonClickedCallback;
+
+    public const int _ACTION_VOID_MOREGAME_BUTTON_CLICK = 146;
+    public const int _ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION = 136;
+
+    /// <summary>
+    /// Depth-first search below (and including) root for a GameObject with the given name,
+    /// inactive children included. Returns null when there is none.
+    /// </summary>
+    public static GameObject FindGameObjectByNameInAllChildren(GameObject root, string name)
+    {
+        if (root == null)
+            return null;
+        if (root.name == name)
+            return root;
+        foreach (Transform child in root.transform)
+        {
+            GameObject found = FindGameObjectByNameInAllChildren(child.gameObject, name);
+            if (found != null)
+                return found;
+        }
+        return null;
+    }
+
+    /// <summary>The store channel this build was made for, e.g. GOOGLE_PLAY, APP_STORE, XIAOMI.</summary>
+    public static string GetChannelName()
+    {
+        return WJNative.GetChannelName();
+    }
+
+    /// <summary>Tells the native Android side which protocol version the game speaks.</summary>
+    public static void SetTorvilorNativeAndroidVersion(int version)
+    {
+        WJNative.SetTorvilorNativeAndroidVersion(version);
+    }
+
+    public static void CallAction_Void(int action, string param)
+    {
+        WJNative.CallAction_Void(action, param);
+    }
+
+    public static string CallAction_Retstr(int action, string param)
+    {
+        return WJNative.CallAction_Retstr(action, param);
+    }
+
+    /// <summary>
+    /// Entry for messages from the native side, formatted "result#$#source#$#action".
+    /// </summary>
+    public static void Native_Callback(string message)
+    {
+        string[] parts = message.Split(new[] { "#$#" }, StringSplitOptions.None);
+        int action;
+        if (parts.Length < 3 || !int.TryParse(parts[2], out action))
+        {
+            Debug.LogError("Native_Callback: bad message " + message);
+            return;
+        }
+        switch (action)
+        {
+            case _ACTION_VOID_MOREGAME_BUTTON_CLICK:
+                if (OnMoreGameButtonClickedCallback != null)
+                    OnMoreGameButtonClickedCallback();
+                break;
+        }
+    }
+}
