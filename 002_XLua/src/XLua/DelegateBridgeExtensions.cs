@@ -42,111 +42,6 @@ namespace XLua
 			// stack at the height it found it.
 			LuaAPI.lua_settop(L, errFunc - 1);
         }
-        public UnityEngine.Event __Gen_Delegate_Imp1(System.String p0)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            LuaAPI.lua_pushstring(L, p0);
-                            
-            
-            // One argument is passed and exactly one result is requested.
-            PCall(L, 1, 1, errFunc);
-            
-            
-        // Read the result before lua_settop, because resetting the stack discards it. A nil
-        // result, or one that is not an Event, comes back as whatever GetObject yields for that
-        // slot.
-        UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
-            LuaAPI.lua_settop(L, errFunc - 1);
-            return __gen_ret;
-        }
-        public UnityEngine.Event __Gen_Delegate_Imp2(MainApp.AdPicInfo p0, System.Int32 p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            // The extended translator is preferred when available, and the base Push is kept as a
-            // fallback so that reference-typed arguments always reach the stack.
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            LuaAPI.xlua_pushinteger(L, p1);
-            
-            // Arguments are pushed in parameter order, so the script receives p0 first and p1
-            // second.
-            PCall(L, 2, 1, errFunc);
-            
-            
-        UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
-            LuaAPI.lua_settop(L, errFunc - 1);
-            return __gen_ret;
-        }
-        public UnityEngine.Event __Gen_Delegate_Imp3(MainApp.IconInfo p0)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            PCall(L, 1, 1, errFunc);
-            
-            
-        UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
-            LuaAPI.lua_settop(L, errFunc - 1);
-            return __gen_ret;
-        }
-        public UnityEngine.Event __Gen_Delegate_Imp4(MainApp.BannerInfo p0)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            PCall(L, 1, 1, errFunc);
-            
-            
-        UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
-            LuaAPI.lua_settop(L, errFunc - 1);
-            return __gen_ret;
-        }
         public System.Boolean __Gen_Delegate_Imp5()
         {
 			
@@ -426,59 +321,6 @@ namespace XLua
 			
 			LuaAPI.lua_settop(L, errFunc - 1);
         }
-        public void __Gen_Delegate_Imp20(UnityEngine.Texture2D p0)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            PCall(L, 1, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
-        public void __Gen_Delegate_Imp21(System.String p0, System.Int32 p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			
-            LuaAPI.lua_pushstring(L, p0);
-            
-            LuaAPI.xlua_pushinteger(L, p1);
-            
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
-        public void __Gen_Delegate_Imp22(System.Int32 p0, System.String p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			
-            LuaAPI.xlua_pushinteger(L, p0);
-            
-            LuaAPI.lua_pushstring(L, p1);
-            
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
         public void __Gen_Delegate_Imp23(System.Boolean p0)
         {
 			
@@ -515,73 +357,7 @@ namespace XLua
 			
 			LuaAPI.lua_settop(L, errFunc - 1);
         }
-        public void __Gen_Delegate_Imp25(XLua.LuaTable p0, UnityEngine.Collider2D p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            // The collider is pushed second, after the table, to match the script's (table, other)
-            // parameter order.
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p1);
-            }
-            else
-            {
-                translator.Push(L, p1);
-            }
-                        
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
         public void __Gen_Delegate_Imp26(XLua.LuaTable p0, UnityEngine.Collider p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p1);
-            }
-            else
-            {
-                translator.Push(L, p1);
-            }
-                        
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
-        public void __Gen_Delegate_Imp27(XLua.LuaTable p0, UnityEngine.Collision2D p1)
         {
 			
 			IntPtr L = luaEnv.rawL;
@@ -668,32 +444,6 @@ namespace XLua
 			
 			LuaAPI.lua_settop(L, errFunc - 1);
         }
-        public UnityEngine.Event __Gen_Delegate_Imp30(WJApplication.MoreGameEvent p0)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            PCall(L, 1, 1, errFunc);
-            
-            
-        UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
-            LuaAPI.lua_settop(L, errFunc - 1);
-            return __gen_ret;
-        }
         public UnityEngine.Event __Gen_Delegate_Imp31()
         {
 			
@@ -714,53 +464,6 @@ namespace XLua
             UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
             LuaAPI.lua_settop(L, errFunc - 1);
             return __gen_ret;
-        }
-        public void __Gen_Delegate_Imp32(Spine.TrackEntry p0, Spine.Event p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p1);
-            }
-            else
-            {
-                translator.Push(L, p1);
-            }
-                        
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
-        public void __Gen_Delegate_Imp33(System.Boolean p0, System.String p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			
-            LuaAPI.lua_pushboolean(L, p0);
-            
-            LuaAPI.lua_pushstring(L, p1);
-            
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
         }
         public void __Gen_Delegate_Imp34(System.String p0)
         {
@@ -934,15 +637,9 @@ namespace XLua
             { if (type == typeof(global::System.Action)) { return new global::System.Action(__Gen_Delegate_Imp0); } }
             { if (type == typeof(global::UnityEngine.Events.UnityAction)) { return new global::UnityEngine.Events.UnityAction(__Gen_Delegate_Imp0); } }
             { if (type == typeof(global::WJUtils.MoreGameButtonClickedCallbackDelegate)) { return new global::WJUtils.MoreGameButtonClickedCallbackDelegate(__Gen_Delegate_Imp0); } }
-            { if (type == typeof(global::MainApp.GameStateInfo.OnGameStateChange)) { return new global::MainApp.GameStateInfo.OnGameStateChange(__Gen_Delegate_Imp1); } }
-            { if (type == typeof(global::MainApp.GameStateInfo.DownloadAdPicCallback)) { return new global::MainApp.GameStateInfo.DownloadAdPicCallback(__Gen_Delegate_Imp2); } }
-            { if (type == typeof(global::MainApp.GameStateInfo.DownloadIconCallback)) { return new global::MainApp.GameStateInfo.DownloadIconCallback(__Gen_Delegate_Imp3); } }
-            { if (type == typeof(global::MainApp.LocalGameStateInfo.DownloadBannerCallback)) { return new global::MainApp.LocalGameStateInfo.DownloadBannerCallback(__Gen_Delegate_Imp4); } }
             { if (type == typeof(global::System.Func<System.Boolean>)) { return new global::System.Func<System.Boolean>(__Gen_Delegate_Imp5); } }
             { if (type == typeof(global::System.Action<System.Int32, System.Int32>)) { return new global::System.Action<System.Int32, System.Int32>(__Gen_Delegate_Imp6); } }
-            { if (type == typeof(global::ED_1Param<UnityEngine.Vector3>)) { return new global::ED_1Param<UnityEngine.Vector3>(__Gen_Delegate_Imp7); } }
             { if (type == typeof(global::DG.Tweening.Core.DOSetter<UnityEngine.Vector3>)) { return new global::DG.Tweening.Core.DOSetter<UnityEngine.Vector3>(__Gen_Delegate_Imp7); } }
-            { if (type == typeof(global::ED_Void_I)) { return new global::ED_Void_I(__Gen_Delegate_Imp8); } }
             { if (type == typeof(global::System.Action<System.Int32>)) { return new global::System.Action<System.Int32>(__Gen_Delegate_Imp8); } }
             { if (type == typeof(global::DG.Tweening.Core.DOSetter<System.Int32>)) { return new global::DG.Tweening.Core.DOSetter<System.Int32>(__Gen_Delegate_Imp8); } }
             { if (type == typeof(global::System.Action<System.Single, System.Single>)) { return new global::System.Action<System.Single, System.Single>(__Gen_Delegate_Imp9); } }
@@ -959,23 +656,14 @@ namespace XLua
             { if (type == typeof(global::System.Action<System.Single>)) { return new global::System.Action<System.Single>(__Gen_Delegate_Imp18); } }
             { if (type == typeof(global::UnityEngine.Events.UnityAction<System.Single>)) { return new global::UnityEngine.Events.UnityAction<System.Single>(__Gen_Delegate_Imp18); } }
             { if (type == typeof(global::DG.Tweening.Core.DOSetter<UnityEngine.Color>)) { return new global::DG.Tweening.Core.DOSetter<UnityEngine.Color>(__Gen_Delegate_Imp19); } }
-            { if (type == typeof(global::WJUtils.EventAppendWatermarkOver)) { return new global::WJUtils.EventAppendWatermarkOver(__Gen_Delegate_Imp20); } }
-            { if (type == typeof(global::WJUtils.RewardVideoCallbackDelegate)) { return new global::WJUtils.RewardVideoCallbackDelegate(__Gen_Delegate_Imp21); } }
-            { if (type == typeof(global::WJUtils.OnActionCallbackDelegate)) { return new global::WJUtils.OnActionCallbackDelegate(__Gen_Delegate_Imp22); } }
-            { if (type == typeof(global::WJSound2D.OnMuteDelegate)) { return new global::WJSound2D.OnMuteDelegate(__Gen_Delegate_Imp23); } }
             { if (type == typeof(global::System.Action<System.Boolean>)) { return new global::System.Action<System.Boolean>(__Gen_Delegate_Imp23); } }
             { if (type == typeof(global::UnityEngine.Events.UnityAction<System.Boolean>)) { return new global::UnityEngine.Events.UnityAction<System.Boolean>(__Gen_Delegate_Imp23); } }
             { if (type == typeof(global::System.Action<XLua.LuaTable>)) { return new global::System.Action<XLua.LuaTable>(__Gen_Delegate_Imp24); } }
-            { if (type == typeof(global::System.Action<XLua.LuaTable, UnityEngine.Collider2D>)) { return new global::System.Action<XLua.LuaTable, UnityEngine.Collider2D>(__Gen_Delegate_Imp25); } }
             { if (type == typeof(global::System.Action<XLua.LuaTable, UnityEngine.Collider>)) { return new global::System.Action<XLua.LuaTable, UnityEngine.Collider>(__Gen_Delegate_Imp26); } }
-            { if (type == typeof(global::System.Action<XLua.LuaTable, UnityEngine.Collision2D>)) { return new global::System.Action<XLua.LuaTable, UnityEngine.Collision2D>(__Gen_Delegate_Imp27); } }
             { if (type == typeof(global::System.Action<XLua.LuaTable, UnityEngine.Collision>)) { return new global::System.Action<XLua.LuaTable, UnityEngine.Collision>(__Gen_Delegate_Imp28); } }
             { if (type == typeof(global::System.Action<AssetBundleBrowser.AssetBundlePacker.GameDownloader>)) { return new global::System.Action<AssetBundleBrowser.AssetBundlePacker.GameDownloader>(__Gen_Delegate_Imp29); } }
-            { if (type == typeof(global::WJApplication.OnMoreGameEventCallback)) { return new global::WJApplication.OnMoreGameEventCallback(__Gen_Delegate_Imp30); } }
             { if (type == typeof(global::WJApplication.OnApplicationDidEnterBackground)) { return new global::WJApplication.OnApplicationDidEnterBackground(__Gen_Delegate_Imp31); } }
             { if (type == typeof(global::WJApplication.OnApplicationWillEnterForeground)) { return new global::WJApplication.OnApplicationWillEnterForeground(__Gen_Delegate_Imp31); } }
-            { if (type == typeof(global::Spine.AnimationState.TrackEntryEventDelegate)) { return new global::Spine.AnimationState.TrackEntryEventDelegate(__Gen_Delegate_Imp32); } }
-            { if (type == typeof(global::WJUtils.ShareResultCallbackDelegate)) { return new global::WJUtils.ShareResultCallbackDelegate(__Gen_Delegate_Imp33); } }
             { if (type == typeof(global::System.Action<System.String>)) { return new global::System.Action<System.String>(__Gen_Delegate_Imp34); } }
             { if (type == typeof(global::System.Action<System.Int32, System.Int32, System.Boolean>)) { return new global::System.Action<System.Int32, System.Int32, System.Boolean>(__Gen_Delegate_Imp35); } }
             

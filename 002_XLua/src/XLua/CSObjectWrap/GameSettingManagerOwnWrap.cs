@@ -19,7 +19,7 @@ namespace XLua.CSObjectWrap
 	    public static void __Register(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            System.Type type = typeof(GameSettingManagerOwn);
+            System.Type type = typeof(GameSettingManager);
 			Utils.BeginObjectRegister(type, L, translator, 0, 0, 0, 0);
 			
 			
@@ -47,7 +47,7 @@ namespace XLua.CSObjectWrap
                 if(LuaAPI.lua_gettop(L) == 1)
                 {
                     
-                    GameSettingManagerOwn gen_ret = new GameSettingManagerOwn();
+                    GameSettingManager gen_ret = new GameSettingManager();
 					if (translator != null)
 						translator.Push(L, gen_ret);
 					else
@@ -60,7 +60,7 @@ namespace XLua.CSObjectWrap
             catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
-            return LuaAPI.luaL_error(L, "invalid arguments to GameSettingManagerOwn constructor!");
+            return LuaAPI.luaL_error(L, "invalid arguments to GameSettingManager constructor!");
             
         }
         
@@ -91,7 +91,7 @@ namespace XLua.CSObjectWrap
                     string _applePlayLoginPrivacyPolicyURL = LuaAPI.lua_tostring(L, 12);
                     string _userMaintenanceInterval = LuaAPI.lua_tostring(L, 13);
                     
-                        GameSettingPanelScript gen_ret = GameSettingManagerOwn.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL, _facebookLink, _applePlayLoginPrivacyPolicyURL, _userMaintenanceInterval );
+                        GameSettingPanelScript gen_ret = GameSettingManager.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL, _facebookLink, _applePlayLoginPrivacyPolicyURL, _userMaintenanceInterval );
                         if (gen_ret != null) {
 					    translator.Push(L, gen_ret);
                         }
@@ -116,7 +116,7 @@ namespace XLua.CSObjectWrap
                     string _facebookLink = LuaAPI.lua_tostring(L, 11);
                     string _applePlayLoginPrivacyPolicyURL = LuaAPI.lua_tostring(L, 12);
                     
-                        GameSettingPanelScript gen_ret = GameSettingManagerOwn.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL, _facebookLink, _applePlayLoginPrivacyPolicyURL );
+                        GameSettingPanelScript gen_ret = GameSettingManager.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL, _facebookLink, _applePlayLoginPrivacyPolicyURL );
                         if (gen_ret != null) {
 					    translator.Push(L, gen_ret);
                         }
@@ -140,7 +140,7 @@ namespace XLua.CSObjectWrap
                     string _privacyPolicyURL = LuaAPI.lua_tostring(L, 10);
                     string _facebookLink = LuaAPI.lua_tostring(L, 11);
                     
-                        GameSettingPanelScript gen_ret = GameSettingManagerOwn.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL, _facebookLink );
+                        GameSettingPanelScript gen_ret = GameSettingManager.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL, _facebookLink );
                         if (gen_ret != null) {
 					    translator.Push(L, gen_ret);
                         }
@@ -163,7 +163,7 @@ namespace XLua.CSObjectWrap
                     UnityEngine.Canvas _parentCanvas = (UnityEngine.Canvas)translator.GetObject(L, 9, typeof(UnityEngine.Canvas));
                     string _privacyPolicyURL = LuaAPI.lua_tostring(L, 10);
                     
-                        GameSettingPanelScript gen_ret = GameSettingManagerOwn.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL );
+                        GameSettingPanelScript gen_ret = GameSettingManager.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas, _privacyPolicyURL );
                         if (gen_ret != null) {
 					    translator.Push(L, gen_ret);
                         }
@@ -185,7 +185,7 @@ namespace XLua.CSObjectWrap
                     bool _isLoadPanel = LuaAPI.lua_toboolean(L, 8);
                     UnityEngine.Canvas _parentCanvas = (UnityEngine.Canvas)translator.GetObject(L, 9, typeof(UnityEngine.Canvas));
                     
-                        GameSettingPanelScript gen_ret = GameSettingManagerOwn.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas );
+                        GameSettingPanelScript gen_ret = GameSettingManager.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel, _parentCanvas );
                         if (gen_ret != null) {
 					    translator.Push(L, gen_ret);
                         }
@@ -206,7 +206,7 @@ namespace XLua.CSObjectWrap
                     System.Action<int> _action = translator.GetDelegate<System.Action<int>>(L, 7);
                     bool _isLoadPanel = LuaAPI.lua_toboolean(L, 8);
                     
-                        GameSettingPanelScript gen_ret = GameSettingManagerOwn.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel );
+                        GameSettingPanelScript gen_ret = GameSettingManager.Show( _isShowUserExitBtn, _title, _message, _languageName, _privacyCallback, _backCallback, _action, _isLoadPanel );
                         if (gen_ret != null) {
 					    translator.Push(L, gen_ret);
                         }
@@ -221,7 +221,7 @@ namespace XLua.CSObjectWrap
             catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
             }
-            return LuaAPI.luaL_error(L, "invalid arguments to GameSettingManagerOwn.Show!");
+            return LuaAPI.luaL_error(L, "invalid arguments to GameSettingManager.Show!");
         }
     }
 }
