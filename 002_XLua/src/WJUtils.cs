@@ -37,6 +37,26 @@ public class WJUtils
         return null;
     }
 
+    const int SinTableSize = 4096;
+    static readonly float[] s_SinTable = BuildSinTable();
+
+    static float[] BuildSinTable()
+    {
+        float[] table = new float[SinTableSize];
+        for (int i = 0; i < SinTableSize; i++)
+            table[i] = Mathf.Sin(i * Mathf.PI * 2f / SinTableSize);
+        return table;
+    }
+
+    /// <summary>
+    /// Sine of an angle in radians, read from a table of 4096 steps per turn: cheap enough to run
+    /// for every vertex of a mesh each frame.
+    /// </summary>
+    public static float HighPerformanceSin(float f)
+    {
+        return s_SinTable[(int)(f * (SinTableSize / (Mathf.PI * 2f))) & (SinTableSize - 1)];
+    }
+
     /// <summary>The store channel this build was made for, e.g. GOOGLE_PLAY, APP_STORE, XIAOMI.</summary>
     public static string GetChannelName()
     {
