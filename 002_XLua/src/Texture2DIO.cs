@@ -223,9 +223,9 @@ public static class Texture2DIO
 
                     int validColorsNearby = 0;
 
-                    // Neighbours come from the flat index, so left and right can wrap across rows;
-                    // the bounds checks here also skip a few edge pixels.
-                    if (i > 1 && validColor[i - 1])
+                    // Left and right only within the row; up and down only inside the texture.
+                    int x = i % width;
+                    if (x > 0 && validColor[i - 1])
                     {
                         Color32 color = colors[i - 1];
                         R += color.r;
@@ -233,7 +233,7 @@ public static class Texture2DIO
                         B += color.b;
                         validColorsNearby++;
                     }
-                    if (i < pixelCount - 1 && validColor[i + 1])
+                    if (x < width - 1 && validColor[i + 1])
                     {
                         Color32 color = colors[i + 1];
                         R += color.r;
@@ -241,7 +241,7 @@ public static class Texture2DIO
                         B += color.b;
                         validColorsNearby++;
                     }
-                    if (i > width && validColor[i - width])
+                    if (i >= width && validColor[i - width])
                     {
                         Color32 color = colors[i - width];
                         R += color.r;
@@ -249,7 +249,7 @@ public static class Texture2DIO
                         B += color.b;
                         validColorsNearby++;
                     }
-                    if (i < pixelCount - width - 1 && validColor[i + width])
+                    if (i < pixelCount - width && validColor[i + width])
                     {
                         Color32 color = colors[i + width];
                         R += color.r;
