@@ -519,7 +519,10 @@ public class LBMeshCutter
         float outEnter;
 
         //线段与平面的交点
-        if (mLocalPlane.Raycast(new Ray(mVerties[vIndex1], direction.normalized), out outEnter))
+        // A vertex lying on the plane belongs to half 0; a ray starting there hits at distance 0,
+        // which Raycast does not count as a hit.
+        if (mLocalPlane.Raycast(new Ray(mVerties[vIndex1], direction.normalized), out outEnter) ||
+            mLocalPlane.GetDistanceToPoint(mVerties[vIndex1]) == 0f)
         {
             //通过线性插值计算pos uv
             float magniff = outEnter / length;
