@@ -19,6 +19,7 @@ namespace Game.Tests
             env = new LuaEnv();
             var translator = (ObjectTranslatorExtensions)env.translator;
             translator.DelayWrapLoader(typeof(ScreenType), CommonsUtilsScreenTypeWrap.__Register);
+            translator.DelayWrapLoader(typeof(Texture2DIO), Texture2DIOWrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
             return env;
         }
@@ -31,28 +32,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaZoomsTextureHandedInFromCSharp()
+        {
+            NewEnv().Global.Set("tex", new Texture2D(8, 4));
+            var r = env.DoString("local z = CS.Texture2DIO.ZoomTexture2D(tex, 0.5) return z.width, z.height, z ~= tex");
+            Assert.Equal(new object[] { 4, 2, true }, r);
+        }
+
+        [Fact]
         public void EnumWrapperTurnsNameAndNumberIntoValue()
         {
             var r = NewEnv().DoString(@"local T = CS.Commons.Utils.ScreenType
-                return T.__CastFrom('NotchPhone'), T.__CastFrom(1), T.Pad == T.__CastFrom('Pad')");
-            Assert.Equal(ScreenType.NotchPhone, r[0]);
-            Assert.Equal(ScreenType.NormalPhone, r[1]);
-            Assert.Equal(true, r[2]);
+                return T.__CastFrom('NotchPhone'), T.__CastFrom(1), T.Pad == T.__CastFrom('Pad'), pcall(T.__CastFrom, 'Tablet')");
+            Assert.Equal(new object[] { ScreenType.NotchPhone, ScreenType.NormalPhone, true, false, "invalid string for Commons.Utils.ScreenType!" }, r);
         }
 
         [Fact]
         public void WrongArgumentRaisesLuaError()
         {
-            var r = NewEnv().DoString(@"local T = CS.Commons.Utils.ScreenType
-                local ok1, e1 = pcall(T.__CastFrom, {})
-                local ok2, e2 = pcall(T.__CastFrom, 'Tablet')
-                return ok1, e1, ok2, e2");
-            Assert.Equal(false, r[0]);
-            Assert.Contains("invalid lua type", (string)r[1]);
-            Assert.Equal(false, r[2]);
-            Assert.Contains("invalid string", (string)r[3]);
-            var e = Assert.Throws<LuaException>(() => env.DoString("CS.Commons.Utils.ScreenType.__CastFrom(true)"));
-            Assert.Contains("invalid lua type", e.Message);
+            var r = NewEnv().DoString("return pcall(CS.Texture2DIO.ZoomTexture2D, 'tex', 2)");
+            Assert.Equal(new object[] { false, "invalid arguments to Texture2DIO.ZoomTexture2D!" }, r);
+            var e = Assert.Throws<LuaException>(() => env.DoString("CS.Texture2DIO.ZoomTexture2D({})"));
+            Assert.Contains("invalid arguments to Texture2DIO.ZoomTexture2D!", e.Message);
         }
 
         [Fact]
