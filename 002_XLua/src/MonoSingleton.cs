@@ -21,8 +21,16 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
                     DontDestroyOnLoad(go);
                     instance = go.AddComponent<T>();
                 }
+                instance.Init();
             }
             return instance;
         }
+    }
+
+    /// <summary>
+    /// Runs once when Instance first finds or makes the instance.
+    /// </summary>
+    protected virtual void Init()
+    {
     }
 }

@@ -12,8 +12,10 @@ namespace DownloadModule
     {
         // 远程资源路径（测试）
         private const string _baseTestUrl = "http://192.168.0.26:8090/doodle";
+        public static string BaseTestUrl = _baseTestUrl;
         // 远程资源路径
         private const string _baseUrl = "http://coloring.example/doodle";
+        public static string BaseUrl = _baseUrl;
         // 资源配置文件地址
         public const string _configPath = "/ResConfig.cfg";
         // 资源版本文件地址
@@ -114,7 +116,7 @@ namespace DownloadModule
         /// <param name="addVersionPath">是否添加资源版本路径</param>
         private string GetNetPath(bool addVersionPath = true)
         {
-            return (Debug.isDebugBuild? _baseTestUrl: _baseUrl) + (addVersionPath ? _versionPath : null);
+            return (Debug.isDebugBuild? BaseTestUrl: BaseUrl) + (addVersionPath ? _versionPath : null);
         }
 
         /// <summary>

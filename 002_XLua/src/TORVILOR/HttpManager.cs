@@ -60,6 +60,13 @@ namespace TORVILOR
             SendMessage("OnNotifyInitialize");
         }
 
+        // Sets up the JSON converter unless the game has set another one.
+        private void OnNotifyInitialize()
+        {
+            if (DataConvertor == null)
+                DataConvertor = new JsonHttpDataConvertor();
+        }
+
         public void Post(HttpSendPackage package, HttpSession.EventResponseSuccessed onResponseSuccessed, HttpSession.EventResponseFailed onResponseFailed)
         {
             // If the hook returns BREAK, the package is never queued and neither callback runs.

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace TORVILOR
+{
+    /// <summary>
+    /// The game's settings, an asset read through SettingReader.
+    /// </summary>
+    public class SettingAsset : ScriptableObject
+    {
+        // The game's name; downloaded bundles go to a folder of this name, lowercased.
+        public string GameName = "";
+        // Load resources from the downloaded bundles rather than the unpacked editor folder.
+        public bool isLoadFromAssetBundle = false;
+    }
+}
