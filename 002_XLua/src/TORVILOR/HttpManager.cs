@@ -85,6 +85,7 @@ namespace TORVILOR
             if(DataConvertor == null)
             {
                 Debug.LogError("请在HttpManager中配置一个数据转化器");
+                session.IsKilled = true;
             }
 
             if(session.IsKilled)
