@@ -150,7 +150,7 @@ namespace DownloadModule
             {
                 if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WindowsEditor)
                 {
-                    if (rc.data[1] != null)
+                    if (rc.data.Count > 1)
                     {
                         Debug.Log("DownloadManager: Get Successed!  " + rc.data[1].path);
                         callback(true, rc.data[1].path);
@@ -163,7 +163,7 @@ namespace DownloadModule
                 }
                 else
                 {
-                    if (rc.data[0] != null)
+                    if (rc.data.Count > 0)
                     {
                         Debug.Log("DownloadManager: Get Successed!  " + rc.data[0].path);
                         callback(true, rc.data[0].path);
@@ -263,8 +263,9 @@ namespace DownloadModule
 
         private void LoopDownload()
         {
-            DownloadChacheNode node = _downloadChache.Dequeue();
+            DownloadChacheNode node = _downloadChache.Peek();
             StartDownload(node.assetNames, node.updateCall, (b) => {
+                _downloadChache.Dequeue();
                 if (node.endCall != null)
                 {
                     node.endCall(b);
@@ -298,6 +299,7 @@ namespace DownloadModule
             }
             if (queue.Count == 0)
             {
+                IsLoading = false;
                 if (endCall != null)
                 {
                     endCall(true);
@@ -531,8 +533,8 @@ namespace DownloadModule
                 {
                     if (updateCall != null)
                     {
-                        Debug.Log("DownloadManager: Progress  = " + (www.progress + readyNum / count));
-                        updateCall(www.progress + readyNum / count);
+                        Debug.Log("DownloadManager: Progress  = " + ((www.progress + readyNum) / count));
+                        updateCall((www.progress + readyNum) / count);
                     }
                     yield return new WaitForEndOfFrame();
                 }
@@ -542,6 +544,10 @@ namespace DownloadModule
                     CheckAndCreatePath(_targetPath);
                     File.WriteAllBytes(_targetPath, www.bytes);
                     readyNum++;
+                    if (updateCall != null)
+                    {
+                        updateCall(readyNum / count);
+                    }
                     rcn.updateType = 0;
                     SaveJson(DownLoadResources.GetResourceRootPath() + "//ResConfig.cfg", _resConfig);
                     Debug.Log("DownloadManager: Save To " + _pp.TargetPath);

@@ -13,9 +13,9 @@ namespace DownloadModule
         private const int TimeOutCount = 10000;
 
         /// <summary>
-        /// Blocks until the whole body is written. A non-OK status is logged and nothing is
-        /// written. Other errors go back to the caller, and the finally block closes the response
-        /// and aborts the request either way.
+        /// Blocks until the whole body is written. A non-OK status is logged, nothing is written and
+        /// it goes back to the caller as an error like any other, and the finally block closes the
+        /// response and aborts the request either way.
         /// </summary>
         public void Dowload(string originPath, string targetPath)
         {
@@ -31,7 +31,7 @@ namespace DownloadModule
                 if (httpResponse.StatusCode != HttpStatusCode.OK)
                 {
                     Debug.LogError("Http Request :" + httpResponse.StatusCode);
-                    return;
+                    throw new WebException("Http Request :" + httpResponse.StatusCode);
                 }
                 StreamToFile(httpResponse.GetResponseStream(), targetPath);
             }
