@@ -11,9 +11,8 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
-        readonly string m_Url;
         volatile bool m_Done;
         volatile float m_Progress;
         string m_Error;
@@ -21,10 +20,8 @@ namespace UnityEngine
         Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            m_Url = url;
             var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url.Contains("://") ? url : "http://" + url);
             if (postData != null)
             {
@@ -82,7 +79,6 @@ namespace UnityEngine
             }
         }
 
-        public string url => m_Url;
         public bool isDone => m_Done;
         public float progress => m_Progress;
         public string error => m_Done ? m_Error : null;
@@ -90,7 +86,6 @@ namespace UnityEngine
         public string text => Encoding.UTF8.GetString(bytes);
         public Dictionary<string, string> responseHeaders => m_Done ? m_ResponseHeaders : new Dictionary<string, string>();
         public override bool keepWaiting => !m_Done;
-        public void Dispose() { }
     }
 }
 
