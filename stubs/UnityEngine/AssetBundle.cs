@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine's AssetBundle. The engine's bundle format is not rebuilt: here a
 // bundle file is a zip archive with one entry per asset, the entry's path being the asset's path
 // (e.g. "pictures/cat.txt"). LoadAsset finds an entry by its path or by its file name without
-// extension, ignoring case, and reads its bytes as the asked type (TextAsset here; other asset
-// stand-ins add their reader to Readers).
+// extension, ignoring case, and reads its bytes as the asked type (TextAsset, or Texture2D from a
+// PNG; other asset stand-ins add their reader to Readers).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +16,7 @@ namespace UnityEngine
         internal static readonly Dictionary<Type, Func<string, byte[], Object>> Readers = new Dictionary<Type, Func<string, byte[], Object>>
         {
             [typeof(TextAsset)] = (name, bytes) => new TextAsset(bytes) { name = name },
+            [typeof(Texture2D)] = (name, bytes) => { var t = new Texture2D(2, 2) { name = name }; t.LoadImage(bytes); return t; },
         };
 
         readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
