@@ -4,6 +4,8 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using XLua;
+using XLua.CSObjectWrap;
 
 static class Program
 {
@@ -42,8 +44,27 @@ static class Program
         WJUtils.Native_Callback("0#$#moregame#$#146");
         Console.WriteLine($"after a more-games click, MagicTavern events [{string.Join(", ", MagicTavern.Events)}]");
         Console.WriteLine("preferences: " + string.Join(", ", PlayerPrefs.All.Select(kv => $"{kv.Key}={kv.Value}")));
+        RunLua();
         foreach (var e in EngineHost.Errors) Console.WriteLine("error: " + e);
         return EngineHost.Errors.Count == 0 ? 0 : 1;
+    }
+
+    // The Lua bridge: the extended translator as XLuaEnvStarter installs it (the starter itself
+    // compiles once the types of the remaining wrappers exist), a LuaEnv with the wrappers this
+    // script uses, and a short script standing in for the game's Lua scripts.
+    static void RunLua()
+    {
+        LuaEnv.CreateObjectTranslatorDelegate = (env, ptr) => new ObjectTranslatorExtensions(env, ptr);
+        using (var lua = new LuaEnv())
+        {
+            var translator = (ObjectTranslatorExtensions)lua.translator;
+            translator.DelayWrapLoader(typeof(Texture2DIO), Texture2DIOWrap.__Register);
+            translator.DelayWrapLoader(typeof(Commons.Utils.ScreenType), CommonsUtilsScreenTypeWrap.__Register);
+            lua.Global.Set("photo", new Texture2D(64, 48));
+            var r = lua.DoString(@"local zoomed = CS.Texture2DIO.ZoomTexture2D(photo, 0.5)
+                return zoomed.width, zoomed.height, CS.Commons.Utils.ScreenType.__CastFrom('NotchPhone')");
+            Console.WriteLine($"Lua: Texture2DIO.ZoomTexture2D(64x48 photo, 0.5) gave {r[0]}x{r[1]}; ScreenType.__CastFrom('NotchPhone') gave {r[2]}");
+        }
     }
 
     static GameObject Find(GameObject root, string name) => WJUtils.FindGameObjectByNameInAllChildren(root, name);
