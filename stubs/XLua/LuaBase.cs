@@ -162,11 +162,11 @@ namespace XLua
         public static TryArrayGet genTryArrayGetPtr;
         public static TryArraySet genTryArraySetPtr;
     }
-}
 
-/// <summary>Marks a static method handed to native code (needed by Unity's AOT builds).</summary>
-[AttributeUsage(AttributeTargets.Method)]
-public class MonoPInvokeCallbackAttribute : Attribute
-{
-    public MonoPInvokeCallbackAttribute(Type type) { }
+    /// <summary>Marks a static method handed to native code (needed by Unity's AOT builds).</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public class MonoPInvokeCallbackAttribute : Attribute
+    {
+        public MonoPInvokeCallbackAttribute(Type type) { }
+    }
 }

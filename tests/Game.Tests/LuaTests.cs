@@ -66,6 +66,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Vector2ArrayElementIsReadAndWrittenFromLua()
+        {
+            var points = new[] { new Vector2(1, 2), new Vector2(3, 4) };
+            NewEnv().Global.Set("points", points);
+            var r = env.DoString("local p = points[1] points[0] = {x = 5, y = 6} return p, #points");
+            Assert.Equal(new object[] { new Vector2(3, 4), 2 }, r);
+            Assert.Equal(new Vector2(5, 6), points[0]);
+            Assert.Throws<LuaException>(() => env.DoString("return points[2]"));
+        }
+
+        [Fact]
         public void LuaTableDrivesCoroutine()
         {
             NewEnv().DoString(@"steps = 0
