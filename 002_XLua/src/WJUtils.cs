@@ -60,6 +60,26 @@ public class WJUtils
     }
 
     /// <summary>
+    /// Opens a link through the native side; isInApp opens it inside the app (a web page) rather
+    /// than in the store or browser.
+    /// </summary>
+    public static void OpenURL(string url, bool isInApp)
+    {
+        WJNative.OpenURL(url, isInApp);
+    }
+
+    public static bool IsNetworkAvailable()
+    {
+        return WJNative.IsNetworkAvailable();
+    }
+
+    /// <summary>Shows a native message box with the text and an OK button.</summary>
+    public static void ShowMessageBox(string message)
+    {
+        WJNative.ShowMessageBox(message);
+    }
+
+    /// <summary>
     /// Entry for messages from the native side, formatted "result#$#source#$#action".
     /// </summary>
     public static void Native_Callback(string message)

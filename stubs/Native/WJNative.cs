@@ -15,6 +15,12 @@ public static class WJNative
     public static readonly List<KeyValuePair<int, string>> Actions = new List<KeyValuePair<int, string>>();
     /// <summary>Answers of the string actions by action code; an action not set answers "".</summary>
     public static readonly Dictionary<int, string> Answers = new Dictionary<int, string>();
+    /// <summary>Links asked to be opened, in order: (url, in the app).</summary>
+    public static readonly List<KeyValuePair<string, bool>> OpenedURLs = new List<KeyValuePair<string, bool>>();
+    /// <summary>Texts of the message boxes shown, in order.</summary>
+    public static readonly List<string> MessageBoxes = new List<string>();
+    /// <summary>Whether the phone reports a network connection; the host sets it.</summary>
+    public static bool NetworkAvailable = true;
 
     static WJNative() { EngineHost.Resetting += Reset; }
 
@@ -24,10 +30,16 @@ public static class WJNative
         AndroidNativeVersion = 0;
         Actions.Clear();
         Answers.Clear();
+        OpenedURLs.Clear();
+        MessageBoxes.Clear();
+        NetworkAvailable = true;
     }
 
     public static string GetChannelName() => Channel;
     public static void SetTorvilorNativeAndroidVersion(int version) => AndroidNativeVersion = version;
     public static void CallAction_Void(int action, string param) => Actions.Add(new KeyValuePair<int, string>(action, param));
     public static string CallAction_Retstr(int action, string param) => Answers.TryGetValue(action, out var s) ? s : "";
+    public static void OpenURL(string url, bool isInApp) => OpenedURLs.Add(new KeyValuePair<string, bool>(url, isInApp));
+    public static bool IsNetworkAvailable() => NetworkAvailable;
+    public static void ShowMessageBox(string message) => MessageBoxes.Add(message);
 }

@@ -88,6 +88,16 @@ namespace UnityEngine
             else { Broadcast("OnApplicationPause", false); Broadcast("OnApplicationFocus", true); }
         }
 
+        /// <summary>
+        /// A tap on a UI object as UGUI sends it: the UI is raycast at the object's centre and the
+        /// pointer events go to what is on top there. Returns the object hit (null when none).
+        /// </summary>
+        public static GameObject Tap(GameObject target) => EventSystems.PointerInput.Tap(EventSystems.PointerInput.CenterOf(target));
+        /// <summary>A press at a UI object's centre, a move by delta (world units) and a release there.</summary>
+        public static GameObject Drag(GameObject target, Vector2 delta) => EventSystems.PointerInput.Drag(EventSystems.PointerInput.CenterOf(target), delta);
+        /// <summary>Wires a persistent call (an object's method) on a UnityEvent, as a prefab made in the editor carries it.</summary>
+        public static void AddPersistentListener(Events.UnityEventBase unityEvent, Delegate call) => unityEvent.AddPersistent(call);
+
         /// <summary>Destroys every object and clears all engine state.</summary>
         public static void Reset()
         {

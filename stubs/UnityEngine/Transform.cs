@@ -24,7 +24,7 @@ namespace UnityEngine
             m_Children = old.m_Children;
             foreach (var c in m_Children) c.m_Parent = this;
             if (m_Parent != null) m_Parent.m_Children[m_Parent.m_Children.IndexOf(old)] = this;
-            m_LocalPosition = old.m_LocalPosition;
+            localPosition = old.m_LocalPosition;
             m_LocalRotation = old.m_LocalRotation;
             m_LocalScale = old.m_LocalScale;
         }
