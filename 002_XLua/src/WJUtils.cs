@@ -15,6 +15,8 @@ public class WJUtils
     /// </summary>
     public static event MoreGameButtonClickedCallbackDelegate OnMoreGameButtonClickedCallback;
 
+    /// <summary>Asks the native side to show its exit page, where the player confirms quitting.</summary>
+    public const int ACTION_VOID_CONFIRM_QUIT = 16;
     public const int _ACTION_VOID_MOREGAME_BUTTON_CLICK = 146;
     public const int _ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION = 136;
 
@@ -35,6 +37,50 @@ public class WJUtils
                 return found;
         }
         return null;
+    }
+
+    /// <summary>
+    /// Even-odd test: whether pt lies inside the polygon (its vertices in order, the last joined to
+    /// the first). An empty polygon holds no point.
+    /// </summary>
+    public static bool IsPointInPoly(Vector2 pt, Vector2[] polygon)
+    {
+        bool inside = false;
+        for (int i = 0, j = polygon.Length - 1; i < polygon.Length; j = i++)
+        {
+            if ((polygon[i].y > pt.y) != (polygon[j].y > pt.y)
+                && pt.x < (polygon[j].x - polygon[i].x) * (pt.y - polygon[i].y) / (polygon[j].y - polygon[i].y) + polygon[i].x)
+                inside = !inside;
+        }
+        return inside;
+    }
+
+    /// <summary>
+    /// The point c of the segment p0-p1 closest to p. t is where the perpendicular from p falls on
+    /// the line (0 at p0, 1 at p1); returns true when it falls within the segment.
+    /// </summary>
+    public static bool ClosestPointOnLine(Vector2 p, Vector2 p0, Vector2 p1, out Vector2 c, out float t)
+    {
+        Vector2 d = p1 - p0;
+        float len2 = d.sqrMagnitude;
+        t = len2 > 0f ? Vector2.Dot(p - p0, d) / len2 : 0f;
+        c = p0 + d * Mathf.Clamp01(t);
+        return t >= 0f && t <= 1f;
+    }
+
+    /// <summary>Whether the first physics hit under the screen point, seen by the main camera, is go (or one of its children).</summary>
+    public static bool IsScreenPointHitGameObject(Vector3 screenPos, GameObject go, bool includeChildren)
+    {
+        RaycastHit hit;
+        return IsScreenPointHitGameObject(screenPos, go, Camera.main, out hit, includeChildren);
+    }
+
+    /// <summary>Whether the first physics hit under the screen point, seen by the camera, is go (or one of its children).</summary>
+    public static bool IsScreenPointHitGameObject(Vector3 screenPos, GameObject go, Camera camera, out RaycastHit hit, bool includeChildren)
+    {
+        if (!Physics.Raycast(camera.ScreenPointToRay(screenPos), out hit))
+            return false;
+        return hit.transform.gameObject == go || (includeChildren && hit.transform.IsChildOf(go.transform));
     }
 
     const int SinTableSize = 4096;

@@ -72,6 +72,9 @@ namespace UnityEngine
         /// <summary>Registers any asset (texture, text, prefab) for Resources.Load under a path.</summary>
         public static void RegisterResource(string path, Object asset) => Resources.s_Assets[path] = asset;
         public static void RegisterScene(string name, Action builder) => SceneBuilders[name] = builder;
+        /// <summary>Raises SceneManager.sceneLoaded for a scene of that name, as the player does once a scene is loaded.</summary>
+        public static void SendSceneLoaded(string name, SceneManagement.LoadSceneMode mode = SceneManagement.LoadSceneMode.Single)
+            => SceneManagement.SceneManager.OnSceneLoaded(new SceneManagement.Scene { name = name, handle = ActiveSceneHandle }, mode);
 
         /// <summary>Steps frames for the given time (at least one frame).</summary>
         public static void Step(float seconds)

@@ -37,6 +37,9 @@ namespace UnityEngine
         }
 
         public Shader shader { get; set; }
+        /// <summary>One pass: the stand-in's shaders have no code.</summary>
+        public int passCount => 1;
+        public bool SetPass(int pass) => pass == 0;
 
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }

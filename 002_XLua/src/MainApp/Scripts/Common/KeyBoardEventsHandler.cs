@@ -50,7 +50,7 @@ namespace MainApp.Scripts.Common
 
         void QuitGame()
         {
-            WJUtils.CallAction_Void((int) ACTION_VOID.INVALID_SHOW_EXIT_PAGE, string.Empty);
+            WJUtils.CallAction_Void(WJUtils.ACTION_VOID_CONFIRM_QUIT, string.Empty);
         }
     }
 }
