@@ -272,7 +272,8 @@ public class LBCameraMoveZoom : MonoBehaviour
         // polygon returns the point unchanged.
         for (int i = 0, j = GroundRegionPolys.Length - 1; i < GroundRegionPolys.Length; j = i++)
         {
-            WJUtils.ClosestPointOnLine(GroundRegionPolys[i], GroundRegionPolys[j], p, out closetPoint, out outDis);
+            WJUtils.ClosestPointOnLine(p, GroundRegionPolys[i], GroundRegionPolys[j], out closetPoint, out outDis);
+            outDis = (closetPoint - p).magnitude;
             if (outDis < shortDistance)
             {
                 groundPoint = new Vector3(closetPoint.x, GroundHeight, closetPoint.y);
