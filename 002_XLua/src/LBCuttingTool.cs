@@ -69,7 +69,7 @@ public class LBCuttingTool : MonoBehaviour
             // then destroyed after DiscardDelay, and stays locked so it cannot be cut again.
             if (IsAutoDiscard && GetComponent<Rigidbody>().mass <= DiscardMinMass)
             {
-                Vector3 v3 = transform.localToWorldMatrix.MultiplyPoint(mCutForceDir);
+                Vector3 v3 = transform.localToWorldMatrix.MultiplyVector(mCutForceDir);
                 GetComponent<Rigidbody>().AddForce((v3 + DiscardForceDir) * DiscardForceScale * mass);
                 GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                 gameObject.GetComponent<Collider>().isTrigger = !IsCollision;

@@ -5,7 +5,7 @@ namespace Game.Tests
 {
     public class MeshCutTests : EngineTest
     {
-        static Mesh Cube()
+        internal static Mesh Cube()
         {
             var v = new Vector3[8];
             var uv = new Vector2[8];
