@@ -74,6 +74,7 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 	{
 		//初始化Material
 		mMaterial = new Material(Shader.Find("LBShader/Scratch"));
+		mUICamera = UGUITools.UICamera();
 		if(Effect != null)
 		{
 			Effect.enableEmission = false;
@@ -350,7 +351,7 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 			int dis = (int)(delta.magnitude);
 			for(float i = 0; i <= dis; i += 8)
 			{
-				p += dir;
+				p += dir * 8;
 				
 				// Stops at the first hit, so OnTriggerHit fires at most once per drag call.
 				if(WJUtils.IsScreenPointHitGameObject(p, HitTarget, true))
