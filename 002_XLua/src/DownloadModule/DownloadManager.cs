@@ -12,8 +12,10 @@ namespace DownloadModule
     {
         // 远程资源路径（测试）
         private const string _baseTestUrl = "http://192.168.0.26:8090/doodle";
+        public static string BaseTestUrl = _baseTestUrl;
         // 远程资源路径
         private const string _baseUrl = "http://coloring.example/doodle";
+        public static string BaseUrl = _baseUrl;
         // 资源配置文件地址
         public const string _configPath = "/ResConfig.cfg";
         // 资源版本文件地址
@@ -114,7 +116,7 @@ namespace DownloadModule
         /// <param name="addVersionPath">是否添加资源版本路径</param>
         private string GetNetPath(bool addVersionPath = true)
         {
-            return (Debug.isDebugBuild? _baseTestUrl: _baseUrl) + (addVersionPath ? _versionPath : null);
+            return (Debug.isDebugBuild? BaseTestUrl: BaseUrl) + (addVersionPath ? _versionPath : null);
         }
 
         /// <summary>
@@ -148,7 +150,7 @@ namespace DownloadModule
             {
                 if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WindowsEditor)
                 {
-                    if (rc.data[1] != null)
+                    if (rc.data.Count > 1)
                     {
                         Debug.Log("DownloadManager: Get Successed!  " + rc.data[1].path);
                         callback(true, rc.data[1].path);
@@ -161,7 +163,7 @@ namespace DownloadModule
                 }
                 else
                 {
-                    if (rc.data[0] != null)
+                    if (rc.data.Count > 0)
                     {
                         Debug.Log("DownloadManager: Get Successed!  " + rc.data[0].path);
                         callback(true, rc.data[0].path);
@@ -261,8 +263,9 @@ namespace DownloadModule
 
         private void LoopDownload()
         {
-            DownloadChacheNode node = _downloadChache.Dequeue();
+            DownloadChacheNode node = _downloadChache.Peek();
             StartDownload(node.assetNames, node.updateCall, (b) => {
+                _downloadChache.Dequeue();
                 if (node.endCall != null)
                 {
                     node.endCall(b);
@@ -296,6 +299,7 @@ namespace DownloadModule
             }
             if (queue.Count == 0)
             {
+                IsLoading = false;
                 if (endCall != null)
                 {
                     endCall(true);
@@ -529,8 +533,8 @@ namespace DownloadModule
                 {
                     if (updateCall != null)
                     {
-                        Debug.Log("DownloadManager: Progress  = " + (www.progress + readyNum / count));
-                        updateCall(www.progress + readyNum / count);
+                        Debug.Log("DownloadManager: Progress  = " + ((www.progress + readyNum) / count));
+                        updateCall((www.progress + readyNum) / count);
                     }
                     yield return new WaitForEndOfFrame();
                 }
@@ -540,6 +544,10 @@ namespace DownloadModule
                     CheckAndCreatePath(_targetPath);
                     File.WriteAllBytes(_targetPath, www.bytes);
                     readyNum++;
+                    if (updateCall != null)
+                    {
+                        updateCall(readyNum / count);
+                    }
                     rcn.updateType = 0;
                     SaveJson(DownLoadResources.GetResourceRootPath() + "//ResConfig.cfg", _resConfig);
                     Debug.Log("DownloadManager: Save To " + _pp.TargetPath);
