@@ -1,5 +1,8 @@
-// Stand-in for the Unity engine's Camera, in its plainest part: the main camera, the projection
-// settings and the world-to-screen projection (perspective or orthographic). Nothing is drawn.
+// Stand-in for the Unity engine's Camera: the main camera and the camera list, perspective and
+// orthographic projections between world, viewport and screen (pixels of the camera's rect on the
+// screen), rays through screen and viewport points. Nothing is drawn: each frame, after LateUpdate,
+// the enabled cameras (by depth) send OnPostRender to the scripts on their GameObjects, where the
+// scripts' GL calls are recorded.
 using System.Linq;
 
 namespace UnityEngine
@@ -17,37 +20,69 @@ namespace UnityEngine
         /// <summary>The part of the screen the camera draws into, in 0..1 of the screen.</summary>
         public Rect rect = new Rect(0, 0, 1, 1);
 
+        static Camera() { EngineHost.Rendering += RenderAll; }
+
         /// <summary>The first enabled camera tagged MainCamera.</summary>
-        public static Camera main =>
-            FindObjectsOfType<Camera>().Where(c => c.enabled && c.CompareTag("MainCamera")).OrderBy(c => c.depth).FirstOrDefault();
-        public static Camera[] allCameras => FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray();
+        public static Camera main => allCameras.FirstOrDefault(c => c.CompareTag("MainCamera"));
+        /// <summary>The enabled cameras of active objects, by depth.</summary>
+        public static Camera[] allCameras => FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToArray();
+        public static int allCamerasCount => allCameras.Length;
 
         public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
         public int pixelWidth => (int)pixelRect.width;
         public int pixelHeight => (int)pixelRect.height;
         public float aspect => pixelRect.height > 0 ? pixelRect.width / pixelRect.height : 1f;
 
-        /// <summary>World to camera space: camera space looks down -z, as in Unity.</summary>
-        public Matrix4x4 worldToCameraMatrix => Matrix4x4.Scale(new Vector3(1, 1, -1)) * transform.worldToLocalMatrix;
-        public Matrix4x4 projectionMatrix => orthographic
-            ? Matrix4x4.Ortho(-orthographicSize * aspect, orthographicSize * aspect, -orthographicSize, orthographicSize, nearClipPlane, farClipPlane)
-            : Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
-
-        /// <summary>Screen pixels (x, y) and the distance in front of the camera (z).</summary>
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            var v = WorldToViewportPoint(position);
-            var r = pixelRect;
-            return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z);
-        }
+        /// <summary>Half the view's height at distance 1 (perspective) or in world units (orthographic).</summary>
+        float HalfHeight(float z) => orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z;
 
         /// <summary>Viewport coordinates (0..1 across the camera's rect) and the distance in front of the camera (z).</summary>
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
-            var view = worldToCameraMatrix.MultiplyPoint3x4(position);
-            var clip = projectionMatrix * new Vector4(view.x, view.y, view.z, 1f);
-            float w = Mathf.Abs(clip.w) < 1e-8f ? 1e-8f : clip.w;
-            return new Vector3((clip.x / w + 1f) * 0.5f, (clip.y / w + 1f) * 0.5f, -view.z);
+            var local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            float h = HalfHeight(local.z);
+            return new Vector3(local.x / (h * aspect) * 0.5f + 0.5f, local.y / h * 0.5f + 0.5f, local.z);
+        }
+
+        /// <summary>The world point at viewport (x, y) and z units in front of the camera.</summary>
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            float h = HalfHeight(position.z);
+            var local = new Vector3((position.x * 2f - 1f) * h * aspect, (position.y * 2f - 1f) * h, position.z);
+            return transform.position + transform.rotation * local;
+        }
+
+        public Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            var r = pixelRect;
+            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            var r = pixelRect;
+            return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
+        }
+
+        /// <summary>Screen pixels (x, y) and the distance in front of the camera (z).</summary>
+        public Vector3 WorldToScreenPoint(Vector3 position) => ViewportToScreenPoint(WorldToViewportPoint(position));
+        public Vector3 ScreenToWorldPoint(Vector3 position) => ViewportToWorldPoint(ScreenToViewportPoint(position));
+
+        /// <summary>A ray from the near plane through the viewport point (along forward when orthographic).</summary>
+        public Ray ViewportPointToRay(Vector3 position)
+        {
+            var origin = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
+            return new Ray(origin, orthographic ? transform.forward : origin - transform.position);
+        }
+
+        public Ray ScreenPointToRay(Vector3 position) => ViewportPointToRay(ScreenToViewportPoint(position));
+
+        static void RenderAll()
+        {
+            GL.BeginFrame();
+            foreach (var camera in allCameras)
+                foreach (var mb in camera.gameObject.GetComponents<MonoBehaviour>())
+                    if (mb.m_Started && mb.isActiveAndEnabled) EngineHost.CallMessage(mb, "OnPostRender", null, false);
         }
     }
 }
