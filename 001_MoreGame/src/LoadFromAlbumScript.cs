@@ -30,6 +30,7 @@ public class LoadFromAlbumScript : BasePanel
         mOnClickLoad = onClickLoad;
         mOnClickTake = onClickTake;
         mOnFinished = onFinished;
+        StartCoroutine(Open(tran));
     }
 
     private void SetBtnText()

@@ -140,11 +140,13 @@ public class ParentControlScript : BasePanel
                 }
                 else
                 {
-                    // On a wrong entry, shakes for 0.2s, then clears both the text and displayNums
-                    // so the digits can be tried again.
+                    // On a wrong entry, shakes for 0.2s, then clears the text, displayNums and
+                    // clickCount, so taps during the shake are dropped and the digits can be tried
+                    // again.
                     container.DOShakePosition(0.2f, new Vector3(30, 0)).OnComplete(() =>
                     {
                         PlaySound("wrong");
+                        clickCount = 0;
 
                         for (int j = 0; j < displayText.Length; j++)
                         {

@@ -54,6 +54,7 @@ public class ViewScreenPhotoScript : BasePanel
             // The share date is stored on tap, before the share itself, so the bubble is hidden
             // from the next Show that day.
             PlayerPrefs.SetString(SHARE_DATE_KEY, G.GetDateString());
+            isShared = true;
             mOnShareClicked(mShowingPhoto);
         }, 0);
 
@@ -104,14 +105,14 @@ public class ViewScreenPhotoScript : BasePanel
     }
 
     /// <summary>
-    /// Returning to the app counts as a finished share, once per reset of the done flag.
+    /// Returning to the app after a share tap counts as a finished share, once per reset of the
+    /// done flag.
     /// </summary>
     private Event OnWillEnterForeground()
     {
 
-        if (PlayerPrefs.GetInt(SHARE_DONE_KEY,0) != 1 && mOnShareFinished != null)
+        if (isShared && PlayerPrefs.GetInt(SHARE_DONE_KEY,0) != 1 && mOnShareFinished != null)
         {
-            isShared = true;
             PlayerPrefs.SetInt(SHARE_DONE_KEY, 1);
             mOnShareFinished();
         }

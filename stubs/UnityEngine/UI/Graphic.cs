@@ -1,6 +1,7 @@
 // Stand-in for Unity UI's graphics (UnityEngine.UI): Graphic, MaskableGraphic, Image, RawImage and
 // Text, with the engine's Sprite and Font assets. Nothing is drawn: a graphic keeps what is set on
-// it, takes the pointer where it is a raycast target, and SetNativeSize sizes it to its image.
+// it (the default UI material when none is set), takes the pointer where it is a raycast target,
+// and SetNativeSize sizes it to its image.
 using System;
 using UnityEngine.EventSystems;
 
@@ -18,7 +19,14 @@ namespace UnityEngine
         [SerializeField] internal Vector2 m_Pivot;
         [SerializeField] internal float m_PixelsPerUnit = 100f;
         [SerializeField] internal Vector4 m_Border;
+        [SerializeField] internal Texture2D m_Texture;
         internal Sprite() { }
+
+        /// <summary>A sprite of a rect of the texture; pivot is given in 0..1 of the rect.</summary>
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
+            => new Sprite { m_Texture = texture, m_Rect = rect, m_Pivot = Vector2.Scale(pivot, rect.size), m_PixelsPerUnit = pixelsPerUnit };
+
+        public Texture2D texture => m_Texture;
         public Rect rect => m_Rect;
         public Vector2 pivot => m_Pivot;
         public float pixelsPerUnit => m_PixelsPerUnit;
@@ -48,7 +56,15 @@ namespace UnityEngine.UI
         public RectTransform rectTransform => transform as RectTransform;
         public Canvas canvas => GetComponentInParent<Canvas>();
         public CanvasRenderer canvasRenderer => GetComponent<CanvasRenderer>();
+        [SerializeField] Material m_Material;
+        static Material s_DefaultGraphicMaterial;
+
         public virtual Texture mainTexture => null;
+        public static Material defaultGraphicMaterial =>
+            s_DefaultGraphicMaterial ?? (s_DefaultGraphicMaterial = new Material(Shader.Find("UI/Default")) { name = "Default UI Material" });
+        public virtual Material defaultMaterial => defaultGraphicMaterial;
+        /// <summary>The material set on the graphic, else the default UI material.</summary>
+        public virtual Material material { get => m_Material != null ? m_Material : defaultMaterial; set => m_Material = value; }
         public int depth => -1;
 
         public virtual void SetNativeSize() { }
@@ -88,6 +104,7 @@ namespace UnityEngine.UI
         public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
         public Sprite overrideSprite { get => m_OverrideSprite != null ? m_OverrideSprite : m_Sprite; set => m_OverrideSprite = value; }
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
+        public override Texture mainTexture => overrideSprite != null ? overrideSprite.texture : null;
 
         /// <summary>The sprite's pixel size, scaled by the canvas's reference pixels per unit over the sprite's.</summary>
         public override void SetNativeSize()
