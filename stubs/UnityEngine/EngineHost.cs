@@ -72,6 +72,9 @@ namespace UnityEngine
         /// <summary>Registers any asset (texture, text, prefab) for Resources.Load under a path.</summary>
         public static void RegisterResource(string path, Object asset) => Resources.s_Assets[path] = asset;
         public static void RegisterScene(string name, Action builder) => SceneBuilders[name] = builder;
+        /// <summary>Raises SceneManager.sceneLoaded for a scene of that name, as the player does once a scene is loaded.</summary>
+        public static void SendSceneLoaded(string name, SceneManagement.LoadSceneMode mode = SceneManagement.LoadSceneMode.Single)
+            => SceneManagement.SceneManager.OnSceneLoaded(new SceneManagement.Scene { name = name, handle = ActiveSceneHandle }, mode);
 
         /// <summary>Steps frames for the given time (at least one frame).</summary>
         public static void Step(float seconds)
@@ -87,6 +90,16 @@ namespace UnityEngine
             if (paused) { Broadcast("OnApplicationFocus", false); Broadcast("OnApplicationPause", true); }
             else { Broadcast("OnApplicationPause", false); Broadcast("OnApplicationFocus", true); }
         }
+
+        /// <summary>
+        /// A tap on a UI object as UGUI sends it: the UI is raycast at the object's centre and the
+        /// pointer events go to what is on top there. Returns the object hit (null when none).
+        /// </summary>
+        public static GameObject Tap(GameObject target) => EventSystems.PointerInput.Tap(EventSystems.PointerInput.CenterOf(target));
+        /// <summary>A press at a UI object's centre, a move by delta (world units) and a release there.</summary>
+        public static GameObject Drag(GameObject target, Vector2 delta) => EventSystems.PointerInput.Drag(EventSystems.PointerInput.CenterOf(target), delta);
+        /// <summary>Wires a persistent call (an object's method) on a UnityEvent, as a prefab made in the editor carries it.</summary>
+        public static void AddPersistentListener(Events.UnityEventBase unityEvent, Delegate call) => unityEvent.AddPersistent(call);
 
         /// <summary>Destroys every object and clears all engine state.</summary>
         public static void Reset()
