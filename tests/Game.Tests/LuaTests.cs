@@ -20,6 +20,7 @@ namespace Game.Tests
             var translator = (ObjectTranslatorExtensions)env.translator;
             translator.DelayWrapLoader(typeof(ScreenType), CommonsUtilsScreenTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(Texture2DIO), Texture2DIOWrap.__Register);
+            translator.DelayWrapLoader(typeof(FiveStarRateScript), FiveStarRateScriptWrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
             return env;
         }
@@ -37,6 +38,19 @@ namespace Game.Tests
             NewEnv().Global.Set("tex", new Texture2D(8, 4));
             var r = env.DoString("local z = CS.Texture2DIO.ZoomTexture2D(tex, 0.5) return z.width, z.height, z ~= tex");
             Assert.Equal(new object[] { 4, 2, true }, r);
+        }
+
+        [Fact]
+        public void LuaReadsAndSetsRatePromptFields()
+        {
+            var rate = new GameObject("rate").AddComponent<FiveStarRateScript>();
+            rate.url = "https://store.example/app";
+            NewEnv().Global.Set("rate", rate);
+            var r = env.DoString("local old = rate.url rate.url = 'https://store.example/other' rate.OnFinishRate = function() finished = true end return old");
+            Assert.Equal("https://store.example/app", r[0]);
+            Assert.Equal("https://store.example/other", rate.url);
+            rate.OnFinishRate();
+            Assert.Equal(true, env.DoString("return finished")[0]);
         }
 
         [Fact]

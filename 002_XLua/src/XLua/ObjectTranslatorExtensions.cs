@@ -41,6 +41,11 @@ namespace XLua
         public void PushUnityEngineRuntimePlatform(IntPtr L, RuntimePlatform val) { Push(L, val); }
         public void PushUnityEngineScreenOrientation(IntPtr L, ScreenOrientation val) { Push(L, val); }
         public void PushCommonsUtilsScreenType(IntPtr L, Commons.Utils.ScreenType val) { Push(L, val); }
+        public void PushUnityEngineTouchPhase(IntPtr L, TouchPhase val) { Push(L, val); }
+        public void PushUnityEngineUICanvasScalerScaleMode(IntPtr L, UnityEngine.UI.CanvasScaler.ScaleMode val) { Push(L, val); }
+        public void PushUnityEngineUICanvasScalerScreenMatchMode(IntPtr L, UnityEngine.UI.CanvasScaler.ScreenMatchMode val) { Push(L, val); }
+        public void PushDGTweeningEase(IntPtr L, DG.Tweening.Ease val) { Push(L, val); }
+        public void PushUnityEngineSceneManagementLoadSceneMode(IntPtr L, UnityEngine.SceneManagement.LoadSceneMode val) { Push(L, val); }
     }
 
     /// <summary>

@@ -1,5 +1,0 @@
-// Stand-in for UnityEngine.RenderMode: how a Canvas is drawn.
-namespace UnityEngine
-{
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-}
