@@ -389,38 +389,6 @@ namespace XLua
 			
 			LuaAPI.lua_settop(L, errFunc - 1);
         }
-        public void __Gen_Delegate_Imp28(XLua.LuaTable p0, UnityEngine.Collision p1)
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p0);
-            }
-            else
-            {
-                translator.Push(L, p0);
-            }
-            
-            
-            if (translator is ObjectTranslatorExtensions)
-            {
-                (translator as ObjectTranslatorExtensions).Push(L, p1);
-            }
-            else
-            {
-                translator.Push(L, p1);
-            }
-                        
-            PCall(L, 2, 0, errFunc); 
-			
-			LuaAPI.lua_settop(L, errFunc - 1);
-        }
         public void __Gen_Delegate_Imp29(AssetBundleBrowser.AssetBundlePacker.GameDownloader p0)
         {
 			
@@ -443,27 +411,6 @@ namespace XLua
             PCall(L, 1, 0, errFunc); 
 			
 			LuaAPI.lua_settop(L, errFunc - 1);
-        }
-        public UnityEngine.Event __Gen_Delegate_Imp31()
-        {
-			
-			IntPtr L = luaEnv.rawL;
-			int errFunc = LuaAPI.pcall_prepare(L, errorFuncRef, luaReference);
-			
-			ObjectTranslator translator = luaEnv.translator;
-			
-			
-            
-            PCall(L, 0, 1, errFunc);
-			
-			
-            
-			
-            // An Event is read back even though no argument is passed. This one adapter serves
-            // both the background and foreground notifications.
-            UnityEngine.Event __gen_ret = (UnityEngine.Event)translator.GetObject(L, errFunc + 1, typeof(UnityEngine.Event));
-            LuaAPI.lua_settop(L, errFunc - 1);
-            return __gen_ret;
         }
         public void __Gen_Delegate_Imp34(System.String p0)
         {
@@ -660,10 +607,7 @@ namespace XLua
             { if (type == typeof(global::UnityEngine.Events.UnityAction<System.Boolean>)) { return new global::UnityEngine.Events.UnityAction<System.Boolean>(__Gen_Delegate_Imp23); } }
             { if (type == typeof(global::System.Action<XLua.LuaTable>)) { return new global::System.Action<XLua.LuaTable>(__Gen_Delegate_Imp24); } }
             { if (type == typeof(global::System.Action<XLua.LuaTable, UnityEngine.Collider>)) { return new global::System.Action<XLua.LuaTable, UnityEngine.Collider>(__Gen_Delegate_Imp26); } }
-            { if (type == typeof(global::System.Action<XLua.LuaTable, UnityEngine.Collision>)) { return new global::System.Action<XLua.LuaTable, UnityEngine.Collision>(__Gen_Delegate_Imp28); } }
             { if (type == typeof(global::System.Action<AssetBundleBrowser.AssetBundlePacker.GameDownloader>)) { return new global::System.Action<AssetBundleBrowser.AssetBundlePacker.GameDownloader>(__Gen_Delegate_Imp29); } }
-            { if (type == typeof(global::WJApplication.OnApplicationDidEnterBackground)) { return new global::WJApplication.OnApplicationDidEnterBackground(__Gen_Delegate_Imp31); } }
-            { if (type == typeof(global::WJApplication.OnApplicationWillEnterForeground)) { return new global::WJApplication.OnApplicationWillEnterForeground(__Gen_Delegate_Imp31); } }
             { if (type == typeof(global::System.Action<System.String>)) { return new global::System.Action<System.String>(__Gen_Delegate_Imp34); } }
             { if (type == typeof(global::System.Action<System.Int32, System.Int32, System.Boolean>)) { return new global::System.Action<System.Int32, System.Int32, System.Boolean>(__Gen_Delegate_Imp35); } }
             
