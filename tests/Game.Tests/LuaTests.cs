@@ -12,7 +12,11 @@ namespace Game.Tests
     {
         LuaEnv env;
 
-        /// <summary>A Lua state as the game makes it once XLuaEnvStarter has run.</summary>
+        /// <summary>
+        /// A Lua state with the translator XLuaEnvStarter installs. The starter and the register
+        /// (XLua_Gen_Initer_Register__) compile once the remaining wrappers' types exist (issue 13):
+        /// until then the wrappers and the bridge these tests use are registered here.
+        /// </summary>
         LuaEnv NewEnv()
         {
             LuaEnv.CreateObjectTranslatorDelegate = (e, L) => new ObjectTranslatorExtensions(e, L);
