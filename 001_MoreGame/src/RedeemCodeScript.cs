@@ -31,6 +31,11 @@ public class RedeemCodeScript : BasePanel
 
     private const string REDEEM_URL = "https://redeem.example/exchange/client/validate";
 
+    /// <summary>
+    /// Where codes are sent; the redeem server by default.
+    /// </summary>
+    public static string RedeemUrl = REDEEM_URL;
+
     protected override IEnumerator Start()
     {
         // Existing click listeners are cleared first so a second Start never submits twice per
@@ -157,7 +162,7 @@ public class RedeemCodeScript : BasePanel
         var rqmodel = new RedeemCodeRequestModel {deviceId = deviceID, bundleId = bundleID, code = redeemCode, channel = myChannel};
         string dataStr = JsonUtility.ToJson(rqmodel);
         Debug.Log("===>\n" + dataStr);
-        using (UnityWebRequest request = new UnityWebRequest(REDEEM_URL, "POST"))
+        using (UnityWebRequest request = new UnityWebRequest(RedeemUrl, "POST"))
         {
             byte[] bodyRaw = Encoding.UTF8.GetBytes(dataStr);
             request.uploadHandler = new UploadHandlerRaw(bodyRaw);

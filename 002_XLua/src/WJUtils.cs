@@ -146,6 +146,33 @@ public class WJUtils
     }
 
     /// <summary>
+    /// Asks the native side to prompt the player to rate the app at url (empty title and message
+    /// keep the native texts).
+    /// </summary>
+    public static void PromptForRating(string title, string message, string url, bool force)
+    {
+        WJNative.PromptForRating(title, message, url, force);
+    }
+
+    /// <summary>Asks the native side to show the app's award page at url.</summary>
+    public static void ShowAwardDialog(string appId, string url)
+    {
+        WJNative.ShowAwardDialog(appId, url);
+    }
+
+    /// <summary>The id of this device, as the native side gives it.</summary>
+    public static string GetDeviceUID()
+    {
+        return WJNative.GetDeviceUID();
+    }
+
+    /// <summary>The app's bundle id (package name), e.g. com.example.game.</summary>
+    public static string GetAppBundleID()
+    {
+        return WJNative.GetAppBundleID();
+    }
+
+    /// <summary>
     /// Entry for messages from the native side, formatted "result#$#source#$#action".
     /// </summary>
     public static void Native_Callback(string message)

@@ -21,6 +21,12 @@ public static class WJNative
     public static readonly List<string> MessageBoxes = new List<string>();
     /// <summary>Whether the phone reports a network connection; the host sets it.</summary>
     public static bool NetworkAvailable = true;
+    /// <summary>Rating prompts asked for, in order: { title, message, url }.</summary>
+    public static readonly List<string[]> RatingPrompts = new List<string[]>();
+    /// <summary>Award pages asked for, in order: (app id, url).</summary>
+    public static readonly List<KeyValuePair<string, string>> AwardDialogs = new List<KeyValuePair<string, string>>();
+    /// <summary>The device's id and the app's bundle id; the host may set them.</summary>
+    public static string DeviceUID = "device-0001", BundleID = "com.example.game";
 
     static WJNative() { EngineHost.Resetting += Reset; }
 
@@ -33,6 +39,10 @@ public static class WJNative
         OpenedURLs.Clear();
         MessageBoxes.Clear();
         NetworkAvailable = true;
+        RatingPrompts.Clear();
+        AwardDialogs.Clear();
+        DeviceUID = "device-0001";
+        BundleID = "com.example.game";
     }
 
     public static string GetChannelName() => Channel;
@@ -42,4 +52,8 @@ public static class WJNative
     public static void OpenURL(string url, bool isInApp) => OpenedURLs.Add(new KeyValuePair<string, bool>(url, isInApp));
     public static bool IsNetworkAvailable() => NetworkAvailable;
     public static void ShowMessageBox(string message) => MessageBoxes.Add(message);
+    public static void PromptForRating(string title, string message, string url, bool force) => RatingPrompts.Add(new[] { title, message, url });
+    public static void ShowAwardDialog(string appId, string url) => AwardDialogs.Add(new KeyValuePair<string, string>(appId, url));
+    public static string GetDeviceUID() => DeviceUID;
+    public static string GetAppBundleID() => BundleID;
 }
