@@ -5,15 +5,15 @@ using UnityEngine;
 public class DailyBonusManager{
 
     /// <summary>
-    /// Returns null and creates nothing when today's bonus was already claimed. The check passes no
-    /// coins, so once day index 4 is claimed this also returns null.
+    /// Returns null and creates nothing when today's bonus was already claimed, or when day index 4
+    /// is claimed and no coins are given for the gift box.
     /// </summary>
     public static DailyBonusMainScript Show(Texture2D[] itemIcons, Texture2D[] boxGiftIcons,int[] coins,
         string layerName,Action<RectTransform> charCallback,
         Action<int,int> onSaveGiftClaimed,bool isLandscape = true, Action onDailyPanelClose = null,
         Camera panelCamera = null)
     {
-        var isUnclaimed = C.IsShouldClaimed();
+        var isUnclaimed = C.IsShouldClaimed(coins);
         if (!isUnclaimed)
         {
             Debug.Log("daily gift NOT ready for claim !");

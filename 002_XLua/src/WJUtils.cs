@@ -15,6 +15,9 @@ public class WJUtils
     /// </summary>
     public static event MoreGameButtonClickedCallbackDelegate OnMoreGameButtonClickedCallback;
 
+    /// <summary>Raised when a get-free reward video closes: its unlock key and 1 when rewarded.</summary>
+    public static event Action<string, int> OnGetFreeRewardVideoClose;
+
     /// <summary>Asks the native side to show its exit page, where the player confirms quitting.</summary>
     public const int ACTION_VOID_CONFIRM_QUIT = 16;
     public const int _ACTION_VOID_MOREGAME_BUTTON_CLICK = 146;
@@ -143,6 +146,39 @@ public class WJUtils
     public static void ShowMessageBox(string message)
     {
         WJNative.ShowMessageBox(message);
+    }
+
+    /// <summary>Whether a rewarded video is loaded and can be played now.</summary>
+    public static bool IsGetFreeRewardVideoReady(bool showingCheck)
+    {
+        return WJNative.IsRewardVideoReady(showingCheck);
+    }
+
+    /// <summary>
+    /// Plays a rewarded video for the unlock key. When it closes, the key is unlocked when the video
+    /// was watched to its end (and locked when not), then OnGetFreeRewardVideoClose is raised.
+    /// </summary>
+    public static void PlayGetFreeRewardVideo(string unlockKey)
+    {
+        WJNative.PlayRewardVideo(unlockKey, watched =>
+        {
+            SetGetFreeUnlocked(unlockKey, watched);
+            if (OnGetFreeRewardVideoClose != null)
+                OnGetFreeRewardVideoClose(unlockKey, watched ? 1 : 0);
+        });
+    }
+
+    const string GET_FREE_UNLOCKED_PREFIX = "GetFreeUnlocked_";
+
+    /// <summary>Whether the last rewarded video played for the key was watched (kept in PlayerPrefs).</summary>
+    public static bool IsGetFreeUnlocked(string tag)
+    {
+        return PlayerPrefs.GetInt(GET_FREE_UNLOCKED_PREFIX + tag, 0) == 1;
+    }
+
+    public static void SetGetFreeUnlocked(string tag, bool isUnlocked)
+    {
+        PlayerPrefs.SetInt(GET_FREE_UNLOCKED_PREFIX + tag, isUnlocked ? 1 : 0);
     }
 
     /// <summary>

@@ -21,6 +21,11 @@ public static class WJNative
     public static readonly List<string> MessageBoxes = new List<string>();
     /// <summary>Whether the phone reports a network connection; the host sets it.</summary>
     public static bool NetworkAvailable = true;
+    /// <summary>Whether a rewarded video is loaded and can be played; the host sets it.</summary>
+    public static bool RewardVideoReady;
+    /// <summary>Unlock keys of the rewarded videos played, in order.</summary>
+    public static readonly List<string> RewardVideosPlayed = new List<string>();
+    static Action<bool> s_RewardVideoClosed;
 
     static WJNative() { EngineHost.Resetting += Reset; }
 
@@ -33,6 +38,9 @@ public static class WJNative
         OpenedURLs.Clear();
         MessageBoxes.Clear();
         NetworkAvailable = true;
+        RewardVideoReady = false;
+        RewardVideosPlayed.Clear();
+        s_RewardVideoClosed = null;
     }
 
     public static string GetChannelName() => Channel;
@@ -42,4 +50,9 @@ public static class WJNative
     public static void OpenURL(string url, bool isInApp) => OpenedURLs.Add(new KeyValuePair<string, bool>(url, isInApp));
     public static bool IsNetworkAvailable() => NetworkAvailable;
     public static void ShowMessageBox(string message) => MessageBoxes.Add(message);
+    public static bool IsRewardVideoReady(bool showingCheck) => RewardVideoReady;
+    /// <summary>Plays a rewarded video; onClosed gets whether it was watched to its end when the host closes it.</summary>
+    public static void PlayRewardVideo(string unlockKey, Action<bool> onClosed) { RewardVideosPlayed.Add(unlockKey); s_RewardVideoClosed = onClosed; }
+    /// <summary>Host side: the rewarded video playing closes, watched to its end or not.</summary>
+    public static void CloseRewardVideo(bool watched) { var c = s_RewardVideoClosed; s_RewardVideoClosed = null; c?.Invoke(watched); }
 }

@@ -79,6 +79,8 @@ namespace UnityEngine
     {
         Material m_Material;
         [NonSerialized] bool m_Owned;
+        public string sortingLayerName = "Default";
+        public int sortingOrder;
 
         public Material sharedMaterial { get => m_Material; set { m_Material = value; m_Owned = false; } }
 
