@@ -86,8 +86,9 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
-        public static T Play<T>(this T t) where T : Tween { if (t.active && !t.isComplete) t.isPlaying = true; return t; }
-        public static T Pause<T>(this T t) where T : Tween { t.isPlaying = false; return t; }
+        // As in DOTween, a null tween is let through.
+        public static T Play<T>(this T t) where T : Tween { if (t != null && t.active && !t.isComplete) t.isPlaying = true; return t; }
+        public static T Pause<T>(this T t) where T : Tween { if (t != null) t.isPlaying = false; return t; }
         public static void Kill(this Tween t, bool complete = false) => t.Kill(complete);
         public static void Complete(this Tween t) { if (t.active && t.loops != -1) t.GotoElapsed(t.duration * t.loops); }
         public static bool IsActive(this Tween t) => t.active;
