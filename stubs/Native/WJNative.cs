@@ -27,6 +27,11 @@ public static class WJNative
     public static readonly List<KeyValuePair<string, string>> AwardDialogs = new List<KeyValuePair<string, string>>();
     /// <summary>The device's id and the app's bundle id; the host may set them.</summary>
     public static string DeviceUID = "device-0001", BundleID = "com.example.game";
+    /// <summary>Whether a rewarded video is loaded and can be played; the host sets it.</summary>
+    public static bool RewardVideoReady;
+    /// <summary>Unlock keys of the rewarded videos played, in order.</summary>
+    public static readonly List<string> RewardVideosPlayed = new List<string>();
+    static Action<bool> s_RewardVideoClosed;
 
     static WJNative() { EngineHost.Resetting += Reset; }
 
@@ -43,6 +48,9 @@ public static class WJNative
         AwardDialogs.Clear();
         DeviceUID = "device-0001";
         BundleID = "com.example.game";
+        RewardVideoReady = false;
+        RewardVideosPlayed.Clear();
+        s_RewardVideoClosed = null;
     }
 
     public static string GetChannelName() => Channel;
@@ -56,4 +64,9 @@ public static class WJNative
     public static void ShowAwardDialog(string appId, string url) => AwardDialogs.Add(new KeyValuePair<string, string>(appId, url));
     public static string GetDeviceUID() => DeviceUID;
     public static string GetAppBundleID() => BundleID;
+    public static bool IsRewardVideoReady(bool showingCheck) => RewardVideoReady;
+    /// <summary>Plays a rewarded video; onClosed gets whether it was watched to its end when the host closes it.</summary>
+    public static void PlayRewardVideo(string unlockKey, Action<bool> onClosed) { RewardVideosPlayed.Add(unlockKey); s_RewardVideoClosed = onClosed; }
+    /// <summary>Host side: the rewarded video playing closes, watched to its end or not.</summary>
+    public static void CloseRewardVideo(bool watched) { var c = s_RewardVideoClosed; s_RewardVideoClosed = null; c?.Invoke(watched); }
 }
