@@ -15,6 +15,9 @@ public class WJUtils
     /// </summary>
     public static event MoreGameButtonClickedCallbackDelegate OnMoreGameButtonClickedCallback;
 
+    /// <summary>Raised when a get-free reward video closes: its unlock key and 1 when rewarded.</summary>
+    public static event Action<string, int> OnGetFreeRewardVideoClose;
+
     /// <summary>Asks the native side to show its exit page, where the player confirms quitting.</summary>
     public const int ACTION_VOID_CONFIRM_QUIT = 16;
     public const int _ACTION_VOID_MOREGAME_BUTTON_CLICK = 146;

@@ -133,7 +133,7 @@ namespace UnityEngine
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<MonoBehaviour> s_StartQueue = new List<MonoBehaviour>();
         static readonly List<(Object obj, float time)> s_DestroyQueue = new List<(Object, float)>();
-        static int s_Suppress;
+        internal static int s_Suppress;
         static bool s_InEndOfFrame;
 
         internal sealed class InvokeEntry
