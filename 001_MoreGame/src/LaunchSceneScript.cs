@@ -57,6 +57,7 @@ public class LaunchSceneScript : MonoBehaviour {
         loadingStr = I18N.Get("LOADING");
         LoadingText.font = I18N.Font(true);
         loadingStrLength = loadingStr.Length;
+        StartCoroutine(UpdateText());
 
 		//是否显示版权字样
 		if (IScriptableObjectReader<SettingReader, SettingAsset>.ScriptableObject.showTorvilorGameCode && isChinese)
