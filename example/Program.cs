@@ -42,8 +42,53 @@ static class Program
         WJUtils.Native_Callback("0#$#moregame#$#146");
         Console.WriteLine($"after a more-games click, MagicTavern events [{string.Join(", ", MagicTavern.Events)}]");
         Console.WriteLine("preferences: " + string.Join(", ", PlayerPrefs.All.Select(kv => $"{kv.Key}={kv.Value}")));
+        // The launch screen in the same scene: the panel of the branding, then progress to full.
+        var settings = ScriptableObject.CreateInstance<TORVILOR.SettingAsset>();
+        settings.showHealthNotice = settings.showTorvilorGameCode = true;
+        settings.copyRight = "(c) the game's publisher";
+        EngineHost.RegisterResource("SettingAsset", settings);
+        var launch = LaunchScreen(canvas);
+        EngineHost.Frames(2);
+        var panel = launch.Panel_CN.gameObject.activeSelf ? launch.Panel_CN : launch.Panel_EN;
+        Console.WriteLine($"launch screen: {panel.name}, health notice {launch.HealthText.gameObject.activeSelf}, " +
+                          $"copyright '{launch.CopyRightText.text}', label '{panel.GetComponentInChildren<UnityEngine.UI.Text>().text}'");
+        var bar = panel.GetComponentInChildren<UnityEngine.UI.Slider>();
+        var icon = panel.GetComponentInChildren<Spine.Unity.SkeletonGraphic>().rectTransform;
+        foreach (var p in new[] { 0.25f, 0.5f, 0.75f, 1f })
+        {
+            launch.ProgressTo(p);
+            EngineHost.Step(0.4f);
+            Console.WriteLine($"progress {p}: bar {bar.value}, loading icon at x {icon.anchoredPosition.x}");
+        }
         foreach (var e in EngineHost.Errors) Console.WriteLine("error: " + e);
         return EngineHost.Errors.Count == 0 ? 0 : 1;
+    }
+
+    /// <summary>The launch screen's objects: a Chinese and an other panel, each with a 600-wide bar, loading icon and label.</summary>
+    static LaunchSceneScript LaunchScreen(GameObject canvas)
+    {
+        var s = canvas.AddComponent<LaunchSceneScript>();
+        GameObject UI(string name, GameObject parent)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent.transform);
+            return go;
+        }
+        s.Panel_CN = (RectTransform)UI("Panel_CN", canvas).transform;
+        s.Panel_EN = (RectTransform)UI("Panel_EN", canvas).transform;
+        foreach (var panel in new[] { s.Panel_CN, s.Panel_EN })
+        {
+            var bar = UI("ProgressBar", panel.gameObject).AddComponent<UnityEngine.UI.Slider>();
+            ((RectTransform)bar.transform).sizeDelta = new Vector2(600, 20);
+            var icon = UI("Loading", panel.gameObject).AddComponent<Spine.Unity.SkeletonGraphic>();
+            icon.rectTransform.anchoredPosition = new Vector2(-300, 0);
+            var label = UI("LoadingText", panel.gameObject).AddComponent<UnityEngine.UI.Text>();
+            if (panel == s.Panel_CN) { s.ProgressBar_CN = bar; s.Loading_CN = icon; s.LoadingText_CN = label; }
+            else { s.ProgressBar_EN = bar; s.Loading_EN = icon; s.LoadingText_EN = label; }
+        }
+        s.HealthText = UI("HealthText", canvas).AddComponent<UnityEngine.UI.Text>();
+        s.CopyRightText = UI("CopyRightText", canvas).AddComponent<UnityEngine.UI.Text>();
+        return s;
     }
 
     static GameObject Find(GameObject root, string name) => WJUtils.FindGameObjectByNameInAllChildren(root, name);
