@@ -42,7 +42,7 @@ namespace Game.Tests
         }
 
         /// <summary>The DailyBonusPanel prefab: the day panel, the box panel, the finger and over all the mask.</summary>
-        static void RegisterPanel()
+        internal static void RegisterPanel()
         {
             var root = EngineHost.NewAsset("DailyBonusPanel");
             root.AddComponent<RectTransform>();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Commons.Utils;
+using TORVILOR.MODULE.DailyBonus;
 using UnityEngine;
 using XLua;
 using XLua.CSObjectWrap;
@@ -25,6 +26,8 @@ namespace Game.Tests
             translator.DelayWrapLoader(typeof(ScreenType), CommonsUtilsScreenTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(Texture2DIO), Texture2DIOWrap.__Register);
             translator.DelayWrapLoader(typeof(FiveStarRateScript), FiveStarRateScriptWrap.__Register);
+            translator.DelayWrapLoader(typeof(DailyBonusManager), DailyBonusManagerWrap.__Register);
+            translator.DelayWrapLoader(typeof(Crystal.SafeArea), CrystalSafeAreaWrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
             return env;
         }
@@ -55,6 +58,30 @@ namespace Game.Tests
             Assert.Equal("https://store.example/other", rate.url);
             rate.OnFinishRate();
             Assert.Equal(true, env.DoString("return finished")[0]);
+        }
+
+        [Fact]
+        public void LuaOpensDailyBonusThroughManagerShow()
+        {
+            DailyBonusTests.RegisterPanel();
+            NewEnv().Global.Set("icon", new Texture2D(60, 30));
+            var r = env.DoString(@"local icons = {icon, icon, icon, icon, icon}
+                return CS.DailyBonusManager.Show(icons, nil, nil, 'UI', nil, function(day, kind) claimed = 'day ' .. day .. ' kind ' .. kind end)");
+            var panel = Assert.IsType<DailyBonusMainScript>(r[0]);
+            EngineHost.Step(3f);
+            EngineHost.Tap(panel.days[0].item.gameObject);
+            Assert.Equal("day 0 kind 0", env.DoString("return claimed")[0]);
+            Assert.Empty(EngineHost.Errors);
+        }
+
+        [Fact]
+        public void SafeAreaWrapperTellsNotchAndKeepsSim()
+        {
+            Screen.safeArea = new Rect(0, 0, Screen.width, Screen.height - 80);
+            var r = NewEnv().DoString(@"local SafeArea = CS.Crystal.SafeArea
+                local area = SafeArea() area.Sim = SafeArea.SimDevice.iPhoneX
+                return SafeArea.IsNotchScreen(), area.Sim");
+            Assert.Equal(new object[] { true, Crystal.SafeArea.SimDevice.iPhoneX }, r);
         }
 
         [Fact]
