@@ -28,6 +28,7 @@ namespace Game.Tests
             translator.DelayWrapLoader(typeof(FiveStarRateScript), FiveStarRateScriptWrap.__Register);
             translator.DelayWrapLoader(typeof(DailyBonusManager), DailyBonusManagerWrap.__Register);
             translator.DelayWrapLoader(typeof(Crystal.SafeArea), CrystalSafeAreaWrap.__Register);
+            translator.DelayWrapLoader(typeof(GameSettingManager), GameSettingManagerOwnWrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
             return env;
         }
@@ -71,6 +72,19 @@ namespace Game.Tests
             EngineHost.Step(3f);
             EngineHost.Tap(panel.days[0].item.gameObject);
             Assert.Equal("day 0 kind 0", env.DoString("return claimed")[0]);
+            Assert.Empty(EngineHost.Errors);
+        }
+
+        [Fact]
+        public void LuaOpensSettingsThroughGameSettingManagerOwnWrapper()
+        {
+            SettingsTests.RegisterPanel("settingpanel_home1_store0_show0_rate0_follow0_l");
+            new GameObject("Canvas", typeof(Canvas));
+            var r = NewEnv().DoString("return CS.GameSettingManager.Show(true, 'p', 't', 'f', nil, function() home = true end, nil, false)");
+            var panel = Assert.IsType<GameSettingPanelScript>(r[0]);
+            EngineHost.Step(0.5f);
+            EngineHost.Tap(panel.homeBtn.gameObject);
+            Assert.Equal(true, env.DoString("return home")[0]);
             Assert.Empty(EngineHost.Errors);
         }
 

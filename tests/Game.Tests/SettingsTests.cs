@@ -42,7 +42,7 @@ namespace Game.Tests
         /// A panel prefab as the script reads it: child 1 the container of named buttons (icon, label,
         /// and a third child on music and store), child 2 the mask.
         /// </summary>
-        static void RegisterPanel(string path)
+        internal static void RegisterPanel(string path)
         {
             var root = EngineHost.NewAsset(path);
             root.AddComponent<RectTransform>();
