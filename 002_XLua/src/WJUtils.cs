@@ -15,8 +15,30 @@ public class WJUtils
     /// </summary>
     public static event MoreGameButtonClickedCallbackDelegate OnMoreGameButtonClickedCallback;
 
+    /// <summary>Raised when a banner ad shows (native action _ACTION_VOID_CALLBACK_BANNER_START).</summary>
+    public static event Action OnBannerShow;
+    /// <summary>Raised when the banner ad goes (native action _ACTION_VOID_CALLBACK_BANNER_STOP).</summary>
+    public static event Action OnBannerHide;
+    /// <summary>Raised when an interstitial starts (native action _ACTION_VOID_CALLBACK_INTERSTITIAL_START).</summary>
+    public static event Action OnInterstitialStart;
+    /// <summary>Raised when an interstitial closes (native action _ACTION_VOID_CALLBACK_INTERSTITIAL_STOP).</summary>
+    public static event Action OnInterstitialStop;
+    /// <summary>Raised when an interstitial fails to play (native action _ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL).</summary>
+    public static event Action OnInterstitialFail;
+    /// <summary>Raised when a big more-games button shows (InvokeMoreGameEvent(true)).</summary>
+    public static event Action OnMoreGameShow;
+    /// <summary>Raised when a big more-games button goes (InvokeMoreGameEvent(false)).</summary>
+    public static event Action OnMoreGameHide;
+
     /// <summary>Asks the native side to show its exit page, where the player confirms quitting.</summary>
     public const int ACTION_VOID_CONFIRM_QUIT = 16;
+    /// <summary>Asks the native side for a Chartboost interstitial; the param is the location.</summary>
+    public const int ACTION_VOID_CHARTBOOST = 31;
+    public const int _ACTION_VOID_CALLBACK_INTERSTITIAL_START = 119;
+    public const int _ACTION_VOID_CALLBACK_INTERSTITIAL_STOP = 120;
+    public const int _ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL = 121;
+    public const int _ACTION_VOID_CALLBACK_BANNER_START = 153;
+    public const int _ACTION_VOID_CALLBACK_BANNER_STOP = 154;
     public const int _ACTION_VOID_MOREGAME_BUTTON_CLICK = 146;
     public const int _ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION = 136;
 
@@ -145,6 +167,32 @@ public class WJUtils
         WJNative.ShowMessageBox(message);
     }
 
+    /// <summary>Shows the native more-games dialog.</summary>
+    public static void ShowMoreGameDialog(string title, string url)
+    {
+        WJNative.ShowMoreGameDialog(title, url);
+    }
+
+    /// <summary>Reports to the native side that a more-games entry of the type (a MoreGameType name) showed.</summary>
+    public static void ReportMoreGameShow(string type)
+    {
+        WJNative.ReportMoreGame("show", type);
+    }
+
+    /// <summary>Reports to the native side that a more-games entry of the type was clicked.</summary>
+    public static void ReportMoreGameClick(string type)
+    {
+        WJNative.ReportMoreGame("click", type);
+    }
+
+    /// <summary>Raises OnMoreGameShow (isShow) or OnMoreGameHide.</summary>
+    public static void InvokeMoreGameEvent(bool isShow)
+    {
+        Action handler = isShow ? OnMoreGameShow : OnMoreGameHide;
+        if (handler != null)
+            handler();
+    }
+
     /// <summary>
     /// Entry for messages from the native side, formatted "result#$#source#$#action".
     /// </summary>
@@ -162,6 +210,26 @@ public class WJUtils
             case _ACTION_VOID_MOREGAME_BUTTON_CLICK:
                 if (OnMoreGameButtonClickedCallback != null)
                     OnMoreGameButtonClickedCallback();
+                break;
+            case _ACTION_VOID_CALLBACK_INTERSTITIAL_START:
+                if (OnInterstitialStart != null)
+                    OnInterstitialStart();
+                break;
+            case _ACTION_VOID_CALLBACK_INTERSTITIAL_STOP:
+                if (OnInterstitialStop != null)
+                    OnInterstitialStop();
+                break;
+            case _ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL:
+                if (OnInterstitialFail != null)
+                    OnInterstitialFail();
+                break;
+            case _ACTION_VOID_CALLBACK_BANNER_START:
+                if (OnBannerShow != null)
+                    OnBannerShow();
+                break;
+            case _ACTION_VOID_CALLBACK_BANNER_STOP:
+                if (OnBannerHide != null)
+                    OnBannerHide();
                 break;
         }
     }

@@ -21,6 +21,10 @@ public static class WJNative
     public static readonly List<string> MessageBoxes = new List<string>();
     /// <summary>Whether the phone reports a network connection; the host sets it.</summary>
     public static bool NetworkAvailable = true;
+    /// <summary>More-games dialogs shown, in order: (title, url).</summary>
+    public static readonly List<KeyValuePair<string, string>> MoreGameDialogs = new List<KeyValuePair<string, string>>();
+    /// <summary>More-games reports, in order: "show:TYPE" or "click:TYPE".</summary>
+    public static readonly List<string> MoreGameReports = new List<string>();
 
     static WJNative() { EngineHost.Resetting += Reset; }
 
@@ -33,6 +37,8 @@ public static class WJNative
         OpenedURLs.Clear();
         MessageBoxes.Clear();
         NetworkAvailable = true;
+        MoreGameDialogs.Clear();
+        MoreGameReports.Clear();
     }
 
     public static string GetChannelName() => Channel;
@@ -42,4 +48,6 @@ public static class WJNative
     public static void OpenURL(string url, bool isInApp) => OpenedURLs.Add(new KeyValuePair<string, bool>(url, isInApp));
     public static bool IsNetworkAvailable() => NetworkAvailable;
     public static void ShowMessageBox(string message) => MessageBoxes.Add(message);
+    public static void ShowMoreGameDialog(string title, string url) => MoreGameDialogs.Add(new KeyValuePair<string, string>(title, url));
+    public static void ReportMoreGame(string action, string type) => MoreGameReports.Add(action + ":" + type);
 }
