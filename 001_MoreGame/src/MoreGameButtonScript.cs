@@ -1,7 +1,9 @@
 using UnityEngine.UI;
 using System;
 using MoreGame;
+using TORVILOR.MODULE;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// "More games" button showing a Chinese or English image depending on the manager's language flag.
@@ -25,8 +27,30 @@ public class MoreGameButtonScript : MonoBehaviour {
     
     bool isChinese { get { return PromoteManager.Instance.isChinese; } }
 
+    /// <summary>
+    /// The image cross-fades the promoted icons (through its IconScript, when it has one), and a
+    /// tap on it plays the click sound and runs OnClick.
+    /// </summary>
     private void SetupUI(RawImage go, Func<DisplayModel> getTexAction, Action onClickClose = null)
     {
+        IconScript icon = go.GetComponent<IconScript>();
+        if (icon != null)
+        {
+            icon.SetAction(getTexAction, DefaultIcon);
+        }
+
+        EventTriggerListener listener = EventTriggerListener.Get(go.gameObject);
+        listener.OnUp -= OnImageUp;
+        listener.OnUp += OnImageUp;
+    }
+
+    private void OnImageUp(GameObject go, PointerEventData eventData)
+    {
+        mAudioSource.PlayOneShot(clickSound);
+        if (OnClick != null)
+        {
+            OnClick();
+        }
     }
 
     /// <summary>

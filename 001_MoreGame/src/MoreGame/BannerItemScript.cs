@@ -5,6 +5,18 @@ namespace MoreGame {
 
     public class BannerItemScript : MonoBehaviour {
 
+        public RawImage icon;
+
+        public Text appName;
+
+        public Text desc;
+
+        public Text buttonText;
+
+        public Button installButton;
+
+        public Button button;
+
         private RawImage _rawImage;
         /// <summary>
         /// Cached on first use so Setup works before or without Awake.
@@ -15,7 +27,7 @@ namespace MoreGame {
             {
                 if (_rawImage == null)
                 {
-                    _rawImage = GetComponent<RawImage>();
+                    _rawImage = icon != null ? icon : GetComponent<RawImage>();
                 }
 
                 return _rawImage;
@@ -23,7 +35,7 @@ namespace MoreGame {
         }
 
         public void Setup(DisplayModel dm, int index){
-            Button btn = GetComponent<Button>();
+            Button btn = button != null ? button : GetComponent<Button>();
             // Items can be reused, so old listeners are cleared to keep clicks from stacking.
             btn.onClick.RemoveAllListeners();
 
@@ -34,6 +46,19 @@ namespace MoreGame {
 
             });
 
+            // The install button, when the banner has one, opens the game too; cleared first so
+            // each Setup leaves exactly one handler.
+            if (installButton != null)
+            {
+                installButton.onClick.RemoveAllListeners();
+                installButton.onClick.AddListener(() =>
+                {
+                    MonoSingleton<PromoteManager>.Instance.PlayClickSound();
+                    WJUtils.OpenURL(dm.launchUrl, false);
+                });
+            }
+
+            // The banner shows dm.banner, not dm.icon.
             mRawImage.texture = dm.banner;
         }
 

@@ -108,9 +108,9 @@ namespace MoreGame
         private List<DisplayModel> _tables;
 
 
-        private Func<List<DisplayModel>> getBanners => Promote.GetBanners;
+        private Func<List<DisplayModel>> getBanners => MonoSingleton<PromoteManager>.Instance.GetBanners;
 
-        private Func<List<DisplayModel>> getTables => Promote.GetTables;
+        private Func<List<DisplayModel>> getTables => MonoSingleton<PromoteManager>.Instance.GetTables;
 
         private void Awake()
         {
@@ -137,6 +137,7 @@ namespace MoreGame
             {
                 Debug.LogError("Cannot apply safe area - no RectTransform found on " + name);
                 Destroy(gameObject);
+                return;
             }
 
             // Applies the safe area once before the first frame. Update then keeps it current.
@@ -226,8 +227,8 @@ namespace MoreGame
             Mask.gameObject.SetActive(true);
             P2.gameObject.SetActive(false);
 
-            yield return bgPanel.GetComponent<Graphic>().DOFade(1, 0.4f).WaitForCompletion();
             bgPanel.gameObject.SetActive(true);
+            yield return bgPanel.GetComponent<Graphic>().DOFade(1, 0.4f).WaitForCompletion();
 
             // Starts 2000 units below and slides up over 0.5s.
             P2.anchoredPosition = Vector2.down * 2000;

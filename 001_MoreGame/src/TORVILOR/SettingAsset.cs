@@ -11,5 +11,7 @@ namespace TORVILOR
         public string GameName = "";
         // Load resources from the downloaded bundles rather than the unpacked editor folder.
         public bool isLoadFromAssetBundle = false;
+        // Panels ask the parental gate before leaving the game.
+        public bool IsParentControlEnable = false;
     }
 }

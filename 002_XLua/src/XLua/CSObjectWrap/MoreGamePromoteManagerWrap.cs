@@ -627,7 +627,7 @@ namespace XLua.CSObjectWrap
             {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 MoreGame.PromoteManager self = (MoreGame.PromoteManager)translator.FastGetCSObj(L, 1);
-                // This pushes the stored InterstitialDataModel reference, which the setter below
+                // This pushes the stored DisplayInterstitialModel reference, which the setter below
                 // can replace.
                 translator.Push(L, self.currentInterstitial);
             }
@@ -904,8 +904,8 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 MoreGame.PromoteManager self = (MoreGame.PromoteManager)translator.FastGetCSObj(L, 1);
                 // The new value is at index 2, after the instance, and is read as an
-                // InterstitialDataModel.
-                self.currentInterstitial = (MoreGame.InterstitialDataModel)translator.GetObject(L, 2, typeof(MoreGame.InterstitialDataModel));
+                // DisplayInterstitialModel.
+                self.currentInterstitial = (MoreGame.DisplayInterstitialModel)translator.GetObject(L, 2, typeof(MoreGame.DisplayInterstitialModel));
             }
             catch (Exception e)
             {
