@@ -2,7 +2,8 @@
 // orthographic projections between world, viewport and screen (pixels of the camera's rect on the
 // screen), rays through screen and viewport points. Nothing is drawn: each frame, after LateUpdate,
 // the enabled cameras (by depth) send OnPostRender to the scripts on their GameObjects, where the
-// scripts' GL calls are recorded.
+// scripts' GL calls are recorded. The stand-in's screen is the target texture of the last camera
+// rendered that has one (the host or a test puts the pixels a frame shows there).
 using System.Linq;
 
 namespace UnityEngine
@@ -19,8 +20,16 @@ namespace UnityEngine
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         /// <summary>The part of the screen the camera draws into, in 0..1 of the screen.</summary>
         public Rect rect = new Rect(0, 0, 1, 1);
+        public RenderTexture targetTexture;
 
-        static Camera() { EngineHost.Rendering += RenderAll; }
+        static Camera()
+        {
+            EngineHost.Rendering += RenderAll;
+            EngineHost.Resetting += () => screen = null;
+        }
+
+        /// <summary>Host side: the stand-in's screen, the target of the last camera rendered with one (null before).</summary>
+        public static RenderTexture screen { get; private set; }
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
         public static Camera main => allCameras.FirstOrDefault(c => c.CompareTag("MainCamera"));
@@ -81,8 +90,11 @@ namespace UnityEngine
         {
             GL.BeginFrame();
             foreach (var camera in allCameras)
+            {
+                if (camera.targetTexture != null) screen = camera.targetTexture;
                 foreach (var mb in camera.gameObject.GetComponents<MonoBehaviour>())
                     if (mb.m_Started && mb.isActiveAndEnabled) EngineHost.CallMessage(mb, "OnPostRender", null, false);
+            }
         }
     }
 }

@@ -81,6 +81,8 @@ namespace UnityEngine
         [NonSerialized] bool m_Owned;
 
         public Material sharedMaterial { get => m_Material; set { m_Material = value; m_Owned = false; } }
+        public string sortingLayerName = "Default";
+        public int sortingOrder;
 
         /// <summary>This renderer's own material: a copy of the shared one made on first use.</summary>
         public Material material

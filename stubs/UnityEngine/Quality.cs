@@ -27,5 +27,6 @@ namespace UnityEngine
 namespace UnityEngine.Rendering
 {
     public enum BlendMode { Zero = 0, One = 1, DstColor = 2, SrcColor = 3, OneMinusDstColor = 4, SrcAlpha = 5, OneMinusSrcColor = 6, DstAlpha = 7, OneMinusDstAlpha = 8, SrcAlphaSaturate = 9, OneMinusSrcAlpha = 10 }
+    public enum CullMode { Off = 0, Front = 1, Back = 2 }
     public enum GraphicsDeviceType { Direct3D11 = 2, OpenGLES3 = 11, Metal = 16, Direct3D12 = 18, Vulkan = 21 }
 }
