@@ -51,7 +51,7 @@ namespace SkeletonPainter
                 camera = Camera.main;
             }
             Vector3 uv = SpriteHitPoint2UV(camera.ScreenToWorldPoint(screenPos));
-            if (m_uv.Contains(uv))
+            if (new Rect(0, 0, 1, 1).Contains(uv))
             {
                 Texture tex = m_penTexs[m_penTexIndex];
                 // Pixel space has y = 0 at the top, so v is flipped. For example uv (0.25, 0.75)

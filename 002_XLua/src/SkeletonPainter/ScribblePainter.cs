@@ -68,7 +68,7 @@ namespace SkeletonPainter
             if (m_penTexs == null || m_penTexs.Length <= m_penTexIndex || m_penTexs[m_penTexIndex] == null) return;
             if (camera == null) camera = Camera.main;
             Vector3 uvPos = SpriteHitPoint2UV(camera.ScreenToWorldPoint(screenPos));
-            if (m_uv.Contains(uvPos))
+            if (new Rect(0, 0, 1, 1).Contains(uvPos))
             {
                 var texture = m_penTexs[m_penTexIndex];
                 // Converts uv to canvas pixels with y flipped, so 0 is the top row, matching

@@ -20,7 +20,7 @@ namespace SkeletonPainter
             if (m_penTexs == null || m_penTexs.Length <= m_penTexIndex) return;
             if (camera == null) camera = Camera.main;
             Vector3 uvPos = SpriteHitPoint2UV(camera.ScreenToWorldPoint(screenPos));
-            if (m_uv.Contains(uvPos))
+            if (new Rect(0, 0, 1, 1).Contains(uvPos))
             {
                 dragLength = 0f;
                 //换笔刷纹理
@@ -105,18 +105,13 @@ namespace SkeletonPainter
                     if (dragLength >= m_changeRate)
                     {
                         dragLength = 0;
-                    }
-
-                    if (dragLength == 0)
-                    {
                         //换笔刷纹理
                         int randNum;
-                        // Rerolls until the pick differs from the last frame, so a list with only
-                        // one texture never leaves this loop.
+                        // Rerolls until the pick differs from the last frame.
                         do
                         {
                             randNum = Random.Range(0, m_penTexs.Length);
-                        } while (randNum == preIndex);
+                        } while (randNum == preIndex && m_penTexs.Length > 1);
                         penTex = m_penTexs[randNum];
                         preIndex = randNum;
                         m_penTexIndex = randNum;

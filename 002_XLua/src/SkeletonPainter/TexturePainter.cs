@@ -330,7 +330,7 @@ namespace SkeletonPainter
             if (camera == null)
                 camera = Camera.main;
             Vector2 uv = SpriteHitPoint2UV(camera.ScreenToWorldPoint(screenPos));
-            if (m_uv.Contains(uv))
+            if (new Rect(0, 0, 1, 1).Contains(uv))
             {
                 Texture pen = m_penTexs[m_penTexIndex];
                 screenPos = new Vector3(uv.x * m_canvasSize.x, (1 - uv.y) * m_canvasSize.y, 0);
@@ -371,7 +371,7 @@ namespace SkeletonPainter
             if (camera == null)
                 camera = Camera.main;
             Vector2 uv = SpriteHitPoint2UV(camera.ScreenToWorldPoint(screenPos));
-            if (m_uv.Contains(uv))
+            if (new Rect(0, 0, 1, 1).Contains(uv))
             {
                 Texture pen = m_penTexs[m_penTexIndex];
                 // Converts to pixel space with y measured from the top. For example, uv (0.25,
@@ -402,20 +402,13 @@ namespace SkeletonPainter
 
                     // 保存蒙版绘制
                     Graphics.Blit(m_PMRt, m_clipRt);
-                    if (m_drawParticle)
-                    {
-                        Graphics.DrawTexture(r, pen, m_penMat);
-                    }
-                    else
-                    {
-                        // Without particles, the mask stamp uses DMaskC, the same colour
-                        // ClearCanvas fills m_PMRt with. The pen colour is restored afterwards for
-                        // the main layer.
-                        Color c = m_penMat.color;
-                        m_penMat.color = DMaskC;
-                        Graphics.DrawTexture(r, pen, m_penMat);
-                        m_penMat.color = c;
-                    }
+                    // The mask stamp uses MaskC with particles and DMaskC, the same colour
+                    // ClearCanvas fills m_PMRt with, without. The pen colour is restored afterwards
+                    // for the main layer.
+                    Color c = m_penMat.color;
+                    m_penMat.color = m_drawParticle ? MaskC : DMaskC;
+                    Graphics.DrawTexture(r, pen, m_penMat);
+                    m_penMat.color = c;
                     Graphics.Blit(m_clipRt, m_PMRt, m_clipMat);
 
                     Graphics.SetRenderTarget(null);
