@@ -29,6 +29,7 @@ namespace Game.Tests
             translator.DelayWrapLoader(typeof(DailyBonusManager), DailyBonusManagerWrap.__Register);
             translator.DelayWrapLoader(typeof(Crystal.SafeArea), CrystalSafeAreaWrap.__Register);
             translator.DelayWrapLoader(typeof(GameSettingManager), GameSettingManagerOwnWrap.__Register);
+            translator.DelayWrapLoader(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), SkeletonPainterTexturePainterIgnoreReferenceColorTypeWrap.__Register);
             translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
             return env;
         }
@@ -46,6 +47,16 @@ namespace Game.Tests
             NewEnv().Global.Set("tex", new Texture2D(8, 4));
             var r = env.DoString("local z = CS.Texture2DIO.ZoomTexture2D(tex, 0.5) return z.width, z.height, z ~= tex");
             Assert.Equal(new object[] { 4, 2, true }, r);
+        }
+
+        [Fact]
+        public void LuaCallsExtensionMethodOnTexture()
+        {
+            var tex = new Texture2D(2, 1);
+            tex.SetPixels(new[] { new Color(1, 0, 0, 1), new Color(0, 0, 0, 0) });
+            NewEnv().Global.Set("tex", tex);
+            var fixedTex = (Texture2D)env.DoString("return tex:FixTransparency()")[0];
+            Assert.Equal(new Color(1, 0, 0, 0), fixedTex.GetPixel(1, 0));
         }
 
         [Fact]
@@ -104,6 +115,8 @@ namespace Game.Tests
             var r = NewEnv().DoString(@"local T = CS.Commons.Utils.ScreenType
                 return T.__CastFrom('NotchPhone'), T.__CastFrom(1), T.Pad == T.__CastFrom('Pad'), pcall(T.__CastFrom, 'Tablet')");
             Assert.Equal(new object[] { ScreenType.NotchPhone, ScreenType.NormalPhone, true, false, "invalid string for Commons.Utils.ScreenType!" }, r);
+            var ignore = env.DoString("return CS.SkeletonPainter.TexturePainter.IgnoreReferenceColorType.__CastFrom('IgnoreAll')");
+            Assert.Equal(new object[] { SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreAll }, ignore);
         }
 
         [Fact]

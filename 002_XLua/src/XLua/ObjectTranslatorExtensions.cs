@@ -8,7 +8,7 @@ namespace XLua
     /// The translator XLuaEnvStarter installs: it makes the generated glue register itself with the
     /// runtime and gives the glue its typed Push methods for value types and enums.
     /// </summary>
-    public partial class ObjectTranslatorExtensions : ObjectTranslator
+    public class ObjectTranslatorExtensions : ObjectTranslator
     {
         // Nothing in the game names these two classes: their static constructors hand the
         // wrappers (LuaEnv.AddIniter) and the extension methods and array fast paths
@@ -46,6 +46,7 @@ namespace XLua
         public void PushUnityEngineUICanvasScalerScreenMatchMode(IntPtr L, UnityEngine.UI.CanvasScaler.ScreenMatchMode val) { Push(L, val); }
         public void PushDGTweeningEase(IntPtr L, DG.Tweening.Ease val) { Push(L, val); }
         public void PushUnityEngineSceneManagementLoadSceneMode(IntPtr L, UnityEngine.SceneManagement.LoadSceneMode val) { Push(L, val); }
+        public void PushSkeletonPainterTexturePainterIgnoreReferenceColorType(IntPtr L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType val) { Push(L, val); }
     }
 
     /// <summary>
