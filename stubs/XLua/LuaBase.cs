@@ -79,28 +79,12 @@ namespace XLua
             if (LuaAPI.xlua_psettable(L, -3) != 0) luaEnv.ThrowExceptionFromError(oldTop);
             LuaAPI.lua_settop(L, oldTop);
         }
-
-        public override string ToString() => "table :" + luaReference;
     }
 
     /// <summary>A Lua function.</summary>
     public class LuaFunction : LuaBase
     {
         public LuaFunction(int reference, LuaEnv luaenv) : base(reference, luaenv) { }
-
-        public object[] Call(params object[] args)
-        {
-            var L = luaEnv.L;
-            int oldTop = LuaAPI.lua_gettop(L);
-            int errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
-            push(L);
-            foreach (var arg in args) luaEnv.translator.PushAny(L, arg);
-            if (LuaAPI.lua_pcall(L, args.Length, LuaAPI.LUA_MULTRET, errFunc) != 0) luaEnv.ThrowExceptionFromError(oldTop);
-            LuaAPI.lua_remove(L, errFunc);
-            return luaEnv.translator.popValues(L, oldTop);
-        }
-
-        public override string ToString() => "function :" + luaReference;
     }
 
     /// <summary>A Lua function and the delegates made of it.</summary>

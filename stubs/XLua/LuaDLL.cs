@@ -70,7 +70,6 @@ namespace XLua.LuaDLL
         public static void lua_pushvalue(IntPtr L, int idx) => S(L).PushCopy(idx);
         public static void lua_remove(IntPtr L, int idx) => S(L).Remove(idx);
         public static void lua_insert(IntPtr L, int idx) => S(L).Insert(idx);
-        public static void lua_replace(IntPtr L, int idx) => S(L).Replace(idx);
         public static int lua_absindex(IntPtr L, int idx) => S(L).AbsIndex(idx);
 
         public static LuaTypes lua_type(IntPtr L, int idx) => (LuaTypes)(int)S(L).Type(idx);
@@ -78,7 +77,6 @@ namespace XLua.LuaDLL
         public static bool lua_isfunction(IntPtr L, int idx) => lua_type(L, idx) == LuaTypes.LUA_TFUNCTION;
         public static bool lua_istable(IntPtr L, int idx) => lua_type(L, idx) == LuaTypes.LUA_TTABLE;
         public static bool lua_isinteger(IntPtr L, int idx) => S(L).IsInteger(idx);
-        public static bool lua_isnumber(IntPtr L, int idx) => S(L).IsNumber(idx);
 
         public static bool lua_toboolean(IntPtr L, int idx) => S(L).ToBoolean(idx);
         public static double lua_tonumber(IntPtr L, int idx) => S(L).ToNumber(idx);
@@ -122,7 +120,6 @@ namespace XLua.LuaDLL
 
         public static void xlua_pushasciistring(IntPtr L, string str) => lua_pushstring(L, str);
 
-        public static void lua_createtable(IntPtr L, int narr, int nrec) => S(L).CreateTable(narr, nrec);
         public static void lua_newtable(IntPtr L) => S(L).NewTable();
         public static void lua_rawget(IntPtr L, int idx) => S(L).RawGet(idx);
         public static void lua_rawset(IntPtr L, int idx) => S(L).RawSet(idx);
@@ -130,7 +127,6 @@ namespace XLua.LuaDLL
         public static void xlua_rawseti(IntPtr L, int idx, long n) => S(L).RawSetInteger(idx, n);
         public static bool lua_getmetatable(IntPtr L, int idx) => S(L).GetMetaTable(idx);
         public static void lua_setmetatable(IntPtr L, int idx) => S(L).SetMetaTable(idx);
-        public static bool lua_next(IntPtr L, int idx) => S(L).Next(idx);
         public static int lua_rawlen(IntPtr L, int idx) => S(L).RawLen(idx);
 
         public static int luaL_ref(IntPtr L) => S(L).Ref(KeraLua.LuaRegistry.Index);

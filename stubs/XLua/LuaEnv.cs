@@ -222,12 +222,6 @@ return wrap, gettable, settable, setup, debug.traceback
             }
         }
 
-        public void FullGc()
-        {
-            Tick();
-            KeraLua.Lua.FromIntPtr(L).GarbageCollector(KeraLua.LuaGC.Collect, 0);
-        }
-
         public void Dispose()
         {
             if (rawL == IntPtr.Zero) return;
