@@ -1,13 +1,12 @@
 // Stand-in for DOTween's extension methods: the tween settings (TweenSettingsExtensions), the
 // tween controls (TweenExtensions), the shortcuts on engine objects (ShortcutExtensions) and the
-// UI and audio modules (DOTweenModuleUI, DOTweenModuleAudio). Each shortcut makes a tween of one
+// UI module (DOTweenModuleUI). Each shortcut makes a tween of one
 // value of its target, with the target set so that DOKill and the like find it.
 using System;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Core;
 using DG.Tweening.Plugins.Options;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
 
@@ -33,55 +32,6 @@ namespace DG.Tweening
         }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
-
-        /// <summary>Turns a colour tween into one from the given alpha to the current colour.</summary>
-        public static TweenerCore<Color, Color, ColorOptions> From(this TweenerCore<Color, Color, ColorOptions> t, float fromAlphaValue, bool setImmediately = true, bool isRelative = false)
-        {
-            var current = t.getter();
-            var start = current;
-            start.a = isRelative ? current.a + fromAlphaValue : fromAlphaValue;
-            t.endValue = current;
-            t.startValue = start;
-            t.startSet = true;
-            if (setImmediately) t.setter(start);
-            return t;
-        }
-
-        public static Tweener SetOptions(this TweenerCore<Vector2, Vector2, VectorOptions> t, bool snapping) { t.plugOptions.snapping = snapping; return t; }
-        public static Tweener SetOptions(this TweenerCore<Vector2, Vector2, VectorOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
-        public static Tweener SetOptions(this TweenerCore<Vector4, Vector4, VectorOptions> t, bool snapping) { t.plugOptions.snapping = snapping; return t; }
-        public static Tweener SetOptions(this TweenerCore<Vector4, Vector4, VectorOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
-        public static Tweener SetOptions(this TweenerCore<Quaternion, Vector3, QuaternionOptions> t, bool useShortest360Route = true)
-        {
-            t.plugOptions.rotateMode = useShortest360Route ? RotateMode.Fast : RotateMode.FastBeyond360;
-            return t;
-        }
-        public static Tweener SetOptions(this TweenerCore<Color, Color, ColorOptions> t, bool alphaOnly) { t.plugOptions.alphaOnly = alphaOnly; return t; }
-        public static Tweener SetOptions(this TweenerCore<Rect, Rect, RectOptions> t, bool snapping) { t.plugOptions.snapping = snapping; return t; }
-        public static Tweener SetOptions(this TweenerCore<string, string, StringOptions> t, bool richTextEnabled, ScrambleMode scrambleMode = ScrambleMode.None, string scrambleChars = null)
-        {
-            t.plugOptions.richTextEnabled = richTextEnabled;
-            t.plugOptions.scrambleMode = scrambleMode;
-            t.plugOptions.scrambledChars = string.IsNullOrEmpty(scrambleChars) ? null : scrambleChars.ToCharArray();
-            return t;
-        }
-        public static Tweener SetOptions(this TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> t, bool snapping) { t.plugOptions.snapping = snapping; return t; }
-        public static Tweener SetOptions(this TweenerCore<Vector3, Vector3[], Vector3ArrayOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
     }
 
     public static class TweenExtensions
@@ -89,10 +39,6 @@ namespace DG.Tweening
         // As in DOTween, a null tween is let through.
         public static T Play<T>(this T t) where T : Tween { if (t != null && t.active && !t.isComplete) t.isPlaying = true; return t; }
         public static T Pause<T>(this T t) where T : Tween { if (t != null) t.isPlaying = false; return t; }
-        public static void Kill(this Tween t, bool complete = false) => t.Kill(complete);
-        public static void Complete(this Tween t) { if (t.active && t.loops != -1) t.GotoElapsed(t.duration * t.loops); }
-        public static bool IsActive(this Tween t) => t.active;
-        public static bool IsPlaying(this Tween t) => t.active && t.isPlaying;
         /// <summary>For a coroutine: waits until the tween completes or is killed.</summary>
         public static YieldInstruction WaitForCompletion(this Tween t) => new WaitForCompletionInstruction(t);
     }
@@ -120,8 +66,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1f, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true)
-            => target.DOShakePosition(duration, new Vector3(strength, strength, strength), vibrato, randomness, snapping, fadeOut);
         public static Tweener DOShakePosition(this Transform target, float duration, Vector3 strength, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true)
         {
             var t = Shake(target, () => target.localPosition, x => target.localPosition = x, duration, strength, vibrato, randomness, fadeOut);
@@ -159,29 +103,6 @@ namespace DG.Tweening
         }
 
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
-
-        public static TweenerCore<Color, Color, ColorOptions> DOColor(this Light target, Color endValue, float duration)
-            => DOTween.ApplyTo(() => target.color, x => target.color = x, endValue, duration, ColorPlugin.Instance).SetTarget(target);
-        public static TweenerCore<float, float, FloatOptions> DOIntensity(this Light target, float endValue, float duration)
-            => DOTween.ApplyTo(() => target.intensity, x => target.intensity = x, endValue, duration, FloatPlugin.Instance).SetTarget(target);
-        public static TweenerCore<float, float, FloatOptions> DOShadowStrength(this Light target, float endValue, float duration)
-            => DOTween.ApplyTo(() => target.shadowStrength, x => target.shadowStrength = x, endValue, duration, FloatPlugin.Instance).SetTarget(target);
-
-        /// <summary>Adds its change to the light's colour step by step, so several blendable tweens add up.</summary>
-        public static Tweener DOBlendableColor(this Light target, Color endValue, float duration)
-        {
-            var change = endValue - target.color;
-            var reached = new Color(0f, 0f, 0f, 0f);
-            return DOTween.ApplyTo(() => reached, x =>
-            {
-                var diff = x - reached;
-                reached = x;
-                target.color += diff;
-            }, change, duration, ColorPlugin.Instance).SetTarget(target);
-        }
-
-        public static Tweener DOColor(this LineRenderer target, Color2 startValue, Color2 endValue, float duration)
-            => DOTween.ApplyTo(() => startValue, x => target.SetColors(x.ca, x.cb), endValue, duration, Color2Plugin.Instance).SetTarget(target);
     }
 
     public static class DOTweenModuleUI
@@ -197,19 +118,6 @@ namespace DG.Tweening
             => DOTween.ApplyTo(() => target.alpha, x => target.alpha = x, endValue, duration, FloatPlugin.Instance).SetTarget(target);
         public static TweenerCore<Color, Color, ColorOptions> DOFade(this Graphic target, float endValue, float duration)
             => DOTween.ToAlpha(() => target.color, x => target.color = x, endValue, duration).SetTarget(target);
-        public static TweenerCore<Color, Color, ColorOptions> DOFade(this Outline target, float endValue, float duration)
-            => DOTween.ToAlpha(() => target.effectColor, x => target.effectColor = x, endValue, duration).SetTarget(target);
-        public static TweenerCore<Color, Color, ColorOptions> DOColor(this Outline target, Color endValue, float duration)
-            => DOTween.ApplyTo(() => target.effectColor, x => target.effectColor = x, endValue, duration, ColorPlugin.Instance).SetTarget(target);
-        public static TweenerCore<Vector2, Vector2, VectorOptions> DOScale(this Outline target, Vector2 endValue, float duration)
-            => V2(target, () => target.effectDistance, x => target.effectDistance = x, endValue, duration, false);
-
-        public static TweenerCore<Vector2, Vector2, VectorOptions> DOFlexibleSize(this LayoutElement target, Vector2 endValue, float duration, bool snapping = false)
-            => V2(target, () => new Vector2(target.flexibleWidth, target.flexibleHeight), x => { target.flexibleWidth = x.x; target.flexibleHeight = x.y; }, endValue, duration, snapping);
-        public static TweenerCore<Vector2, Vector2, VectorOptions> DOMinSize(this LayoutElement target, Vector2 endValue, float duration, bool snapping = false)
-            => V2(target, () => new Vector2(target.minWidth, target.minHeight), x => { target.minWidth = x.x; target.minHeight = x.y; }, endValue, duration, snapping);
-        public static TweenerCore<Vector2, Vector2, VectorOptions> DOPreferredSize(this LayoutElement target, Vector2 endValue, float duration, bool snapping = false)
-            => V2(target, () => new Vector2(target.preferredWidth, target.preferredHeight), x => { target.preferredWidth = x.x; target.preferredHeight = x.y; }, endValue, duration, snapping);
 
         public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
             => V2(target, () => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration, snapping);
@@ -226,28 +134,5 @@ namespace DG.Tweening
             t.plugOptions.snapping = snapping;
             return t;
         }
-    }
-
-    public static class DOTweenModuleAudio
-    {
-        public static TweenerCore<float, float, FloatOptions> DOFade(this AudioSource target, float endValue, float duration)
-            => DOTween.ApplyTo(() => target.volume, x => target.volume = x, Mathf.Clamp01(endValue), duration, FloatPlugin.Instance).SetTarget(target);
-        public static TweenerCore<float, float, FloatOptions> DOPitch(this AudioSource target, float endValue, float duration)
-            => DOTween.ApplyTo(() => target.pitch, x => target.pitch = x, endValue, duration, FloatPlugin.Instance).SetTarget(target);
-        public static TweenerCore<float, float, FloatOptions> DOSetFloat(this AudioMixer target, string floatName, float endValue, float duration)
-            => DOTween.ApplyTo(() => target.GetFloat(floatName, out var v) ? v : 0f, x => target.SetFloat(floatName, x), endValue, duration, FloatPlugin.Instance).SetTarget(target);
-
-        public static int DOComplete(this AudioMixer target, bool withCallbacks = false) => DOTween.Complete(target, withCallbacks);
-        public static int DOKill(this AudioMixer target, bool complete = false) => DOTween.Kill(target, complete);
-        public static int DOFlip(this AudioMixer target) => DOTween.Flip(target);
-        public static int DOGoto(this AudioMixer target, float to, bool andPlay = false) => DOTween.Goto(target, to, andPlay);
-        public static int DOPause(this AudioMixer target) => DOTween.Pause(target);
-        public static int DOPlay(this AudioMixer target) => DOTween.Play(target);
-        public static int DOPlayBackwards(this AudioMixer target) => DOTween.PlayBackwards(target);
-        public static int DOPlayForward(this AudioMixer target) => DOTween.PlayForward(target);
-        public static int DORestart(this AudioMixer target) => DOTween.Restart(target);
-        public static int DORewind(this AudioMixer target) => DOTween.Rewind(target);
-        public static int DOSmoothRewind(this AudioMixer target) => DOTween.SmoothRewind(target);
-        public static int DOTogglePause(this AudioMixer target) => DOTween.TogglePause(target);
     }
 }

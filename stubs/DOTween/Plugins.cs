@@ -70,22 +70,6 @@ namespace DG.Tweening.Plugins.Core
         }
     }
 
-    internal sealed class Color2Plugin : ABSTweenPlugin<Color2, Color2, ColorOptions>
-    {
-        internal static readonly Color2Plugin Instance = new Color2Plugin();
-        public override Color2 ConvertToStartValue(TweenerCore<Color2, Color2, ColorOptions> t, Color2 value) => value;
-        public override void SetChangeValue(TweenerCore<Color2, Color2, ColorOptions> t) => t.changeValue = t.endValue - t.startValue;
-        public override Color2 Evaluate(ColorOptions options, TweenerCore<Color2, Color2, ColorOptions> t, float factor)
-        {
-            var v = t.startValue + t.changeValue * factor;
-            if (!options.alphaOnly) return v;
-            var cur = t.getter();
-            cur.ca.a = v.ca.a;
-            cur.cb.a = v.cb.a;
-            return cur;
-        }
-    }
-
     /// <summary>
     /// A path through points given as offsets from the start (endValue); at startup they become
     /// absolute points after the start point (startValue[0]). Each segment takes its duration from
@@ -119,7 +103,7 @@ namespace DG.Tweening.Plugins.Core
                 if (time <= d || i == segments - 1)
                 {
                     var v = Vector3.LerpUnclamped(points[i], points[i + 1], d > 0f ? Mathf.Clamp01(time / d) : 1f);
-                    return Vector3Options.Apply(v, t.getter, options.axisConstraint, options.snapping);
+                    return Vector3Options.Apply(v, t.getter, AxisConstraint.None, options.snapping);
                 }
                 time -= d;
             }

@@ -22,26 +22,13 @@ namespace DG.Tweening
     }
     public enum LoopType { Restart, Yoyo, Incremental }
     public enum AxisConstraint { None = 0, X = 2, Y = 4, Z = 8, W = 16 }
-    public enum ScrambleMode { None, All, Uppercase, Lowercase, Numerals, Custom }
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
 
     public delegate void TweenCallback();
-
-    /// <summary>Two colours tweened together (a line's start and end colour).</summary>
-    public struct Color2
-    {
-        public Color ca, cb;
-        public Color2(Color ca, Color cb) { this.ca = ca; this.cb = cb; }
-        public static Color2 operator +(Color2 a, Color2 b) => new Color2(a.ca + b.ca, a.cb + b.cb);
-        public static Color2 operator -(Color2 a, Color2 b) => new Color2(a.ca - b.ca, a.cb - b.cb);
-        public static Color2 operator *(Color2 a, float f) => new Color2(a.ca * f, a.cb * f);
-    }
 
     public abstract class Tween
     {
         public object id;
         public object target { get; internal set; }
-        public bool isBackwards;
         public TweenCallback onUpdate;
         public TweenCallback onComplete;
 
@@ -74,7 +61,7 @@ namespace DG.Tweening
                 elapsedDelay = delay;
                 delayComplete = true;
             }
-            GotoElapsed(Elapsed + (isBackwards ? -dt : dt));
+            GotoElapsed(Elapsed + dt);
         }
 
         /// <summary>Moves to an elapsed time (loops included), applies the value and fires the callbacks.</summary>
@@ -101,7 +88,6 @@ namespace DG.Tweening
                 position = 0f;
                 Apply(0, 0f);
                 Call(onUpdate);
-                if (isBackwards) isPlaying = false;
                 return;
             }
             isComplete = false;
@@ -133,21 +119,6 @@ namespace DG.Tweening
             active = false;
             isPlaying = false;
             DOTween.s_Tweens.Remove(this);
-        }
-
-        internal void Rewind(bool includeDelay)
-        {
-            if (includeDelay) { elapsedDelay = 0f; delayComplete = delay <= 0f; }
-            isComplete = false;
-            isBackwards = false;
-            if (startupDone) GotoElapsed(0f);
-            isPlaying = false;
-        }
-
-        internal void Restart(bool includeDelay)
-        {
-            Rewind(includeDelay);
-            isPlaying = true;
         }
     }
 
@@ -215,28 +186,11 @@ namespace DG.Tweening
         }
 
         public static int Kill(object targetOrId, bool complete = false) => ForEach(targetOrId, t => t.Kill(complete));
-        public static int Complete(object targetOrId, bool withCallbacks = false) => ForEach(targetOrId, t => { if (t.loops != -1) t.GotoElapsed(t.duration * t.loops); });
-        public static int Flip(object targetOrId) => ForEach(targetOrId, t => t.isBackwards = !t.isBackwards);
-        public static int Goto(object targetOrId, float to, bool andPlay = false) => ForEach(targetOrId, t => { t.GotoElapsed(to); if (t.active) t.isPlaying = andPlay; });
-        public static int Pause(object targetOrId) => ForEach(targetOrId, t => t.isPlaying = false);
-        public static int Play(object targetOrId) => ForEach(targetOrId, t => t.isPlaying = !t.isComplete);
-        public static int PlayBackwards(object targetOrId) => ForEach(targetOrId, t => { t.isBackwards = true; t.isPlaying = true; });
-        public static int PlayForward(object targetOrId) => ForEach(targetOrId, t => { t.isBackwards = false; t.isPlaying = !t.isComplete; });
-        public static int Restart(object targetOrId, bool includeDelay = true) => ForEach(targetOrId, t => t.Restart(includeDelay));
-        public static int Rewind(object targetOrId, bool includeDelay = true) => ForEach(targetOrId, t => t.Rewind(includeDelay));
-        public static int SmoothRewind(object targetOrId) => ForEach(targetOrId, t => { t.isBackwards = true; t.isComplete = false; t.isPlaying = true; });
-        public static int TogglePause(object targetOrId) => ForEach(targetOrId, t => t.isPlaying = !t.isPlaying);
         public static bool IsTweening(object targetOrId, bool alsoCheckIfIsPlaying = false)
         {
             foreach (var t in s_Tweens)
                 if (t.active && Matches(t, targetOrId) && (!alsoCheckIfIsPlaying || t.isPlaying)) return true;
             return false;
-        }
-        public static int KillAll(bool complete = false)
-        {
-            int n = s_Tweens.Count;
-            foreach (var t in s_Tweens.ToArray()) t.Kill(complete);
-            return n;
         }
     }
 }
@@ -253,12 +207,10 @@ namespace DG.Tweening.Core
         public DOGetter<T1> getter;
         public DOSetter<T1> setter;
         internal ABSTweenPlugin<T1, T2, TPlugOptions> tweenPlugin;
-        /// <summary>True when the start value was given (From) instead of read at startup.</summary>
-        internal bool startSet;
 
         internal override void Startup()
         {
-            if (!startSet) startValue = tweenPlugin.ConvertToStartValue(this, getter());
+            startValue = tweenPlugin.ConvertToStartValue(this, getter());
             tweenPlugin.SetChangeValue(this);
         }
 
@@ -268,37 +220,18 @@ namespace DG.Tweening.Core
 
 namespace DG.Tweening.Plugins.Options
 {
-    public interface IPlugOptions { void Reset(); }
-    public struct NoOptions : IPlugOptions { public void Reset() { } }
-    public struct FloatOptions : IPlugOptions { public bool snapping; public void Reset() => snapping = false; }
+    public interface IPlugOptions { }
+    public struct FloatOptions : IPlugOptions { public bool snapping; }
     public struct VectorOptions : IPlugOptions
     {
         public AxisConstraint axisConstraint;
         public bool snapping;
-        public void Reset() { axisConstraint = AxisConstraint.None; snapping = false; }
     }
-    public struct ColorOptions : IPlugOptions { public bool alphaOnly; public void Reset() => alphaOnly = false; }
-    public struct QuaternionOptions : IPlugOptions
-    {
-        public RotateMode rotateMode;
-        public AxisConstraint axisConstraint;
-        public Vector3 up;
-        public void Reset() { rotateMode = RotateMode.Fast; axisConstraint = AxisConstraint.None; up = Vector3.zero; }
-    }
-    public struct RectOptions : IPlugOptions { public bool snapping; public void Reset() => snapping = false; }
-    public struct StringOptions : IPlugOptions
-    {
-        public bool richTextEnabled;
-        public ScrambleMode scrambleMode;
-        public char[] scrambledChars;
-        public void Reset() { richTextEnabled = false; scrambleMode = ScrambleMode.None; scrambledChars = null; }
-    }
+    public struct ColorOptions : IPlugOptions { public bool alphaOnly; }
     public struct Vector3ArrayOptions : IPlugOptions
     {
-        public AxisConstraint axisConstraint;
         public bool snapping;
         /// <summary>The time of each segment of the path.</summary>
         public float[] durations;
-        public void Reset() { axisConstraint = AxisConstraint.None; snapping = false; durations = null; }
     }
 }
