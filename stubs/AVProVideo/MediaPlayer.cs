@@ -106,7 +106,7 @@ namespace RenderHeads.Media.AVProVideo
     }
 
     /// <summary>Shows a player's video in the UI (nothing is drawn).</summary>
-    public class DisplayUGUI : MaskableGraphic
+    public class DisplayUGUI : Graphic
     {
         public MediaPlayer _mediaPlayer;
     }

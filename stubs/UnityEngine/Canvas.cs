@@ -12,12 +12,9 @@ namespace UnityEngine
         [SerializeField] float m_ScaleFactor = 1f;
         public RenderMode renderMode { get => m_RenderMode; set => m_RenderMode = value; }
         public string sortingLayerName = "Default";
-        public int sortingLayerID;
         public int sortingOrder;
         public bool overrideSorting;
         public Camera worldCamera;
-        public float planeDistance = 100f;
-        public bool pixelPerfect;
         public float referencePixelsPerUnit = 100f;
 
         /// <summary>True when no Canvas sits above this one.</summary>
@@ -73,10 +70,5 @@ namespace UnityEngine
         public bool interactable = true;
         public bool blocksRaycasts = true;
         public bool ignoreParentGroups;
-    }
-
-    public sealed class CanvasRenderer : Component
-    {
-        public bool cullTransparentMesh;
     }
 }

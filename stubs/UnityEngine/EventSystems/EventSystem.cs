@@ -1,9 +1,8 @@
-// Stand-in for Unity UI's EventSystem and its pointer input. The host's taps and drags
-// (EngineHost.Tap / EngineHost.Drag) are raycast against the UI as UGUI does it (the topmost
-// active, raycast-target Graphic under the point, by canvas sorting order and drawing order,
-// skipping groups that do not block raycasts), and the pointer events are sent to what was hit
-// as UGUI's input module sends them: enter, down, potential drag, begin drag, drag, up, click or
-// drop, end drag, exit.
+// Stand-in for Unity UI's EventSystem and its pointer input. The host's taps (EngineHost.Tap) are
+// raycast against the UI as UGUI does it (the topmost active, raycast-target Graphic under the
+// point, by canvas sorting order and drawing order, skipping groups that do not block raycasts),
+// and the pointer events are sent to what was hit as UGUI's input module sends them: enter, down,
+// potential drag, up, click, exit.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.UI;
@@ -13,13 +12,9 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current { get; set; }
-        public GameObject firstSelectedGameObject;
-        public int pixelDragThreshold = 10;
         GameObject m_Selected;
 
         static EventSystem() { EngineHost.Resetting += () => current = null; }
-
-        public GameObject currentSelectedGameObject => m_Selected;
 
         public void SetSelectedGameObject(GameObject selected) => SetSelectedGameObject(selected, new BaseEventData(this));
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
@@ -87,11 +82,10 @@ namespace UnityEngine.EventSystems
 
         static PointerEventData NewData(Vector3 point, GameObject hit)
         {
-            var raycast = new RaycastResult { gameObject = hit, worldPosition = point, screenPosition = point };
             return new PointerEventData(EventSystem.current)
             {
-                position = point, pressPosition = point, pointerCurrentRaycast = raycast, pointerPressRaycast = raycast,
-                eligibleForClick = true, clickTime = Time.unscaledTime, clickCount = 1, button = PointerEventData.InputButton.Left
+                position = point, pointerCurrentRaycast = new RaycastResult { gameObject = hit },
+                eligibleForClick = true, button = PointerEventData.InputButton.Left
             };
         }
 
@@ -102,38 +96,12 @@ namespace UnityEngine.EventSystems
                 ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerEnterHandler);
                 data.hovered.Add(t.gameObject);
             }
-            data.pointerEnter = hit;
             var pressed = ExecuteEvents.ExecuteHierarchy(hit, data, ExecuteEvents.pointerDownHandler)
                           ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit);
             if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(ExecuteEvents.GetEventHandler<ISelectHandler>(hit), data);
             data.pointerPress = pressed;
-            data.rawPointerPress = hit;
             data.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(hit);
             if (data.pointerDrag != null) ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.initializePotentialDrag);
-        }
-
-        static void Move(PointerEventData data, Vector3 point)
-        {
-            data.delta = (Vector2)point - data.position;
-            data.position = point;
-            var hit = Raycast(point);
-            data.pointerCurrentRaycast = new RaycastResult { gameObject = hit, worldPosition = point, screenPosition = point };
-            if (data.pointerDrag == null) return;
-            int threshold = EventSystem.current != null ? EventSystem.current.pixelDragThreshold : 10;
-            if (!data.dragging && (!data.useDragThreshold || (data.pressPosition - data.position).sqrMagnitude >= threshold * threshold))
-            {
-                ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.beginDragHandler);
-                data.dragging = true;
-            }
-            if (!data.dragging) return;
-            if (data.pointerPress != data.pointerDrag)
-            {
-                ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
-                data.eligibleForClick = false;
-                data.pointerPress = null;
-                data.rawPointerPress = null;
-            }
-            ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.dragHandler);
         }
 
         static void Release(PointerEventData data)
@@ -143,17 +111,11 @@ namespace UnityEngine.EventSystems
             var clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(over);
             if (data.pointerPress != null && data.pointerPress == clickHandler && data.eligibleForClick)
                 ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerClickHandler);
-            else if (data.pointerDrag != null && data.dragging)
-                ExecuteEvents.ExecuteHierarchy(over, data, ExecuteEvents.dropHandler);
             data.eligibleForClick = false;
             data.pointerPress = null;
-            data.rawPointerPress = null;
-            if (data.pointerDrag != null && data.dragging) ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.endDragHandler);
             data.pointerDrag = null;
-            data.dragging = false;
             foreach (var go in data.hovered) ExecuteEvents.Execute(go, data, ExecuteEvents.pointerExitHandler);
             data.hovered.Clear();
-            data.pointerEnter = null;
         }
 
         /// <summary>A tap at a world point; returns the object hit (null when no UI is there).</summary>
@@ -162,17 +124,6 @@ namespace UnityEngine.EventSystems
             var hit = Raycast(point);
             var data = NewData(point, hit);
             Press(data, hit);
-            Release(data);
-            return hit;
-        }
-
-        /// <summary>A press at a world point, a move by delta (world units) and a release there.</summary>
-        internal static GameObject Drag(Vector3 point, Vector2 delta)
-        {
-            var hit = Raycast(point);
-            var data = NewData(point, hit);
-            Press(data, hit);
-            Move(data, point + (Vector3)delta);
             Release(data);
             return hit;
         }

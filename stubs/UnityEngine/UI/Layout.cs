@@ -1,6 +1,5 @@
-// Stand-in for Unity UI's canvas scaler, layout element, shadow/outline effects and mask
-// (UnityEngine.UI). The scaler gives the canvas its scale factor for the screen as Unity computes
-// it; the others keep what is set on them.
+// Stand-in for Unity UI's canvas scaler (UnityEngine.UI): it gives the canvas its scale factor for
+// the screen as Unity computes it.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -16,7 +15,6 @@ namespace UnityEngine.UI
         public ScreenMatchMode screenMatchMode = ScreenMatchMode.MatchWidthOrHeight;
         [Range(0f, 1f)] public float matchWidthOrHeight;
         public float scaleFactor = 1f;
-        public float referencePixelsPerUnit = 100f;
 
         /// <summary>The canvas scale for a screen size: matched in log space between width and height, or expand/shrink.</summary>
         internal float ScaleFor(float width, float height)
@@ -32,36 +30,5 @@ namespace UnityEngine.UI
                     return Mathf.Pow(2f, log);
             }
         }
-    }
-
-    public class LayoutElement : UIBehaviour
-    {
-        public bool ignoreLayout;
-        public float minWidth = -1f, minHeight = -1f;
-        public float preferredWidth = -1f, preferredHeight = -1f;
-        public float flexibleWidth = -1f, flexibleHeight = -1f;
-        public int layoutPriority = 1;
-    }
-
-    public abstract class BaseMeshEffect : UIBehaviour
-    {
-        protected Graphic graphic => GetComponent<Graphic>();
-    }
-
-    public class Shadow : BaseMeshEffect
-    {
-        public Color effectColor = new Color(0f, 0f, 0f, 0.5f);
-        public Vector2 effectDistance = new Vector2(1f, -1f);
-        public bool useGraphicAlpha = true;
-    }
-
-    public class Outline : Shadow { }
-
-    [RequireComponent(typeof(RectTransform))]
-    public class Mask : UIBehaviour
-    {
-        public bool showMaskGraphic = true;
-        public RectTransform rectTransform => transform as RectTransform;
-        public Graphic graphic => GetComponent<Graphic>();
     }
 }
