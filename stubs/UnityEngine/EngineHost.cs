@@ -24,10 +24,6 @@ namespace UnityEngine
         public static readonly List<string> Errors = new List<string>();
         /// <summary>URLs handed to Application.OpenURL since the last Reset.</summary>
         public static readonly List<string> OpenedURLs = new List<string>();
-        /// <summary>Echo the log to the console (the example sets it).</summary>
-        public static bool EchoLog;
-        /// <summary>True once Application.Quit was called.</summary>
-        public static bool QuitRequested;
         /// <summary>Registered scene builders by scene name; SceneManager runs them when it loads a scene.</summary>
         public static readonly Dictionary<string, Action> SceneBuilders = new Dictionary<string, Action>();
         /// <summary>Raised by Reset so that each part of the stand-in clears its own state.</summary>
@@ -58,7 +54,6 @@ namespace UnityEngine
 
         public static void SetScreen(int width, int height) { Screen.s_Width = width; Screen.s_Height = height; Screen.s_SafeArea = null; }
         public static void SetLanguage(SystemLanguage language) => Application.s_Language = language;
-        public static void SetPlatform(RuntimePlatform platform) => Application.s_Platform = platform;
 
         /// <summary>A new GameObject that is an asset (a prefab being built): its scripts get no messages.</summary>
         public static GameObject NewAsset(string name)
@@ -96,10 +91,6 @@ namespace UnityEngine
         /// pointer events go to what is on top there. Returns the object hit (null when none).
         /// </summary>
         public static GameObject Tap(GameObject target) => EventSystems.PointerInput.Tap(EventSystems.PointerInput.CenterOf(target));
-        /// <summary>A press at a UI object's centre, a move by delta (world units) and a release there.</summary>
-        public static GameObject Drag(GameObject target, Vector2 delta) => EventSystems.PointerInput.Drag(EventSystems.PointerInput.CenterOf(target), delta);
-        /// <summary>Wires a persistent call (an object's method) on a UnityEvent, as a prefab made in the editor carries it.</summary>
-        public static void AddPersistentListener(Events.UnityEventBase unityEvent, Delegate call) => unityEvent.AddPersistent(call);
 
         /// <summary>Destroys every object and clears all engine state.</summary>
         public static void Reset()
@@ -115,7 +106,6 @@ namespace UnityEngine
             SceneBuilders.Clear();
             PlayerPrefs.DeleteAll();
             Log.Clear(); Errors.Clear(); OpenedURLs.Clear();
-            QuitRequested = false;
             ActiveSceneHandle = 1;
             Time.Reset();
             Screen.s_Width = 1920; Screen.s_Height = 1080; Screen.s_SafeArea = null;
@@ -138,8 +128,8 @@ namespace UnityEngine
 
         internal sealed class InvokeEntry
         {
-            public readonly string Method; public float Time; public readonly float Repeat;
-            public InvokeEntry(string m, float t, float r) { Method = m; Time = t; Repeat = r; }
+            public readonly string Method; public readonly float Time;
+            public InvokeEntry(string m, float t) { Method = m; Time = t; }
         }
 
         internal static IEnumerable<GameObject> SceneObjects() => s_Objects.Where(g => !g.m_Destroyed && !g.m_IsAsset).ToArray();
@@ -203,7 +193,7 @@ namespace UnityEngine
                 foreach (var inv in mb.m_Invokes.ToArray())
                 {
                     if (inv.Time > Time.time || !mb.m_Invokes.Contains(inv)) continue;
-                    if (inv.Repeat > 0f) inv.Time += inv.Repeat; else mb.m_Invokes.Remove(inv);
+                    mb.m_Invokes.Remove(inv);
                     CallMessage(mb, inv.Method, null, false);
                 }
             }
@@ -264,7 +254,6 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object obj, float t)
         {
-            if (t <= 0f) obj.m_DestroyPending = true;
             s_DestroyQueue.Add((obj, Time.time + Math.Max(0f, t)));
         }
 
@@ -398,11 +387,7 @@ namespace UnityEngine
             try { r = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); return null; }
             catch (ArgumentException e) { Debug.LogException(e); return null; }
-            if (startCoroutine && r is IEnumerator routine && mb.m_GameObject.activeInHierarchy)
-            {
-                var c = mb.StartCoroutine(routine);
-                if (c != null) c.m_MethodName = name;
-            }
+            if (startCoroutine && r is IEnumerator routine && mb.m_GameObject.activeInHierarchy) mb.StartCoroutine(routine);
             return r;
         }
 

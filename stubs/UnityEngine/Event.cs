@@ -1,9 +1,8 @@
-// Stand-in for the Unity engine's Event (the immediate-mode GUI event). No GUI runs here, so there
-// is never a current event.
+// Stand-in for the Unity engine's Event (the immediate-mode GUI event). No GUI runs here; the
+// scripts only name the type.
 namespace UnityEngine
 {
     public sealed class Event
     {
-        public static Event current => null;
     }
 }

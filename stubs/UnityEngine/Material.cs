@@ -48,23 +48,15 @@ namespace UnityEngine
             get { var st = MainST; return new Vector2(st.z, st.w); }
             set { var st = MainST; SetVector("_MainTex_ST", new Vector4(st.x, st.y, value.x, value.y)); }
         }
-        public Vector2 mainTextureScale
-        {
-            get { var st = MainST; return new Vector2(st.x, st.y); }
-            set { var st = MainST; SetVector("_MainTex_ST", new Vector4(value.x, value.y, st.z, st.w)); }
-        }
         Vector4 MainST => m_Vectors.TryGetValue("_MainTex_ST", out var v) ? v : new Vector4(1, 1, 0, 0);
 
         public void SetColor(string name, Color value) => m_Colors[name] = value;
         public Color GetColor(string name) => m_Colors.TryGetValue(name, out var v) ? v : default;
         public void SetFloat(string name, float value) => m_Floats[name] = value;
-        public float GetFloat(string name) => m_Floats.TryGetValue(name, out var v) ? v : 0f;
         public void SetInt(string name, int value) => m_Floats[name] = value;
-        public int GetInt(string name) => (int)GetFloat(name);
         public void SetTexture(string name, Texture value) => m_Textures[name] = value;
         public Texture GetTexture(string name) => m_Textures.TryGetValue(name, out var v) ? v : null;
         public void SetVector(string name, Vector4 value) => m_Vectors[name] = value;
-        public Vector4 GetVector(string name) => m_Vectors.TryGetValue(name, out var v) ? v : default;
         public bool HasProperty(string name)
             => m_Colors.ContainsKey(name) || m_Floats.ContainsKey(name) || m_Textures.ContainsKey(name) || m_Vectors.ContainsKey(name);
 

@@ -19,7 +19,6 @@ namespace UnityEngine
         public Color[] colors { get => (Color[])m_Colors.Clone(); set => m_Colors = (Color[])value.Clone(); }
         /// <summary>Setting the triangles recalculates the bounds, as in Unity.</summary>
         public int[] triangles { get => (int[])m_Triangles.Clone(); set { m_Triangles = (int[])value.Clone(); RecalculateBounds(); } }
-        public int vertexCount => m_Vertices.Length;
         public Bounds bounds { get; set; }
 
         public void RecalculateBounds()

@@ -12,8 +12,6 @@ namespace UnityEngine
         [NonSerialized] internal List<Coroutine> m_Coroutines = new List<Coroutine>();
         [NonSerialized] internal List<EngineHost.InvokeEntry> m_Invokes = new List<EngineHost.InvokeEntry>();
 
-        public bool useGUILayout { get; set; } = true;
-
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -29,29 +27,10 @@ namespace UnityEngine
             EngineHost.Advance(c);
             return c;
         }
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var r = EngineHost.CallMessage(this, methodName, value, value != null) as IEnumerator;
-            return r == null ? null : StartCoroutine(r);
-        }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var c in m_Coroutines.ToArray()) if (c.m_Root == routine) c.Stop();
-        }
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var c in m_Coroutines.ToArray()) if (c.m_MethodName == methodName) c.Stop();
-        }
         public void StopAllCoroutines() { foreach (var c in m_Coroutines.ToArray()) c.Stop(); }
 
-        public void Invoke(string methodName, float time) => m_Invokes.Add(new EngineHost.InvokeEntry(methodName, Time.time + time, -1f));
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => m_Invokes.Add(new EngineHost.InvokeEntry(methodName, Time.time + time, repeatRate));
-        public void CancelInvoke() => m_Invokes.Clear();
+        public void Invoke(string methodName, float time) => m_Invokes.Add(new EngineHost.InvokeEntry(methodName, Time.time + time));
         public void CancelInvoke(string methodName) => m_Invokes.RemoveAll(i => i.Method == methodName);
-        public bool IsInvoking() => m_Invokes.Count > 0;
-        public bool IsInvoking(string methodName) => m_Invokes.Exists(i => i.Method == methodName);
     }
 
     public class YieldInstruction
@@ -63,9 +42,7 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Root;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
-        internal string m_MethodName;
         internal object m_Waiting;
         internal float m_ResumeTime;
         internal int m_YieldFrame;
@@ -74,7 +51,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
-            m_Root = routine;
             m_Stack.Push(routine);
         }
         internal void Stop()
@@ -106,27 +82,5 @@ namespace UnityEngine
         readonly Func<bool> m_Predicate;
         public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting => !m_Predicate();
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => m_Predicate();
-    }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_WaitUntil = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_WaitUntil < 0f) m_WaitUntil = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_WaitUntil) return true;
-                m_WaitUntil = -1f;
-                return false;
-            }
-        }
     }
 }

@@ -20,9 +20,7 @@ namespace UnityEngine
     {
         internal Collider m_Collider;
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
-        public Collider collider => m_Collider;
         public Transform transform => m_Collider != null ? m_Collider.transform : null;
     }
 
@@ -80,14 +78,14 @@ namespace UnityEngine
             hitInfo = default;
             var toLocal = transform.worldToLocalMatrix;
             // The local direction is not normalised, so the local ray parameter is the world distance.
-            if (!RaycastLocal(toLocal.MultiplyPoint3x4(ray.origin), toLocal.MultiplyVector(ray.direction), out float t, out Vector3 n) || t > maxDistance)
+            if (!RaycastLocal(toLocal.MultiplyPoint3x4(ray.origin), toLocal.MultiplyVector(ray.direction), out float t) || t > maxDistance)
                 return false;
-            hitInfo = new RaycastHit { m_Collider = this, point = ray.GetPoint(t), distance = t, normal = toLocal.transpose.MultiplyVector(n).normalized };
+            hitInfo = new RaycastHit { m_Collider = this, point = ray.GetPoint(t), distance = t };
             return true;
         }
 
-        /// <summary>The first hit at o + t d (t >= 0) in the collider's own space, and the surface normal there.</summary>
-        internal abstract bool RaycastLocal(Vector3 o, Vector3 d, out float t, out Vector3 normal);
+        /// <summary>The first hit at o + t d (t >= 0) in the collider's own space.</summary>
+        internal abstract bool RaycastLocal(Vector3 o, Vector3 d, out float t);
     }
 
     public sealed class BoxCollider : Collider
@@ -95,12 +93,11 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
 
-        internal override bool RaycastLocal(Vector3 o, Vector3 d, out float t, out Vector3 normal)
+        internal override bool RaycastLocal(Vector3 o, Vector3 d, out float t)
         {
             const float eps = 1e-5f;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             int axis = -1;
-            normal = Vector3.zero;
             t = 0f;
             for (int i = 0; i < 3; i++)
             {
@@ -117,7 +114,6 @@ namespace UnityEngine
             }
             if (axis < 0 || tmin > tmax || tmin < 0f) return false;
             t = tmin;
-            normal[axis] = -Mathf.Sign(d[axis]);
             return true;
         }
     }
@@ -126,10 +122,9 @@ namespace UnityEngine
     {
         public Mesh sharedMesh { get; set; }
 
-        internal override bool RaycastLocal(Vector3 o, Vector3 d, out float t, out Vector3 normal)
+        internal override bool RaycastLocal(Vector3 o, Vector3 d, out float t)
         {
             t = float.PositiveInfinity;
-            normal = Vector3.zero;
             if (sharedMesh == null) return false;
             var v = sharedMesh.vertices;
             var tris = sharedMesh.triangles;
@@ -149,7 +144,6 @@ namespace UnityEngine
                 float w = Vector3.Dot(d, q) / det, tt = Vector3.Dot(e2, q) / det;
                 if (w < 0f || u + w > 1f || tt < 0f || tt >= t) continue;
                 t = tt;
-                normal = n;
             }
             return !float.IsPositiveInfinity(t);
         }

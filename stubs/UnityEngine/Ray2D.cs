@@ -1,12 +1,7 @@
-// Stand-in for UnityEngine.Ray2D: a ray in 2D space.
+// Stand-in for UnityEngine.Ray2D: a ray in 2D space (the Lua glue's array fast path names the type only).
 namespace UnityEngine
 {
     public struct Ray2D
     {
-        Vector2 m_Origin, m_Direction;
-        public Ray2D(Vector2 origin, Vector2 direction) { m_Origin = origin; m_Direction = direction.normalized; }
-        public Vector2 origin { get => m_Origin; set => m_Origin = value; }
-        public Vector2 direction { get => m_Direction; set => m_Direction = value.normalized; }
-        public Vector2 GetPoint(float distance) => m_Origin + m_Direction * distance;
     }
 }

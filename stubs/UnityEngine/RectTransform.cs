@@ -8,9 +8,6 @@ namespace UnityEngine
 {
     public class RectTransform : Transform
     {
-        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-        public enum Axis { Horizontal = 0, Vertical = 1 }
-
         [SerializeField] Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
         [SerializeField] Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
         [SerializeField] Vector2 m_AnchoredPosition;
@@ -19,16 +16,11 @@ namespace UnityEngine
 
         internal RectTransform() { }
 
-        public Vector2 anchorMin { get => m_AnchorMin; set { m_AnchorMin = value; hasChanged = true; } }
-        public Vector2 anchorMax { get => m_AnchorMax; set { m_AnchorMax = value; hasChanged = true; } }
-        public Vector2 anchoredPosition { get => m_AnchoredPosition; set { m_AnchoredPosition = value; hasChanged = true; } }
-        public Vector2 sizeDelta { get => m_SizeDelta; set { m_SizeDelta = value; hasChanged = true; } }
-        public Vector2 pivot { get => m_Pivot; set { m_Pivot = value; hasChanged = true; } }
-        public Vector3 anchoredPosition3D
-        {
-            get => new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_LocalPosition.z);
-            set { anchoredPosition = new Vector2(value.x, value.y); m_LocalPosition.z = value.z; }
-        }
+        public Vector2 anchorMin { get => m_AnchorMin; set { m_AnchorMin = value; } }
+        public Vector2 anchorMax { get => m_AnchorMax; set { m_AnchorMax = value; } }
+        public Vector2 anchoredPosition { get => m_AnchoredPosition; set { m_AnchoredPosition = value; } }
+        public Vector2 sizeDelta { get => m_SizeDelta; set { m_SizeDelta = value; } }
+        public Vector2 pivot { get => m_Pivot; set { m_Pivot = value; } }
 
         /// <summary>The parent's rect in the parent's space (zero for a parent that is not a RectTransform).</summary>
         Rect ParentRect => m_Parent is RectTransform p ? p.rect : new Rect(0, 0, 0, 0);
@@ -56,7 +48,6 @@ namespace UnityEngine
             {
                 m_AnchoredPosition = new Vector2(value.x, value.y) - AnchorReference;
                 m_LocalPosition = value;
-                hasChanged = true;
             }
         }
 
@@ -103,29 +94,6 @@ namespace UnityEngine
             }
         }
 
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            int i = (int)axis;
-            var p = ParentRect;
-            float parentSize = i == 0 ? p.width : p.height;
-            var d = m_SizeDelta;
-            d[i] = size - parentSize * (m_AnchorMax[i] - m_AnchorMin[i]);
-            sizeDelta = d;
-        }
-
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            int axis = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-            bool end = edge == Edge.Top || edge == Edge.Right;
-            float anchor = end ? 1f : 0f;
-            var min = m_AnchorMin; min[axis] = anchor; anchorMin = min;
-            var max = m_AnchorMax; max[axis] = anchor; anchorMax = max;
-            var d = m_SizeDelta; d[axis] = size; sizeDelta = d;
-            var a = m_AnchoredPosition;
-            a[axis] = end ? -inset - size * (1f - m_Pivot[axis]) : inset + size * m_Pivot[axis];
-            anchoredPosition = a;
-        }
-
         /// <summary>The four corners of the rect in this transform's space: bottom-left, top-left, top-right, bottom-right.</summary>
         public void GetLocalCorners(Vector3[] fourCornersArray)
         {
@@ -149,7 +117,5 @@ namespace UnityEngine
             var m = localToWorldMatrix;
             for (int i = 0; i < 4; i++) fourCornersArray[i] = m.MultiplyPoint3x4(fourCornersArray[i]);
         }
-
-        public void ForceUpdateRectTransforms() { }
     }
 }

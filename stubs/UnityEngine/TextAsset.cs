@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's TextAsset: the bytes of a text or binary file asset.
+// Stand-in for the Unity engine's TextAsset: a file asset's bytes, read as UTF-8 text.
 using System.Text;
 
 namespace UnityEngine
@@ -10,7 +10,6 @@ namespace UnityEngine
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
         public string text => Encoding.UTF8.GetString(m_Bytes);
-        public byte[] bytes => m_Bytes;
         public override string ToString() => text;
     }
 }

@@ -112,7 +112,6 @@ namespace UnityEngine.Networking
     public class DownloadHandler
     {
         internal byte[] m_Data = new byte[0];
-        public byte[] data => m_Data;
         public string text => Encoding.UTF8.GetString(m_Data);
     }
 
