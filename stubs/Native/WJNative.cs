@@ -21,6 +21,10 @@ public static class WJNative
     public static readonly List<string> MessageBoxes = new List<string>();
     /// <summary>Whether the phone reports a network connection; the host sets it.</summary>
     public static bool NetworkAvailable = true;
+    /// <summary>More-games dialogs shown, in order: (title, url).</summary>
+    public static readonly List<KeyValuePair<string, string>> MoreGameDialogs = new List<KeyValuePair<string, string>>();
+    /// <summary>More-games reports, in order: "show:TYPE" or "click:TYPE".</summary>
+    public static readonly List<string> MoreGameReports = new List<string>();
     /// <summary>Rating prompts asked for, in order: { title, message, url }.</summary>
     public static readonly List<string[]> RatingPrompts = new List<string[]>();
     /// <summary>Award pages asked for, in order: (app id, url).</summary>
@@ -44,6 +48,8 @@ public static class WJNative
         OpenedURLs.Clear();
         MessageBoxes.Clear();
         NetworkAvailable = true;
+        MoreGameDialogs.Clear();
+        MoreGameReports.Clear();
         RatingPrompts.Clear();
         AwardDialogs.Clear();
         DeviceUID = "device-0001";
@@ -60,6 +66,8 @@ public static class WJNative
     public static void OpenURL(string url, bool isInApp) => OpenedURLs.Add(new KeyValuePair<string, bool>(url, isInApp));
     public static bool IsNetworkAvailable() => NetworkAvailable;
     public static void ShowMessageBox(string message) => MessageBoxes.Add(message);
+    public static void ShowMoreGameDialog(string title, string url) => MoreGameDialogs.Add(new KeyValuePair<string, string>(title, url));
+    public static void ReportMoreGame(string action, string type) => MoreGameReports.Add(action + ":" + type);
     public static void PromptForRating(string title, string message, string url, bool force) => RatingPrompts.Add(new[] { title, message, url });
     public static void ShowAwardDialog(string appId, string url) => AwardDialogs.Add(new KeyValuePair<string, string>(appId, url));
     public static string GetDeviceUID() => DeviceUID;
