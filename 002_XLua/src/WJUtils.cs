@@ -1,4 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -31,6 +35,11 @@ public class WJUtils
     public static event Action OnMoreGameHide;
     /// <summary>Raised when a get-free reward video closes: its unlock key and 1 when rewarded.</summary>
     public static event Action<string, int> OnGetFreeRewardVideoClose;
+    /// <summary>
+    /// Raised when the player answers the camera permission request: true when granted (native
+    /// action _ACTION_VOID_CALLBACK_REQUEST_PERMISSION with result ACTION_RESULT_YES).
+    /// </summary>
+    public static event Action<bool> OnRequestCameraPermissionCallback;
 
     /// <summary>Asks the native side to show its exit page, where the player confirms quitting.</summary>
     public const int ACTION_VOID_CONFIRM_QUIT = 16;
@@ -43,6 +52,8 @@ public class WJUtils
     public const int _ACTION_VOID_CALLBACK_BANNER_STOP = 154;
     public const int _ACTION_VOID_MOREGAME_BUTTON_CLICK = 146;
     public const int _ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION = 136;
+    public const int _ACTION_VOID_CALLBACK_REQUEST_PERMISSION = 6002;
+    public const string ACTION_RESULT_YES = "Y";
 
     /// <summary>
     /// Depth-first search below (and including) root for a GameObject with the given name,
@@ -92,6 +103,93 @@ public class WJUtils
         return t >= 0f && t <= 1f;
     }
 
+    /// <summary>
+    /// Which side of the line from vS to vE the point p lies on: the cross product
+    /// (vE - vS) x (p - vS), 0 on the line, positive on the left, negative on the right.
+    /// </summary>
+    public static float IsPointOnLine(Vector2 p, Vector2 vS, Vector2 vE)
+    {
+        return (vE.x - vS.x) * (p.y - vS.y) - (vE.y - vS.y) * (p.x - vS.x);
+    }
+
+    /// <summary>Where the line through p1 and p2 crosses the line through p3 and p4; Vector2.zero when they are parallel.</summary>
+    public static Vector2 CalcLineIntersection(Vector2 p1, Vector2 p2, Vector2 p3, Vector2 p4)
+    {
+        Vector2 d1 = p2 - p1;
+        Vector2 d2 = p4 - p3;
+        float denominator = d1.x * d2.y - d1.y * d2.x;
+        if (denominator == 0f)
+            return Vector2.zero;
+        float t = ((p3.x - p1.x) * d2.y - (p3.y - p1.y) * d2.x) / denominator;
+        return p1 + d1 * t;
+    }
+
+    /// <summary>
+    /// The polygon without the vertices that lie within tolerance of the segment between their
+    /// neighbours (repeated points, near-straight runs); at least three vertices stay.
+    /// </summary>
+    public static void OptimizePolygon(Vector2[] coords, out Vector2[] poly, float tolerance = 1f)
+    {
+        List<Vector2> kept = new List<Vector2>(coords);
+        bool removed = true;
+        while (removed)
+        {
+            removed = false;
+            for (int i = 0; i < kept.Count && kept.Count > 3; i++)
+            {
+                Vector2 c;
+                float t;
+                ClosestPointOnLine(kept[i], kept[(i + kept.Count - 1) % kept.Count], kept[(i + 1) % kept.Count], out c, out t);
+                if ((kept[i] - c).magnitude <= tolerance)
+                {
+                    kept.RemoveAt(i--);
+                    removed = true;
+                }
+            }
+        }
+        poly = kept.ToArray();
+    }
+
+    /// <summary>The angle between the two directions in degrees (0 to 180).</summary>
+    public static float CalcIncludedAngle(Vector3 fromVector3, Vector3 toVector3)
+    {
+        return Vector3.Angle(fromVector3, toVector3);
+    }
+
+    /// <summary>The angle between the two directions in degrees (0 to 180).</summary>
+    public static float CalcIncludedAngle(Vector2 fromVector2, Vector2 toVector2)
+    {
+        return Vector2.Angle(fromVector2, toVector2);
+    }
+
+    /// <summary>The world-space box around the renderers of the object and its children; a point at its position without any.</summary>
+    public static Bounds CalcGamaObjectBoundsInWorld(GameObject targetGO)
+    {
+        Renderer[] renderers = targetGO.GetComponentsInChildren<Renderer>();
+        if (renderers.Length == 0)
+            return new Bounds(targetGO.transform.position, Vector3.zero);
+        Bounds bounds = renderers[0].bounds;
+        for (int i = 1; i < renderers.Length; i++)
+            bounds.Encapsulate(renderers[i].bounds);
+        return bounds;
+    }
+
+    /// <summary>
+    /// val when it lies within rangeThresh0..rangeThresh1; below the range orConstant0, above it
+    /// orConstant1.
+    /// </summary>
+    public static float Clamp(float val, float rangeThresh0, float rangeThresh1, float orConstant0, float orConstant1 = 2f)
+    {
+        if (val < rangeThresh0)
+            return orConstant0;
+        return val > rangeThresh1 ? orConstant1 : val;
+    }
+
+    public static float Sqrt(float f)
+    {
+        return Mathf.Sqrt(f);
+    }
+
     /// <summary>Whether the first physics hit under the screen point, seen by the main camera, is go (or one of its children).</summary>
     public static bool IsScreenPointHitGameObject(Vector3 screenPos, GameObject go, bool includeChildren)
     {
@@ -125,6 +223,12 @@ public class WJUtils
     public static float HighPerformanceSin(float f)
     {
         return s_SinTable[(int)(f * (SinTableSize / (Mathf.PI * 2f))) & (SinTableSize - 1)];
+    }
+
+    /// <summary>Cosine of an angle in radians, from the sine table a quarter turn on.</summary>
+    public static float HighPerformanceCos(float f)
+    {
+        return HighPerformanceSin(f + Mathf.PI * 0.5f);
     }
 
     /// <summary>The store channel this build was made for, e.g. GOOGLE_PLAY, APP_STORE, XIAOMI.</summary>
@@ -195,27 +299,42 @@ public class WJUtils
             handler();
     }
 
-    /// <summary>Whether a rewarded video is loaded and can be played now.</summary>
-    public static bool IsGetFreeRewardVideoReady(bool showingCheck)
+    /// <summary>
+    /// Whether a rewarded video is loaded and can be played now (for the item of unlockKey; the
+    /// native side answers the same for every item).
+    /// </summary>
+    public static bool IsGetFreeRewardVideoReady(bool showingCheck = true, string unlockKey = "")
     {
         return WJNative.IsRewardVideoReady(showingCheck);
     }
 
+    static string s_LastRewardVideoLockKey;
+
     /// <summary>
     /// Plays a rewarded video for the unlock key. When it closes, the key is unlocked when the video
-    /// was watched to its end (and locked when not), then OnGetFreeRewardVideoClose is raised.
+    /// was watched to its end (and locked when not); with upadteView, OnGetFreeRewardVideoClose is
+    /// then raised so that the views showing the lock update.
     /// </summary>
-    public static void PlayGetFreeRewardVideo(string unlockKey)
+    public static void PlayGetFreeRewardVideo(string unlockKey, bool upadteView = true)
     {
+        s_LastRewardVideoLockKey = unlockKey;
         WJNative.PlayRewardVideo(unlockKey, watched =>
         {
             SetGetFreeUnlocked(unlockKey, watched);
-            if (OnGetFreeRewardVideoClose != null)
+            if (upadteView && OnGetFreeRewardVideoClose != null)
                 OnGetFreeRewardVideoClose(unlockKey, watched ? 1 : 0);
         });
     }
 
+    /// <summary>The unlock key of the rewarded video played last (null before any).</summary>
+    public static string GetLastRewardVideoLockKey()
+    {
+        return s_LastRewardVideoLockKey;
+    }
+
     const string GET_FREE_UNLOCKED_PREFIX = "GetFreeUnlocked_";
+    // The keys ever set, one a line, so that ClearGetFreeUnlocked finds them.
+    const string GET_FREE_UNLOCKED_TAGS = "GetFreeUnlockedTags";
 
     /// <summary>Whether the last rewarded video played for the key was watched (kept in PlayerPrefs).</summary>
     public static bool IsGetFreeUnlocked(string tag)
@@ -226,6 +345,152 @@ public class WJUtils
     public static void SetGetFreeUnlocked(string tag, bool isUnlocked)
     {
         PlayerPrefs.SetInt(GET_FREE_UNLOCKED_PREFIX + tag, isUnlocked ? 1 : 0);
+        string tags = PlayerPrefs.GetString(GET_FREE_UNLOCKED_TAGS, "");
+        if (Array.IndexOf(tags.Split('\n'), tag) < 0)
+            PlayerPrefs.SetString(GET_FREE_UNLOCKED_TAGS, tags + tag + "\n");
+    }
+
+    /// <summary>Locks every key that a rewarded video (or SetGetFreeUnlocked) unlocked.</summary>
+    public static void ClearGetFreeUnlocked()
+    {
+        foreach (string tag in PlayerPrefs.GetString(GET_FREE_UNLOCKED_TAGS, "").Split('\n'))
+            PlayerPrefs.DeleteKey(GET_FREE_UNLOCKED_PREFIX + tag);
+        PlayerPrefs.DeleteKey(GET_FREE_UNLOCKED_TAGS);
+    }
+
+    /// <summary>Whether the device gives an advertising id (IDFA).</summary>
+    public static bool HasIDFA()
+    {
+        return WJNative.HasIDFA();
+    }
+
+    /// <summary>Asks the native side to use the game's own interstitial in place of the ad network's.</summary>
+    public static void SetUseReplacementInterstitial(bool on)
+    {
+        WJNative.SetUseReplacementInterstitial(on);
+    }
+
+    /// <summary>Asks the player's leave to show notifications.</summary>
+    public static void RegisterNotification()
+    {
+        WJNative.RegisterNotification();
+    }
+
+    public static void ClearAllLocalNotifications()
+    {
+        WJNative.ClearAllLocalNotifications();
+    }
+
+    /// <summary>Schedules the game's usual reminder notifications with the text; customkey names them.</summary>
+    public static void AddCommonLocalNotifications(string title, string message, string customkey)
+    {
+        WJNative.AddCommonLocalNotifications(title, message, customkey);
+    }
+
+    /// <summary>
+    /// Schedules a notification with the title in delay seconds; changeBalance raises the app icon's
+    /// badge number; soundNames is the sound it plays.
+    /// </summary>
+    public static void AddLocalNotification(string title, float delay, bool changeBalance = false, string soundNames = "notifi.mp3")
+    {
+        WJNative.AddLocalNotification(title, delay, changeBalance, soundNames);
+    }
+
+    /// <summary>
+    /// The value at the path of keys in nested dictionaries (a JSON object read into an
+    /// IDictionary, or a Lua table): o[keys[0]][keys[1]]...; null when a key is missing or a value
+    /// on the way is no dictionary. With no keys, o itself.
+    /// </summary>
+    public static object ReadDictObjectByKeys(object o, params string[] keys)
+    {
+        foreach (string key in keys)
+        {
+            IDictionary dict = o as IDictionary;
+            XLua.LuaTable table = o as XLua.LuaTable;
+            if (dict != null)
+                o = key != null && dict.Contains(key) ? dict[key] : null;
+            else if (table != null)
+                o = table.Get<object>(key);
+            else
+                return null;
+        }
+        return o;
+    }
+
+    /// <summary>The value at the path of keys as text; null when there is none.</summary>
+    public static string ReadDictStringByKeys(object o, params string[] keys)
+    {
+        object value = ReadDictObjectByKeys(o, keys);
+        return value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : null;
+    }
+
+    /// <summary>The value at the path of keys as a number; 0 when there is none or it is no number.</summary>
+    public static float ReadDictFloatByKeys(object o, params string[] keys)
+    {
+        float f;
+        return float.TryParse(ReadDictStringByKeys(o, keys), NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f;
+    }
+
+    /// <summary>The value at the path of keys as a whole number; 0 when there is none or it is no whole number.</summary>
+    public static int ReadDictIntByKeys(object o, params string[] keys)
+    {
+        int i;
+        return int.TryParse(ReadDictStringByKeys(o, keys), NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : 0;
+    }
+
+    /// <summary>Signs the player in to Game Center.</summary>
+    public static void GameCenterLogin()
+    {
+        Social.localUser.Authenticate(success => Debug.Log("GameCenterLogin: " + success));
+    }
+
+    public static void GameCenterShowLeaderBoard()
+    {
+        Social.ShowLeaderboardUI();
+    }
+
+    public static void GameCenterShowAchievement()
+    {
+        Social.ShowAchievementsUI();
+    }
+
+    public static void GameCenterSubmitScore(long score, string leaderboardID)
+    {
+        Social.ReportScore(score, leaderboardID, success => Debug.Log("GameCenterSubmitScore: " + success));
+    }
+
+    public static void GameCenterSubmitAchievement(float percentComplete, string achievementID)
+    {
+        Social.ReportProgress(achievementID, percentComplete, success => Debug.Log("GameCenterSubmitAchievement: " + success));
+    }
+
+    /// <summary>
+    /// The files below path (with its subfolders, but not the Library folders when isIgnoreLib)
+    /// whose extension is one of extensions ("png" or ".png"); every file when none is given.
+    /// </summary>
+    public static List<string> QueryAllFilePaths(string path, bool isIgnoreLib, params string[] extensions)
+    {
+        List<string> paths = new List<string>();
+        if (!Directory.Exists(path))
+            return paths;
+        foreach (string file in Directory.GetFiles(path))
+        {
+            string extension = Path.GetExtension(file).TrimStart('.');
+            if (extensions.Length == 0 || Array.Exists(extensions, e => string.Equals(e.TrimStart('.'), extension, StringComparison.OrdinalIgnoreCase)))
+                paths.Add(file);
+        }
+        foreach (string folder in Directory.GetDirectories(path))
+        {
+            if (!isIgnoreLib || !string.Equals(Path.GetFileName(folder), "Library", StringComparison.OrdinalIgnoreCase))
+                paths.AddRange(QueryAllFilePaths(folder, isIgnoreLib, extensions));
+        }
+        return paths;
+    }
+
+    /// <summary>The free space, in MB, of the disk that holds the game's writable folder.</summary>
+    public static int CheckAvailableSpace()
+    {
+        return (int)(new DriveInfo(Path.GetFullPath(Application.persistentDataPath)).AvailableFreeSpace / (1024 * 1024));
     }
 
     /// <summary>
@@ -292,6 +557,10 @@ public class WJUtils
             case _ACTION_VOID_CALLBACK_BANNER_STOP:
                 if (OnBannerHide != null)
                     OnBannerHide();
+                break;
+            case _ACTION_VOID_CALLBACK_REQUEST_PERMISSION:
+                if (OnRequestCameraPermissionCallback != null)
+                    OnRequestCameraPermissionCallback(parts[0] == ACTION_RESULT_YES);
                 break;
         }
     }

@@ -36,6 +36,14 @@ public static class WJNative
     /// <summary>Unlock keys of the rewarded videos played, in order.</summary>
     public static readonly List<string> RewardVideosPlayed = new List<string>();
     static Action<bool> s_RewardVideoClosed;
+    /// <summary>Whether the device gives an advertising id; the host sets it.</summary>
+    public static bool IDFA;
+    /// <summary>Whether the game registered for notifications.</summary>
+    public static bool NotificationsRegistered;
+    /// <summary>Local notifications scheduled and not cleared, in order: { "local", title, delay in seconds, badge change, sound } or { "common", title, message, key }.</summary>
+    public static readonly List<string[]> Notifications = new List<string[]>();
+    /// <summary>Whether the game asked for its own interstitial in place of the ad network's.</summary>
+    public static bool UseReplacementInterstitial;
 
     static WJNative() { EngineHost.Resetting += Reset; }
 
@@ -57,6 +65,10 @@ public static class WJNative
         RewardVideoReady = false;
         RewardVideosPlayed.Clear();
         s_RewardVideoClosed = null;
+        IDFA = false;
+        NotificationsRegistered = false;
+        Notifications.Clear();
+        UseReplacementInterstitial = false;
     }
 
     public static string GetChannelName() => Channel;
@@ -75,6 +87,12 @@ public static class WJNative
     public static bool IsRewardVideoReady(bool showingCheck) => RewardVideoReady;
     /// <summary>Plays a rewarded video; onClosed gets whether it was watched to its end when the host closes it.</summary>
     public static void PlayRewardVideo(string unlockKey, Action<bool> onClosed) { RewardVideosPlayed.Add(unlockKey); s_RewardVideoClosed = onClosed; }
+    public static bool HasIDFA() => IDFA;
+    public static void RegisterNotification() => NotificationsRegistered = true;
+    public static void AddLocalNotification(string title, float delay, bool changeBalance, string sound) => Notifications.Add(new[] { "local", title, delay.ToString(System.Globalization.CultureInfo.InvariantCulture), changeBalance.ToString(), sound });
+    public static void AddCommonLocalNotifications(string title, string message, string key) => Notifications.Add(new[] { "common", title, message, key });
+    public static void ClearAllLocalNotifications() => Notifications.Clear();
+    public static void SetUseReplacementInterstitial(bool on) => UseReplacementInterstitial = on;
     /// <summary>Host side: the rewarded video playing closes, watched to its end or not.</summary>
     public static void CloseRewardVideo(bool watched) { var c = s_RewardVideoClosed; s_RewardVideoClosed = null; c?.Invoke(watched); }
 }

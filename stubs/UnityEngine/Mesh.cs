@@ -98,6 +98,22 @@ namespace UnityEngine
             }
             set { m_Material = value; m_Owned = true; }
         }
+
+        /// <summary>The world-space box around the mesh of the MeshFilter beside it; a point at the position without one.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                var filter = GetComponent<MeshFilter>();
+                if (filter == null || filter.sharedMesh == null) return new Bounds(transform.position, Vector3.zero);
+                Bounds local = filter.sharedMesh.bounds;
+                var world = new Bounds(transform.TransformPoint(local.min), Vector3.zero);
+                for (int i = 0; i < 8; i++)
+                    world.Encapsulate(transform.TransformPoint(new Vector3(
+                        (i & 1) == 0 ? local.min.x : local.max.x, (i & 2) == 0 ? local.min.y : local.max.y, (i & 4) == 0 ? local.min.z : local.max.z)));
+                return world;
+            }
+        }
     }
 
     public class MeshRenderer : Renderer { }

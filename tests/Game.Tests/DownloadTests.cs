@@ -149,5 +149,32 @@ namespace Game.Tests
             Assert.NotNull(error);
             Assert.Single(queue);
         }
+
+        [Fact]
+        public void GameDownloader_reports_the_launch_of_a_pack_to_Lua()
+        {
+            Local();
+            Server.Answer("/v1/ResConfig.cfg", Config("pack:1"));
+            Server.Answer("/v1/pack.ab", Bundle("x.txt", "x"));
+            using (var env = LuaWrapperTests.NewEnv())
+            {
+                var r = env.DoString(@"local P = CS.AssetBundleBrowser.AssetBundlePacker
+                    manager, d = P.AssetBundleSubGameManager(), P.GameDownloader()
+                    d.GamePackName, d.TotalSize = 'pack', 2000
+                    manager:Launch('pack')
+                    return d.IsDownload, manager:Relaunch('pack')");
+                Assert.Equal(new object[] { true, false }, r);
+                var progress = new List<double>();
+                LocalHttpServer.FramesUntil(() =>
+                {
+                    progress.Add((double)env.DoString("return d.CurrentProgress")[0]);
+                    return (bool)env.DoString("return d.IsDone")[0];
+                });
+                r = env.DoString("return d.IsFailed, d.CurrentProgress, d.CurrentStateCompleteValue, d.TotalSize, manager:Relaunch('pack')");
+                Assert.Equal(new object[] { false, 1.0, 1.0, 2000, true }, r);
+                Assert.Equal(progress.OrderBy(p => p), progress);
+                Assert.Contains("/v1/pack.ab", Paths());
+            }
+        }
     }
 }
