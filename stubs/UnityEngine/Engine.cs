@@ -82,6 +82,7 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) => s_Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => s_Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static void DeleteKey(string key) => s_Values.Remove(key);
         public static void DeleteAll() => s_Values.Clear();
         /// <summary>Host side: every key written, with its value.</summary>
         public static IReadOnlyDictionary<string, object> All => s_Values;
@@ -127,6 +128,7 @@ namespace UnityEngine
         public static string persistentDataPath => Folder("Persistent");
         public static string temporaryCachePath => Folder("Cache");
         public static string streamingAssetsPath => Folder("StreamingAssets");
+        public static string version => "1.0";
         public static void OpenURL(string url) => EngineHost.OpenedURLs.Add(url);
         static string Folder(string name)
         {
