@@ -95,8 +95,10 @@ namespace UnityEngine
         /// <summary>Destroys every object and clears all engine state.</summary>
         public static void Reset()
         {
-            foreach (var go in s_Objects.ToArray())
-                if (Object.IsAlive(go) && go.transform.m_Parent == null) DestroyNow(go);
+            // By index, so that an object made while others are destroyed (an OnDestroy that reaches
+            // a singleton) goes too instead of outliving the reset unregistered.
+            for (int i = 0; i < s_Objects.Count; i++)
+                if (Object.IsAlive(s_Objects[i]) && s_Objects[i].transform.m_Parent == null) DestroyNow(s_Objects[i]);
             s_Objects.Clear();
             s_Behaviours.Clear();
             s_Coroutines.Clear();
