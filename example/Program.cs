@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using XLua;
-using XLua.CSObjectWrap;
 
 static class Program
 {
@@ -67,17 +66,15 @@ static class Program
         return EngineHost.Errors.Count == 0 ? 0 : 1;
     }
 
-    // The Lua bridge: the extended translator as XLuaEnvStarter installs it (the starter itself
-    // compiles once the types of the remaining wrappers exist), a LuaEnv with the wrappers this
-    // script uses, and a short script standing in for the game's Lua scripts.
+    // The Lua bridge as the scene starts it: XLuaEnvStarter installs the extended translator and
+    // removes itself; the LuaEnv made after it registers the generated wrappers. A short script
+    // stands in for the game's Lua scripts.
     static void RunLua()
     {
-        LuaEnv.CreateObjectTranslatorDelegate = (env, ptr) => new ObjectTranslatorExtensions(env, ptr);
+        new GameObject("XLuaEnvStarter").AddComponent<XLuaEnvStarter>();
+        EngineHost.Frame();
         using (var lua = new LuaEnv())
         {
-            var translator = (ObjectTranslatorExtensions)lua.translator;
-            translator.DelayWrapLoader(typeof(Texture2DIO), Texture2DIOWrap.__Register);
-            translator.DelayWrapLoader(typeof(Commons.Utils.ScreenType), CommonsUtilsScreenTypeWrap.__Register);
             lua.Global.Set("photo", new Texture2D(64, 48));
             var r = lua.DoString(@"local zoomed = CS.Texture2DIO.ZoomTexture2D(photo, 0.5)
                 return zoomed.width, zoomed.height, CS.Commons.Utils.ScreenType.__CastFrom('NotchPhone')");

@@ -29,6 +29,12 @@ namespace XLua
 
         static readonly List<Action<LuaEnv, ObjectTranslator>> initers = new List<Action<LuaEnv, ObjectTranslator>>();
 
+        // A reset is a new start of the app: the factories that XLuaEnvStarter installs go with it.
+        static LuaEnv()
+        {
+            UnityEngine.EngineHost.Resetting += () => { CreateObjectTranslatorDelegate = null; CreateDelegateBridgeDelegate = null; };
+        }
+
         public static void AddIniter(Action<LuaEnv, ObjectTranslator> initer)
         {
             initers.Add(initer);

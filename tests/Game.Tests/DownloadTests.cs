@@ -156,7 +156,7 @@ namespace Game.Tests
             Local();
             Server.Answer("/v1/ResConfig.cfg", Config("pack:1"));
             Server.Answer("/v1/pack.ab", Bundle("x.txt", "x"));
-            using (var env = LuaWrapperTests.NewEnv())
+            using (var env = LuaTests.StartLua())
             {
                 var r = env.DoString(@"local P = CS.AssetBundleBrowser.AssetBundlePacker
                     manager, d = P.AssetBundleSubGameManager(), P.GameDownloader()

@@ -4,7 +4,6 @@ using Commons.Utils;
 using TORVILOR.MODULE.DailyBonus;
 using UnityEngine;
 using XLua;
-using XLua.CSObjectWrap;
 using Xunit;
 
 namespace Game.Tests
@@ -13,32 +12,32 @@ namespace Game.Tests
     {
         LuaEnv env;
 
-        /// <summary>
-        /// A Lua state with the translator XLuaEnvStarter installs. The starter and the register
-        /// (XLua_Gen_Initer_Register__) compile once the remaining wrappers' types exist (issue 13):
-        /// until then the wrappers and the bridge these tests use are registered here.
-        /// </summary>
-        LuaEnv NewEnv()
+        /// <summary>The host's part: the scene's XLuaEnvStarter runs a frame, then the game makes its LuaEnv.</summary>
+        internal static LuaEnv StartLua()
         {
-            LuaEnv.CreateObjectTranslatorDelegate = (e, L) => new ObjectTranslatorExtensions(e, L);
-            env = new LuaEnv();
-            var translator = (ObjectTranslatorExtensions)env.translator;
-            translator.DelayWrapLoader(typeof(ScreenType), CommonsUtilsScreenTypeWrap.__Register);
-            translator.DelayWrapLoader(typeof(Texture2DIO), Texture2DIOWrap.__Register);
-            translator.DelayWrapLoader(typeof(FiveStarRateScript), FiveStarRateScriptWrap.__Register);
-            translator.DelayWrapLoader(typeof(DailyBonusManager), DailyBonusManagerWrap.__Register);
-            translator.DelayWrapLoader(typeof(Crystal.SafeArea), CrystalSafeAreaWrap.__Register);
-            translator.DelayWrapLoader(typeof(GameSettingManager), GameSettingManagerOwnWrap.__Register);
-            translator.DelayWrapLoader(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), SkeletonPainterTexturePainterIgnoreReferenceColorTypeWrap.__Register);
-            translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
-            return env;
+            new GameObject("XLuaEnvStarter").AddComponent<XLuaEnvStarter>();
+            EngineHost.Frame();
+            return new LuaEnv();
         }
+
+        LuaEnv NewEnv() => env = StartLua();
 
         public override void Dispose()
         {
             env?.Dispose();
-            LuaEnv.CreateObjectTranslatorDelegate = null;
             base.Dispose();
+        }
+
+        [Fact]
+        public void XLuaEnvStarterInstallsTheBridgeAndRemovesItself()
+        {
+            var starter = new GameObject("XLuaEnvStarter").AddComponent<XLuaEnvStarter>();
+            EngineHost.Frame();
+            Assert.True(starter == null);
+            env = new LuaEnv();
+            Assert.IsType<ObjectTranslatorExtensions>(env.translator);
+            // The register's generated wrapper serves CS.<name>: a reflection wrap has no __CastFrom.
+            Assert.Equal(ScreenType.Pad, env.DoString("return CS.Commons.Utils.ScreenType.__CastFrom('Pad')")[0]);
         }
 
         [Fact]
@@ -133,6 +132,7 @@ namespace Game.Tests
         {
             NewEnv().DoString("got = nil; function f(n) got = n * 2 end");
             var action = env.Global.Get<Action<int>>("f");
+            Assert.IsType<DelegateBridgeExtensions>(action.Target);
             action(21);
             Assert.Equal(42, env.DoString("return got")[0]);
         }

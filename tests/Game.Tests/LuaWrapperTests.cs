@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using XLua;
-using XLua.CSObjectWrap;
 using Xunit;
 
 namespace Game.Tests
@@ -13,28 +12,6 @@ namespace Game.Tests
     public class LuaWrapperTests : EngineTest
     {
         LuaEnv env;
-
-        /// <summary>
-        /// A Lua state with the translator XLuaEnvStarter installs and the wrappers of these tests
-        /// (registered here until the register, XLua_Gen_Initer_Register__, compiles).
-        /// </summary>
-        internal static LuaEnv NewEnv()
-        {
-            LuaEnv.CreateObjectTranslatorDelegate = (e, L) => new ObjectTranslatorExtensions(e, L);
-            var env = new LuaEnv();
-            LuaEnv.CreateObjectTranslatorDelegate = null;
-            var translator = (ObjectTranslatorExtensions)env.translator;
-            translator.DelayWrapLoader(typeof(WJUtils), WJUtilsWrap.__Register);
-            translator.DelayWrapLoader(typeof(GameManager), GameManagerWrap.__Register);
-            translator.DelayWrapLoader(typeof(PromoteManager), MoreGamePromoteManagerWrap.__Register);
-            translator.DelayWrapLoader(typeof(Game.ColoringDraw.Data.UploadDataHelper), GameColoringDrawDataUploadDataHelperWrap.__Register);
-            translator.DelayWrapLoader(typeof(AssetBundleBrowser.AssetBundlePacker.GameDownloader), AssetBundleBrowserAssetBundlePackerGameDownloaderWrap.__Register);
-            translator.DelayWrapLoader(typeof(AssetBundleBrowser.AssetBundlePacker.AssetBundleSubGameManager), AssetBundleBrowserAssetBundlePackerAssetBundleSubGameManagerWrap.__Register);
-            translator.DelayWrapLoader(typeof(AssetBundleBrowser.AssetBundlePacker.AssetBundleManager), AssetBundleBrowserAssetBundlePackerAssetBundleManagerWrap.__Register);
-            translator.DelayWrapLoader(typeof(EventTrigger), UnityEngineEventSystemsEventTriggerWrap.__Register);
-            translator.DelayWrapLoader(typeof(UIExtFun), UIExtFunWrap.__Register);
-            return env;
-        }
 
         public override void Dispose()
         {
@@ -45,7 +22,7 @@ namespace Game.Tests
         [Fact]
         public void ClosestPointOnLineGivesPointAndWhetherItFallsOnTheSegment()
         {
-            env = NewEnv();
+            env = LuaTests.StartLua();
             var r = env.DoString(@"local V = CS.UnityEngine.Vector2
                 local a, b = V(0, 0), V(4, 0)
                 local on, c, t = CS.WJUtils.ClosestPointOnLine(V(1, 3), a, b)
@@ -57,7 +34,7 @@ namespace Game.Tests
         [Fact]
         public void RewardVideoUnlockKeyFromLuaIsSeenByCSharpUntilCleared()
         {
-            env = NewEnv();
+            env = LuaTests.StartLua();
             env.DoString("CS.WJUtils.PlayGetFreeRewardVideo('page3')");
             WJNative.CloseRewardVideo(true);
             Assert.True(WJUtils.IsGetFreeUnlocked("page3"));
@@ -70,7 +47,7 @@ namespace Game.Tests
         [Fact]
         public void StartGameRaisesOnStartGameCallbackWithTheGame()
         {
-            env = NewEnv();
+            env = LuaTests.StartLua();
             var r = env.DoString(@"local gm = CS.GameManager()
                 local started
                 gm:onStartGameCallback('+', function() started = gm.localGameStateInfo.lastGame end)
@@ -86,7 +63,7 @@ namespace Game.Tests
             {
                 Game.ColoringDraw.Data.UploadDataHelper.UploadUrl = server.Url + "/upload";
                 server.Answer("/upload/message", "busy", 503);
-                env = NewEnv();
+                env = LuaTests.StartLua();
                 env.DoString(@"local H = CS.Game.ColoringDraw.Data.UploadDataHelper
                     H.ResentIntervals = 0.2
                     H.UploadMessage(H.GetUrl(H.UploadType.Message), '{""page"":3}')");
@@ -106,7 +83,7 @@ namespace Game.Tests
             PromoteService.Data = "{\"icons\":[{\"launchUrl\":\"https://store/a\"},{\"launchUrl\":\"https://store/b\"}]}";
             var pm = PromoteManager.Instance;
             LocalHttpServer.FramesUntil(() => pm.IsEntryDataReady);
-            env = NewEnv();
+            env = LuaTests.StartLua();
             env.Global.Set("pm", pm);
             var r = env.DoString("return pm:GetRandomIcon().launchUrl");
             Assert.Contains(r[0], new object[] { "https://store/a", "https://store/b" });
@@ -117,7 +94,7 @@ namespace Game.Tests
         {
             var button = new GameObject("button", typeof(RectTransform), typeof(Image));
             button.transform.SetParent(new GameObject("Canvas", typeof(Canvas)).transform, false);
-            env = NewEnv();
+            env = LuaTests.StartLua();
             env.Global.Set("trigger", button.AddComponent<EventTrigger>());
             env.DoString(@"clicks, downs = 0, 0
                 trigger:AddOnPointerClick(function() clicks = clicks + 1 end)

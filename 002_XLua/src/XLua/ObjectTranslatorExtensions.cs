@@ -10,22 +10,13 @@ namespace XLua
     /// </summary>
     public class ObjectTranslatorExtensions : ObjectTranslator
     {
-        // Nothing in the game names these two classes: their static constructors hand the
-        // wrappers (LuaEnv.AddIniter) and the extension methods and array fast paths
-        // (InternalGlobals) to the runtime, and must run before the LuaEnv calls its initers.
-        static readonly string[] generatedGlue =
-        {
-            "XLua.CSObjectWrap.XLua_Gen_Initer_Register__",
-            "XLua.InternalGlobalsExtensions",
-        };
-
         public ObjectTranslatorExtensions(LuaEnv luaenv, IntPtr L) : base(luaenv, L)
         {
-            foreach (var name in generatedGlue)
-            {
-                var type = typeof(ObjectTranslatorExtensions).Assembly.GetType(name);
-                if (type != null) RuntimeHelpers.RunClassConstructor(type.TypeHandle);
-            }
+            // Nothing in the game names these two classes: their static constructors hand the
+            // wrappers (LuaEnv.AddIniter) and the extension methods and array fast paths
+            // (InternalGlobals) to the runtime, and must run before the LuaEnv calls its initers.
+            RuntimeHelpers.RunClassConstructor(typeof(XLua.CSObjectWrap.XLua_Gen_Initer_Register__).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(InternalGlobalsExtensions).TypeHandle);
         }
 
         public void PushUnityEngineVector2(IntPtr L, Vector2 val) { Push(L, val); }
