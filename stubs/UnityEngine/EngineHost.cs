@@ -104,8 +104,10 @@ namespace UnityEngine
         /// <summary>Destroys every object and clears all engine state.</summary>
         public static void Reset()
         {
-            foreach (var go in s_Objects.ToArray())
-                if (Object.IsAlive(go) && go.transform.m_Parent == null) DestroyNow(go);
+            // An OnDestroy may make new objects (a singleton's Instance): they go too.
+            while (s_Objects.Any(go => Object.IsAlive(go) && go.transform.m_Parent == null))
+                foreach (var go in s_Objects.ToArray())
+                    if (Object.IsAlive(go) && go.transform.m_Parent == null) DestroyNow(go);
             s_Objects.Clear();
             s_Behaviours.Clear();
             s_Coroutines.Clear();
