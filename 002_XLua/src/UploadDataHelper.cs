@@ -30,10 +30,9 @@ namespace Game.ColoringDraw.Data
         public static float ResentIntervals = 5f;
 
         static UploadDataHelper instance;
-        static Sender sender;
 
         /// <summary>Runs the uploads.</summary>
-        class Sender : MonoBehaviour
+        class Sender : MonoSingleton<Sender>
         {
         }
 
@@ -93,12 +92,7 @@ namespace Game.ColoringDraw.Data
 
         static void Run(IEnumerator routine)
         {
-            if (sender == null)
-            {
-                sender = new GameObject("_upload_data_helper").AddComponent<Sender>();
-                UnityEngine.Object.DontDestroyOnLoad(sender.gameObject);
-            }
-            sender.StartCoroutine(routine);
+            Sender.Instance.StartCoroutine(routine);
         }
 
         static IEnumerator Post(string url, byte[] body, string contentType)
