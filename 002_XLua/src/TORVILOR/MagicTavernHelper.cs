@@ -1,17 +1,13 @@
 namespace TORVILOR
 {
     /// <summary>
-    /// Reports the game's events to the MagicTavern analytics service once Init has been called;
-    /// events before Init are dropped.
+    /// Reports the game's events to the MagicTavern analytics service.
     /// </summary>
     public static class MagicTavernHelper
     {
-        static bool initialized;
-
         public static void Init(string appId, string appKey)
         {
             MagicTavern.Init(appId, appKey);
-            initialized = true;
         }
 
         public static void TriggerAppStartEvent()
@@ -21,8 +17,6 @@ namespace TORVILOR
 
         public static void Track(string eventName, object[] args)
         {
-            if (!initialized)
-                return;
             MagicTavern.Track(eventName, args);
         }
     }
