@@ -44,9 +44,8 @@ public class LoadingSceneScript : MonoBehaviour {
         yield return SceneManager.LoadSceneAsync(TargetSceneName,LoadSceneMode.Single);
 
         yield return canvasGroup.DOFade(0, 0.2f).WaitForCompletion();
-        // The Single-mode load has already unloaded the loading scene; only this object is left.
-        // Clearing IsLoading only after the fade-out keeps a second Load from overlapping this
-        // transition.
+        // Clearing IsLoading only after the loading scene is gone keeps a second Load from
+        // overlapping this transition.
         IsLoading = false;
 		Destroy(gameObject);
     }
