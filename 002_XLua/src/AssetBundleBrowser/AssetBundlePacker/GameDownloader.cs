@@ -22,6 +22,7 @@ namespace AssetBundleBrowser.AssetBundlePacker
             Done
         }
 
+        /// <summary>Why a launch failed.</summary>
         public enum emErrorCode
         {
             None,
