@@ -1,4 +1,4 @@
-using System;
+using TORVILOR.MODULE.DailyBonus;
 using UnityEngine;
 
 /// <summary>
@@ -12,12 +12,10 @@ public static class G
     public static readonly WaitForSeconds HalfSeconds = new WaitForSeconds(0.5f);
 
     /// <summary>
-    /// Today's date with month and day not zero-padded, e.g. "2024-3-7"; it only has to match a
-    /// string built the same way.
+    /// Today's date as the daily bonus writes it, e.g. "2024-3-7".
     /// </summary>
     public static string GetDateString()
     {
-        var now = DateTime.Now;
-        return $"{now.Year}-{now.Month}-{now.Day}";
+        return C.GetDateString();
     }
 }

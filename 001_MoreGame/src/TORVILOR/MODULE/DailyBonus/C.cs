@@ -92,7 +92,7 @@ namespace TORVILOR.MODULE.DailyBonus
         public static readonly Vector2 ITEM_BOUND = new Vector2(450,300);
         public static readonly Vector2 ITEM_BOUND_PORTRAIT = new Vector2(460,454);
 
-        private static string GetDateString()
+        internal static string GetDateString()
         {
             // Month and day are not zero-padded, e.g. "2024-3-7"; it only ever has to match a
             // string built the same way.
