@@ -44,7 +44,7 @@ namespace XLua
         // import_type, and each C# function is wrapped so that its luaL_error raises a Lua error.
         const string initChunk = @"
 local marker = ...
-local rawget, rawset, setmetatable, error, select, type, tostring = rawget, rawset, setmetatable, error, select, type, tostring
+local rawget, rawset, setmetatable, error, select, tostring = rawget, rawset, setmetatable, error, select, tostring
 local function check(...)
   if (...) == marker then error((select(2, ...)), 0) end
   return ...
@@ -53,23 +53,21 @@ local function wrap(f) return function(...) return check(f(...)) end end
 local function gettable(t, k) return t[k] end
 local function settable(t, k, v) t[k] = v end
 local function setup(import_type, base_index)
-  local function obj_indexer(methods, getters, csindexer, base, indexfuncs, arrayindexer)
+  local function obj_indexer(methods, getters, csindexer, base, indexfuncs)
     local baseindex
     return function(obj, key)
       if methods ~= nil then local m = methods[key] if m ~= nil then return m end end
       if getters ~= nil then local g = getters[key] if g ~= nil then return g(obj) end end
-      if arrayindexer ~= nil and type(key) == 'number' then return arrayindexer(obj, key) end
       if csindexer ~= nil then local found, v = csindexer(obj, key) if found then return v end end
       if base ~= nil then baseindex = base_index(base, indexfuncs) base = nil end
       if baseindex ~= nil then return baseindex(obj, key) end
       return nil
     end
   end
-  local function obj_newindexer(setters, csnewindexer, base, newindexfuncs, arraynewindexer)
+  local function obj_newindexer(setters, csnewindexer, base, newindexfuncs)
     local basenewindex
     return function(obj, key, value)
       if setters ~= nil then local s = setters[key] if s ~= nil then s(obj, value) return end end
-      if arraynewindexer ~= nil and type(key) == 'number' then arraynewindexer(obj, key, value) return end
       if csnewindexer ~= nil and csnewindexer(obj, key, value) then return end
       if base ~= nil then basenewindex = base_index(base, newindexfuncs) base = nil end
       if basenewindex ~= nil then return basenewindex(obj, key, value) end
@@ -187,18 +185,13 @@ return wrap, gettable, settable, setup, debug.traceback
         }
 
         /// <summary>Runs a chunk and returns its results.</summary>
-        public object[] DoString(string chunk, string chunkName = "chunk", LuaTable env = null)
+        public object[] DoString(string chunk)
         {
             Tick();
             var L = this.L;
             int oldTop = LuaAPI.lua_gettop(L);
             int errFunc = LuaAPI.load_error_func(L, errorFuncRef);
-            if (LuaAPI.luaL_loadbuffer(L, chunk, chunkName) != 0) ThrowExceptionFromError(oldTop);
-            if (env != null)
-            {
-                env.push(L);
-                if (KeraLua.Lua.FromIntPtr(L).SetUpValue(-2, 1) == null) LuaAPI.lua_pop(L, 1);
-            }
+            if (LuaAPI.luaL_loadbuffer(L, chunk, "chunk") != 0) ThrowExceptionFromError(oldTop);
             if (LuaAPI.lua_pcall(L, 0, LuaAPI.LUA_MULTRET, errFunc) != 0) ThrowExceptionFromError(oldTop);
             LuaAPI.lua_remove(L, errFunc);
             return translator.popValues(L, oldTop);

@@ -126,20 +126,12 @@ namespace XLua
         internal Type FindType(string className)
         {
             if (foundTypes.TryGetValue(className, out var found)) return found;
+            // Only namespace tables import by name: a nested type is reached through its declaring
+            // type's class table, where TryDelayWrapLoader puts it.
             Type type = null;
-            var names = new List<string> { className };
-            // Nested types: "A.B.C" may be "A.B+C" or "A+B+C".
-            for (int i = className.LastIndexOf('.'); i > 0; i = className.LastIndexOf('.', i - 1))
-            {
-                names.Add(className.Substring(0, i) + className.Substring(i).Replace('.', '+'));
-            }
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                foreach (var name in names)
-                {
-                    type = assembly.GetType(name);
-                    if (type != null) break;
-                }
+                type = assembly.GetType(className);
                 if (type != null) break;
             }
             foundTypes[className] = type;
@@ -156,10 +148,11 @@ namespace XLua
             throw new Exception("Fatal: can not load metatable of type:" + type);
         }
 
-        // Runs the type's registration once: its generated __Register, else the reflection wrap.
-        public bool TryDelayWrapLoader(IntPtr L, Type type)
+        // Runs the type's registration once: its generated __Register, else the reflection wrap;
+        // then registers its public nested types under its class table.
+        void TryDelayWrapLoader(IntPtr L, Type type)
         {
-            if (!loadedTypes.Add(type)) return true;
+            if (!loadedTypes.Add(type)) return;
             int top = LuaAPI.lua_gettop(L);
             if (delayWrap.TryGetValue(type, out var loader))
             {
@@ -175,13 +168,12 @@ namespace XLua
             {
                 if (!nested.IsGenericTypeDefinition) GetTypeId(L, nested);
             }
-            return true;
         }
 
         // Called by Utils.BeginObjectRegister with the new metatable on top.
         internal void RegisterTypeMeta(IntPtr L, Type type)
         {
-            if (type == null || typeIdMap.ContainsKey(type)) return;
+            if (typeIdMap.ContainsKey(type)) return;
             LuaAPI.lua_pushvalue(L, -1);
             typeIdMap[type] = LuaAPI.luaL_ref(L);
         }
@@ -298,18 +290,6 @@ namespace XLua
             LuaAPI.lua_pop(L, 1);
         }
 
-        public void Push(IntPtr L, LuaBase o)
-        {
-            if (o == null) LuaAPI.lua_pushnil(L);
-            else o.push(L);
-        }
-
-        public void Push(IntPtr L, LuaCSFunction o)
-        {
-            if (o == null) LuaAPI.lua_pushnil(L);
-            else LuaAPI.lua_pushstdcallcfunction(L, o);
-        }
-
         public void PushAny(IntPtr L, object o)
         {
             switch (o)
@@ -318,7 +298,7 @@ namespace XLua
                 case string s: LuaAPI.lua_pushstring(L, s); break;
                 case byte[] bytes: LuaAPI.lua_pushstring(L, bytes); break;
                 case bool b: LuaAPI.lua_pushboolean(L, b); break;
-                case float _: case double _: case decimal _: LuaAPI.lua_pushnumber(L, Convert.ToDouble(o)); break;
+                case float _: case double _: LuaAPI.lua_pushnumber(L, Convert.ToDouble(o)); break;
                 case LuaBase luaBase: luaBase.push(L); break;
                 case LuaCSFunction function: LuaAPI.lua_pushstdcallcfunction(L, function); break;
                 case IntPtr p: LuaAPI.lua_pushlightuserdata(L, p); break;
@@ -406,7 +386,6 @@ namespace XLua
                     ? Convert.ChangeType(LuaAPI.lua_toint64(L, index), target)
                     : Convert.ChangeType(LuaAPI.lua_tonumber(L, index), target);
             }
-            if (target == typeof(decimal)) return (decimal)LuaAPI.lua_tonumber(L, index);
             if (target == typeof(string)) return LuaAPI.lua_tostring(L, index);
             if (LuaAPI.lua_isinteger(L, index))
             {
@@ -463,7 +442,7 @@ namespace XLua
                 case LuaTypes.LUA_TBOOLEAN:
                     return target == typeof(bool);
                 case LuaTypes.LUA_TNUMBER:
-                    return (target.IsPrimitive && target != typeof(bool) && target != typeof(IntPtr)) || target.IsEnum || target == typeof(decimal);
+                    return (target.IsPrimitive && target != typeof(bool) && target != typeof(IntPtr)) || target.IsEnum;
                 case LuaTypes.LUA_TSTRING:
                     return target == typeof(string) || target == typeof(byte[]);
                 case LuaTypes.LUA_TLIGHTUSERDATA:

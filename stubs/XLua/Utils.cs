@@ -46,6 +46,8 @@ namespace XLua
             LuaAPI.lua_newtable(L);
         }
 
+        // Every caller passes the type and no base type or array indexers (arrays have their own
+        // metatable): the base is the type's own base type.
         public static void EndObjectRegister(Type type, IntPtr L, ObjectTranslator translator, LuaCSFunction csIndexer,
             LuaCSFunction csNewIndexer, Type base_type, LuaCSFunction arrayIndexer, LuaCSFunction arrayNewIndexer)
         {
@@ -54,17 +56,15 @@ namespace XLua
             int method_idx = abs_idx(top, METHOD_IDX);
             int getter_idx = abs_idx(top, GETTER_IDX);
             int setter_idx = abs_idx(top, SETTER_IDX);
-            var baseType = type == null ? base_type : type.BaseType;
 
             LuaAPI.lua_pushstring(L, "__index");
             LuaAPI.xlua_getregistry(L, LuaEnv.ObjIndexerKey);
             LuaAPI.lua_pushvalue(L, method_idx);
             LuaAPI.lua_pushvalue(L, getter_idx);
             PushFunction(L, csIndexer);
-            translator.Push(L, baseType);
+            translator.Push(L, type.BaseType);
             LuaAPI.xlua_getregistry(L, ObjectTranslator.LuaIndexsFieldName);
-            PushFunction(L, arrayIndexer);
-            LuaAPI.lua_call(L, 6, 1);
+            LuaAPI.lua_call(L, 5, 1);
             StoreIndexFunction(L, translator, type, ObjectTranslator.LuaIndexsFieldName);
             LuaAPI.lua_rawset(L, meta_idx);
 
@@ -72,10 +72,9 @@ namespace XLua
             LuaAPI.xlua_getregistry(L, LuaEnv.ObjNewIndexerKey);
             LuaAPI.lua_pushvalue(L, setter_idx);
             PushFunction(L, csNewIndexer);
-            translator.Push(L, baseType);
+            translator.Push(L, type.BaseType);
             LuaAPI.xlua_getregistry(L, ObjectTranslator.LuaNewIndexsFieldName);
-            PushFunction(L, arrayNewIndexer);
-            LuaAPI.lua_call(L, 5, 1);
+            LuaAPI.lua_call(L, 4, 1);
             StoreIndexFunction(L, translator, type, ObjectTranslator.LuaNewIndexsFieldName);
             LuaAPI.lua_rawset(L, meta_idx);
 
@@ -91,7 +90,6 @@ namespace XLua
         // registry[table][type] = the index function on top (left on the stack).
         static void StoreIndexFunction(IntPtr L, ObjectTranslator translator, Type type, string table)
         {
-            if (type == null) return;
             LuaAPI.xlua_getregistry(L, table);
             translator.Push(L, type);
             LuaAPI.lua_pushvalue(L, -3);
