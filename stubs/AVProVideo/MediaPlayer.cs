@@ -1,7 +1,8 @@
 // Stand-in for the AVPro Video plug-in (RenderHeads.Media.AVProVideo): MediaPlayer and its uGUI
-// display, plain. Nothing is decoded: on Start the player opens the file its location and path
-// name; when the file is there it reports ready and started and plays for the duration the host
-// gave (MediaPlayer.HostDurationMs), then reports finished; a missing file gives an error event.
+// display, plain. Nothing is decoded: on Start the player opens the file at its location and path
+// (m_VideoLocation, m_VideoPath); when the file is there it reports ready and started and plays
+// for the duration the host gave (MediaPlayer.HostDurationMs), then reports finished; a missing
+// file gives an error event.
 using System.IO;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,7 +1,7 @@
 // Stand-in for DOTween's extension methods: the tween settings (TweenSettingsExtensions), the
 // tween controls (TweenExtensions), the shortcuts on engine objects (ShortcutExtensions) and the
-// UI module (DOTweenModuleUI). Each shortcut makes a tween of one
-// value of its target, with the target set so that DOKill and the like find it.
+// UI module (DOTweenModuleUI). Each shortcut makes a tween of one value of its target, with the
+// target set so that DOKill and the like find it.
 using System;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Core;
