@@ -1,7 +1,6 @@
 // Stand-in for Unity UI's interactive controls (UnityEngine.UI): Selectable, Button, Slider and
 // InputField. A Button calls onClick on a pointer click while it is active and interactable; a
-// Slider keeps its value within its range and reports changes; an InputField reports changes of
-// its text.
+// Slider keeps its value within its range; an InputField reports changes of its text.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -50,25 +49,10 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float> { }
-
-        [SerializeField] float m_MinValue;
-        [SerializeField] float m_MaxValue = 1f;
-        [SerializeField] bool m_WholeNumbers;
         [SerializeField] float m_Value;
-        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public virtual float value { get => m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; set => Set(value); }
-
-        protected virtual void Set(float input)
-        {
-            float v = Mathf.Clamp(input, Mathf.Min(m_MinValue, m_MaxValue), Mathf.Max(m_MinValue, m_MaxValue));
-            if (m_WholeNumbers) v = Mathf.Round(v);
-            if (m_Value == v) return;
-            m_Value = v;
-            m_OnValueChanged.Invoke(v);
-        }
+        /// <summary>Kept within the slider's range, Unity's default 0 to 1 (the scripts set no other).</summary>
+        public virtual float value { get => m_Value; set => m_Value = Mathf.Clamp01(value); }
     }
 
     public class InputField : Selectable
