@@ -14,7 +14,7 @@ namespace UnityEngine.EventSystems
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
     }
 
-    /// <summary>What a raycast hit: the object, its module's order and where.</summary>
+    /// <summary>What a raycast hit: the object.</summary>
     public struct RaycastResult
     {
         public GameObject gameObject;

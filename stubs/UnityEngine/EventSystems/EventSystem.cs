@@ -29,7 +29,7 @@ namespace UnityEngine.EventSystems
         void OnDisable() { if (current == this) current = null; }
     }
 
-    /// <summary>The host's pointer: raycasts the UI and sends the events of a tap or a drag.</summary>
+    /// <summary>The host's pointer: raycasts the UI and sends the events of a tap.</summary>
     internal static class PointerInput
     {
         /// <summary>World point at the centre of an object's rect (its position when it has no rect).</summary>
