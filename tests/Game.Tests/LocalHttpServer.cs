@@ -46,8 +46,8 @@ namespace Game.Tests
                 var r = new Request { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath };
                 using (var reader = new StreamReader(ctx.Request.InputStream)) r.Body = reader.ReadToEnd();
                 foreach (string k in ctx.Request.Headers) r.Headers[k] = ctx.Request.Headers[k];
-                Requests.Enqueue(r);
                 var answer = Routes.TryGetValue(r.Path, out var a) ? a : (status: 404, body: new byte[0]);
+                Requests.Enqueue(r);
                 ctx.Response.StatusCode = answer.status;
                 ctx.Response.OutputStream.Write(answer.body, 0, answer.body.Length);
                 ctx.Response.Close();
