@@ -20,16 +20,6 @@ namespace Game.Tests
 
         public DailyBonusTests() { boxIcons = new[] { new Texture2D(40, 20), new Texture2D(20, 40) }; }
 
-        static T Ui<T>(string name, Transform parent, float x = 0, float y = 0, float size = 100) where T : Component
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            var rt = (RectTransform)go.transform;
-            rt.anchoredPosition = new Vector2(x, y);
-            rt.sizeDelta = new Vector2(size, size);
-            return typeof(T) == typeof(RectTransform) ? (T)(Component)rt : go.AddComponent<T>();
-        }
-
         static RawImage VideoButton(Transform parent, out Image btn, out Text t0, out Text t1, out Text t2)
         {
             btn = Ui<Image>("getMore", parent, 300, -400);
@@ -109,8 +99,6 @@ namespace Game.Tests
             PlayerPrefs.SetInt("bonus_key", dayIndex);
             PlayerPrefs.SetString("bonus_claim_date", date);
         }
-
-        static void Tap(Component c) => EngineHost.Tap(c.gameObject);
 
         static void AssertAt(Transform target, Transform t) => Assert.True(Vector3.Distance(target.position, t.position) < 0.01f);
 

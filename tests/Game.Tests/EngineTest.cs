@@ -8,5 +8,19 @@ namespace Game.Tests
     {
         protected EngineTest() { EngineHost.Reset(); }
         public virtual void Dispose() { EngineHost.Reset(); }
+
+        /// <summary>A UI object under parent, placed and sized (parented first, so a prefab's scripts get no messages).</summary>
+        internal static T Ui<T>(string name, Transform parent, float x = 0, float y = 0, float size = 100) where T : Component
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent, false);
+            var rt = (RectTransform)go.transform;
+            rt.anchoredPosition = new Vector2(x, y);
+            rt.sizeDelta = new Vector2(size, size);
+            return typeof(T) == typeof(RectTransform) ? (T)(Component)rt : go.AddComponent<T>();
+        }
+
+        /// <summary>A tap on the centre of the object, as UGUI sends it.</summary>
+        internal static void Tap(Component c) => EngineHost.Tap(c.gameObject);
     }
 }

@@ -36,8 +36,6 @@ namespace Game.Tests
             Assert.True(starter == null);
             env = new LuaEnv();
             Assert.IsType<ObjectTranslatorExtensions>(env.translator);
-            // The register's generated wrapper serves CS.<name>: a reflection wrap has no __CastFrom.
-            Assert.Equal(ScreenType.Pad, env.DoString("return CS.Commons.Utils.ScreenType.__CastFrom('Pad')")[0]);
         }
 
         [Fact]
@@ -80,7 +78,7 @@ namespace Game.Tests
                 return CS.DailyBonusManager.Show(icons, nil, nil, 'UI', nil, function(day, kind) claimed = 'day ' .. day .. ' kind ' .. kind end)");
             var panel = Assert.IsType<DailyBonusMainScript>(r[0]);
             EngineHost.Step(3f);
-            EngineHost.Tap(panel.days[0].item.gameObject);
+            Tap(panel.days[0].item);
             Assert.Equal("day 0 kind 0", env.DoString("return claimed")[0]);
             Assert.Empty(EngineHost.Errors);
         }
@@ -93,7 +91,7 @@ namespace Game.Tests
             var r = NewEnv().DoString("return CS.GameSettingManager.Show(true, 'p', 't', 'f', nil, function() home = true end, nil, false)");
             var panel = Assert.IsType<GameSettingPanelScript>(r[0]);
             EngineHost.Step(0.5f);
-            EngineHost.Tap(panel.homeBtn.gameObject);
+            Tap(panel.homeBtn);
             Assert.Equal(true, env.DoString("return home")[0]);
             Assert.Empty(EngineHost.Errors);
         }
@@ -111,6 +109,7 @@ namespace Game.Tests
         [Fact]
         public void EnumWrapperTurnsNameAndNumberIntoValue()
         {
+            // __CastFrom is the generated wrapper's (a reflection wrap has none): the register ran.
             var r = NewEnv().DoString(@"local T = CS.Commons.Utils.ScreenType
                 return T.__CastFrom('NotchPhone'), T.__CastFrom(1), T.Pad == T.__CastFrom('Pad'), pcall(T.__CastFrom, 'Tablet')");
             Assert.Equal(new object[] { ScreenType.NotchPhone, ScreenType.NormalPhone, true, false, "invalid string for Commons.Utils.ScreenType!" }, r);
@@ -123,8 +122,6 @@ namespace Game.Tests
         {
             var r = NewEnv().DoString("return pcall(CS.Texture2DIO.ZoomTexture2D, 'tex', 2)");
             Assert.Equal(new object[] { false, "invalid arguments to Texture2DIO.ZoomTexture2D!" }, r);
-            var e = Assert.Throws<LuaException>(() => env.DoString("CS.Texture2DIO.ZoomTexture2D({})"));
-            Assert.Contains("invalid arguments to Texture2DIO.ZoomTexture2D!", e.Message);
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(1f, 0.5f, 0.25f)]
-        [InlineData(1f, -1f, 0f)]
+        [InlineData(1f, -1f, 0f)] // through four of the cube's vertices
         public void CubeCutThroughCentreGivesTwoClosedHalves(float nx, float ny, float nz)
         {
             var plane = new Plane(new Vector3(nx, ny, nz), Vector3.zero);

@@ -12,16 +12,6 @@ namespace Game.Tests
     {
         static Canvas NewCanvas() => new GameObject("Canvas", typeof(Canvas)).GetComponent<Canvas>();
 
-        static T Ui<T>(string name, Transform parent, float x = 0, float y = 0, float size = 80) where T : Graphic
-        {
-            var go = new GameObject(name);
-            var g = go.AddComponent<T>();
-            go.transform.SetParent(parent, false);
-            g.rectTransform.anchoredPosition = new Vector2(x, y);
-            g.rectTransform.sizeDelta = new Vector2(size, size);
-            return g;
-        }
-
         /// <summary>A panel prefab: a container, and over it the mask, raised until the panel opens.</summary>
         static T Panel<T>(string path, out RectTransform container) where T : BasePanel
         {
@@ -44,15 +34,14 @@ namespace Game.Tests
             return b;
         }
 
-        static void Tap(Component c) => EngineHost.Tap(c.gameObject);
-
         static void BackgroundAndBack()
         {
             EngineHost.SetPaused(true);
             EngineHost.SetPaused(false);
         }
 
-        static ParentControlScript ShowGate(Action<bool> onValidated)
+        /// <summary>The ParentControlL prefab: titles, the target words, three digit boxes and ten number buttons.</summary>
+        internal static void RegisterGate()
         {
             var p = Panel<ParentControlScript>("ParentControlL", out var c);
             p.title1 = Ui<Text>("title1", c, 0, 400);
@@ -60,6 +49,11 @@ namespace Game.Tests
             p.targetTexts = Ui<Text>("target", c, 0, 200);
             p.displayText = new[] { Ui<Text>("d0", c, -100, 100), Ui<Text>("d1", c, 0, 100), Ui<Text>("d2", c, 100, 100) };
             p.numBtns = Enumerable.Range(0, 10).Select(i => (Graphic)Ui<Image>(i.ToString(), c, -450 + i * 100, -200)).ToArray();
+        }
+
+        static ParentControlScript ShowGate(Action<bool> onValidated)
+        {
+            RegisterGate();
             NewCanvas();
             var gate = ParentControlManager.Show(true, onValidated);
             EngineHost.Step(0.5f);
@@ -67,7 +61,7 @@ namespace Game.Tests
         }
 
         /// <summary>The digits the gate asks for, read back from their words.</summary>
-        static int[] Target(ParentControlScript gate) =>
+        internal static int[] Target(ParentControlScript gate) =>
             gate.targetTexts.text.Split(' ', StringSplitOptions.RemoveEmptyEntries)
                 .Select(w => Enumerable.Range(0, 10).Single(d => I18N.Get("NUM_" + d) == w)).ToArray();
 

@@ -53,18 +53,6 @@ namespace Game.Tests
 
         static Transform NewCanvas() => new GameObject("Canvas", typeof(Canvas)).transform;
 
-        /// <summary>A UI object under parent (parented first, so a prefab's scripts get no messages).</summary>
-        static T Ui<T>(string name, Transform parent, float x = 0, float y = 0, float size = 100) where T : Component
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            var c = go.AddComponent<T>();
-            var rt = (RectTransform)go.transform;
-            rt.anchoredPosition = new Vector2(x, y);
-            rt.sizeDelta = new Vector2(size, size);
-            return c;
-        }
-
         static GameObject Prefab(string name)
         {
             var root = EngineHost.NewAsset(name);
@@ -100,7 +88,7 @@ namespace Game.Tests
             Assert.Null(pm.currentInterstitial);
             Assert.False(PromoteUIManager.ShowInterstitial());
 
-            EngineHost.Tap(panel.image.gameObject);
+            Tap(panel.image);
             Assert.Equal("https://store/zoo", WJNative.OpenedURLs.Single().Key);
             Assert.Equal(new[] { "show", "click" }, PromoteService.Reports.Select(r => r[1]));
             EngineHost.Step(0.5f);
@@ -154,17 +142,17 @@ namespace Game.Tests
             Assert.Equal(MediaPlayer.FileLocation.RelativeToPeristentDataFolder, v.video._mediaPlayer.m_VideoLocation);
             Assert.Equal(("9", "Zoo"), (v.timeText.text, v.gameName.text));
             Assert.False(v.skipBtn.gameObject.activeSelf);
-            EngineHost.Tap(v.soundBtn.gameObject);
+            Tap(v.soundBtn);
             Assert.True(v.video._mediaPlayer.Control.IsMuted());
 
             EngineHost.Step(1.2f);
-            EngineHost.Tap(v.skipBtn.gameObject);
+            Tap(v.skipBtn);
             Assert.False(v.gameObject.activeSelf);
             Assert.True(panel.finalPanel.gameObject.activeSelf);
             Assert.Equal((1, 1), (started, stopped));
 
             EngineHost.Frame();
-            EngineHost.Tap(panel.finalPanel.closeBtn.gameObject);
+            Tap(panel.finalPanel.closeBtn);
             EngineHost.Frame();
             Assert.False(panel);
             Assert.Equal(2, stopped);
@@ -199,21 +187,6 @@ namespace Game.Tests
             Assert.True(PromoteUIManager.isMoreGameCanShow);
         }
 
-        static void GatePrefab()
-        {
-            var root = EngineHost.NewAsset("ParentControlL");
-            root.AddComponent<RectTransform>();
-            var p = root.AddComponent<ParentControlScript>();
-            var c = p.container = Ui<RectTransform>("container", root.transform);
-            p.maskLayer = Ui<Image>("mask", root.transform, 0, 0, 3000).rectTransform;
-            p.title1 = Ui<Text>("t1", c);
-            p.title2 = Ui<Text>("t2", c);
-            p.targetTexts = Ui<Text>("target", c);
-            p.displayText = new[] { Ui<Text>("d0", c), Ui<Text>("d1", c), Ui<Text>("d2", c) };
-            p.numBtns = Enumerable.Range(0, 10).Select(i => (Graphic)Ui<Image>(i.ToString(), c)).ToArray();
-            EngineHost.RegisterPrefab("ParentControlL", root);
-        }
-
         [Fact]
         public void EmbeddedIconShowsAndATapOpensTheMoreGamesDialogThroughTheGateWhenEnabled()
         {
@@ -236,12 +209,14 @@ namespace Game.Tests
             Assert.Equal("click:moregame_butt_game_own", WJNative.MoreGameReports.Last());
 
             settings.IsParentControlEnable = true;
-            GatePrefab();
+            PanelTests.RegisterGate();
             EngineHost.Step(1f);
             EngineHost.Tap(go);
+            EngineHost.Step(0.5f);
             var gate = UnityEngine.Object.FindObjectOfType<ParentControlScript>();
             Assert.Single(WJNative.MoreGameDialogs);
-            gate.OnValidated(true);
+            foreach (var d in PanelTests.Target(gate)) Tap(gate.numBtns[d]);
+            EngineHost.Step(0.5f);
             Assert.Equal(2, WJNative.MoreGameDialogs.Count);
             Assert.Empty(EngineHost.Errors);
         }
@@ -320,7 +295,7 @@ namespace Game.Tests
             var button = ui.MoreGameButton;
             Assert.True(button.en.gameObject.activeSelf && !button.zh.gameObject.activeSelf);
             EngineHost.Frame();
-            EngineHost.Tap(button.en.gameObject);
+            Tap(button.en);
             EngineHost.Step(0.2f);
             Assert.True(ui.bgPanel.gameObject.activeSelf);
             EngineHost.Step(1.5f);
@@ -328,14 +303,14 @@ namespace Game.Tests
             Assert.Equal((2, 3), (ui.bannerRoot.childCount, ui.tableRoot.childCount));
             var row1 = ui.tableRoot.GetChild(1).GetComponent<TableItemScript>();
             Assert.Equal("T1", row1.appName.text);
-            EngineHost.Tap(row1.installButton.gameObject);
-            EngineHost.Tap(ui.bannerRoot.GetChild(0).gameObject);
+            Tap(row1.installButton);
+            Tap(ui.bannerRoot.GetChild(0));
             Assert.Equal(new[] { "https://store/t1", "https://store/b0" }, WJNative.OpenedURLs.Select(u => u.Key));
 
             ui.OnClickMoreGame(() => closed++);
             EngineHost.Step(1.5f);
             Assert.Equal((2, 3), (ui.bannerRoot.childCount, ui.tableRoot.childCount));
-            EngineHost.Tap(ui.close.gameObject);
+            Tap(ui.close);
             EngineHost.Step(1.5f);
             Assert.False(ui.P2.gameObject.activeSelf);
             Assert.Equal(1, closed);

@@ -21,16 +21,6 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        static T Ui<T>(string name, Transform parent, float x, float y) where T : Component
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            var rt = (RectTransform)go.transform;
-            rt.anchoredPosition = new Vector2(x, y);
-            rt.sizeDelta = new Vector2(100, 100);
-            return go.GetComponent<T>() ?? go.AddComponent<T>();
-        }
-
         /// <summary>The dialog prefab with the parts the script is given.</summary>
         internal static void RegisterDialog(string path)
         {
@@ -65,7 +55,7 @@ namespace Game.Tests
         static void Enter(RedeemCodeScript dialog, string code)
         {
             dialog.inputBar.text = code;
-            EngineHost.Tap(dialog.submitBtn.gameObject);
+            Tap(dialog.submitBtn);
         }
 
         [Fact]

@@ -22,15 +22,6 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        static T Ui<T>(string name, Transform parent, float x, float y, float size) where T : Graphic
-        {
-            var g = new GameObject(name).AddComponent<T>();
-            g.transform.SetParent(parent, false);
-            g.rectTransform.anchoredPosition = new Vector2(x, y);
-            g.rectTransform.sizeDelta = new Vector2(size, size);
-            return g;
-        }
-
         static Sprite NewSprite(string path)
         {
             var s = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
@@ -72,8 +63,6 @@ namespace Game.Tests
             EngineHost.Step(0.5f);
             return panel;
         }
-
-        static void Tap(Component c) => EngineHost.Tap(c.gameObject);
 
         static string Label(Image button) => button.transform.GetChild(1).GetComponent<Text>().text;
 
