@@ -68,29 +68,20 @@ namespace Game.Tests
             settings.showTorvilorGameCode = true;
             settings.copyRight = "(c) 2020";
             EngineHost.RegisterResource("SettingAsset", settings);
-            var root = new GameObject("Launch", typeof(RectTransform));
-            var s = root.AddComponent<LaunchSceneScript>();
-            s.Panel_CN = (RectTransform)UI("Panel_CN", root).transform;
-            s.Panel_EN = (RectTransform)UI("Panel_EN", root).transform;
-            s.ProgressBar_CN = UI("Bar", s.Panel_CN.gameObject).AddComponent<Slider>();
-            s.ProgressBar_EN = UI("Bar", s.Panel_EN.gameObject).AddComponent<Slider>();
-            s.Loading_CN = UI("Loading", s.Panel_CN.gameObject).AddComponent<SkeletonGraphic>();
-            s.Loading_EN = UI("Loading", s.Panel_EN.gameObject).AddComponent<SkeletonGraphic>();
-            s.LoadingText_CN = UI("Text", s.Panel_CN.gameObject).AddComponent<Text>();
-            s.LoadingText_EN = UI("Text", s.Panel_EN.gameObject).AddComponent<Text>();
-            s.HealthText = UI("Health", root).AddComponent<Text>();
-            s.CopyRightText = UI("CopyRight", root).AddComponent<Text>();
-            foreach (var bar in new[] { s.ProgressBar_CN, s.ProgressBar_EN }) bar.GetComponent<RectTransform>().sizeDelta = new Vector2(600, 20);
-            foreach (var icon in new[] { s.Loading_CN, s.Loading_EN }) icon.rectTransform.anchoredPosition = new Vector2(100, 5);
+            var root = new GameObject("Launch", typeof(RectTransform)).transform;
+            var s = root.gameObject.AddComponent<LaunchSceneScript>();
+            s.Panel_CN = Ui<RectTransform>("Panel_CN", root);
+            s.Panel_EN = Ui<RectTransform>("Panel_EN", root);
+            s.ProgressBar_CN = Ui<Slider>("Bar", s.Panel_CN, 0, 0, 600);
+            s.ProgressBar_EN = Ui<Slider>("Bar", s.Panel_EN, 0, 0, 600);
+            s.Loading_CN = Ui<SkeletonGraphic>("Loading", s.Panel_CN, 100, 5);
+            s.Loading_EN = Ui<SkeletonGraphic>("Loading", s.Panel_EN, 100, 5);
+            s.LoadingText_CN = Ui<Text>("Text", s.Panel_CN);
+            s.LoadingText_EN = Ui<Text>("Text", s.Panel_EN);
+            s.HealthText = Ui<Text>("Health", root);
+            s.CopyRightText = Ui<Text>("CopyRight", root);
             EngineHost.Frames(2);
             return s;
-        }
-
-        static GameObject UI(string name, GameObject parent)
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent.transform);
-            return go;
         }
 
         [Theory]
