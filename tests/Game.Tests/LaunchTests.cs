@@ -60,6 +60,8 @@ namespace Game.Tests
             Assert.Equal(2, WJNative.AndroidNativeVersion);
             Assert.Equal(new[] { "appStart" }, MagicTavern.Events);
             Assert.True(AppsFlyer.Started);
+            AppsFlyerEventHelper.TrackLevelAchievedEvent(3);
+            Assert.Equal("3", AppsFlyer.Events.Single(e => e.Key == AFInAppEvents.LEVEL_ACHIEVED).Value[AFInAppEvents.LEVEL]);
             Assert.NotNull(Game.ColoringDraw.Data.UploadDataHelper.GetInstance());
             WJUtils.Native_Callback("0#$#moregame#$#146");
             Assert.Contains("moreGames", MagicTavern.Events);
