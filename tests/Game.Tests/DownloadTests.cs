@@ -60,7 +60,7 @@ namespace Game.Tests
             bool? result = null;
 
             DownloadManager.Instance.InitDownload(r => result = r);
-            LocalHttpServer.FramesUntil(() => result != null);
+            FramesUntil(() => result != null);
 
             Assert.True(result);
             var saved = JsonMapper.ToObject<List<ResConfigNode>>(File.ReadAllText(Root + "/ResConfig.cfg"));
@@ -83,7 +83,7 @@ namespace Game.Tests
             bool? result = null;
 
             DownloadManager.Instance.StartDownload(new[] { "a", "b", "c" }, progress.Add, r => result = r);
-            LocalHttpServer.FramesUntil(() => result != null);
+            FramesUntil(() => result != null);
 
             Assert.True(result);
             Assert.Equal(1f, progress.Last());
@@ -108,7 +108,7 @@ namespace Game.Tests
             bool? result = null;
 
             DownloadManager.Instance.StartDownload(new[] { "gone" }, null, r => result = r);
-            LocalHttpServer.FramesUntil(() => result != null);
+            FramesUntil(() => result != null);
 
             Assert.False(result);
             Assert.True(DownloadManager.Instance.IsError);
@@ -126,7 +126,7 @@ namespace Game.Tests
 
             DownloadManager.Instance.StartDownloadLoop(new[] { "a" }, null, r => ends.Add("a" + r));
             DownloadManager.Instance.StartDownloadLoop(new[] { "b" }, null, r => ends.Add("b" + r));
-            LocalHttpServer.FramesUntil(() => ends.Count == 2);
+            FramesUntil(() => ends.Count == 2);
 
             Assert.Equal(new[] { "aTrue", "bTrue" }, ends);
             Assert.Single(Paths(), "/v1/ResConfig.cfg");
@@ -165,7 +165,7 @@ namespace Game.Tests
                     return d.IsDownload, manager:Relaunch('pack')");
                 Assert.Equal(new object[] { true, false }, r);
                 var progress = new List<double>();
-                LocalHttpServer.FramesUntil(() =>
+                FramesUntil(() =>
                 {
                     progress.Add((double)env.DoString("return d.CurrentProgress")[0]);
                     return (bool)env.DoString("return d.IsDone")[0];

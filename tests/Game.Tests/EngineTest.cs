@@ -20,6 +20,18 @@ namespace Game.Tests
             return typeof(T) == typeof(RectTransform) ? (T)(Component)rt : go.AddComponent<T>();
         }
 
+        /// <summary>Steps engine frames until the condition holds (fails after 10 s).</summary>
+        internal static void FramesUntil(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(10);
+            while (!done())
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException("the engine did not get there in 10 s");
+                EngineHost.Frame();
+                System.Threading.Thread.Sleep(2);
+            }
+        }
+
         /// <summary>A tap on the centre of the object, as UGUI sends it.</summary>
         internal static void Tap(Component c) => EngineHost.Tap(c.gameObject);
     }

@@ -52,7 +52,7 @@ namespace Game.Tests
             HttpRevPackage got = null;
             HttpManager.POST(send, r => got = r, e => Assert.Fail(e));
 
-            LocalHttpServer.FramesUntil(() => got != null);
+            FramesUntil(() => got != null);
 
             Assert.Same(send.RelevantRevPackage, got);
             Assert.Equal("hello", ((WordRev)got).word);
@@ -73,7 +73,7 @@ namespace Game.Tests
             HttpManager.POST(new WordSend { api = "/api/broken" }, r => Assert.Fail("no answer expected"), e => error = e);
             HttpManager.POST(new WordSend { api = "/api/echo" }, r => got = r);
 
-            LocalHttpServer.FramesUntil(() => got != null);
+            FramesUntil(() => got != null);
 
             Assert.StartsWith("500", error);
             Assert.Equal("next", ((WordRev)got).word);
@@ -90,7 +90,7 @@ namespace Game.Tests
             HttpManager.KillSession("/api/killed");
             HttpManager.POST(new WordSend { api = "/api/echo" }, r => got = r);
 
-            LocalHttpServer.FramesUntil(() => got != null);
+            FramesUntil(() => got != null);
 
             Assert.Equal(new[] { "/api/echo" }, Server.Requests.Select(r => r.Path));
         }
@@ -102,11 +102,11 @@ namespace Game.Tests
             HttpRevPackage got = null;
             HttpManager.POST(new WordSend { api = "/api/blocked" }, r => Assert.Fail("no converter"));
             HttpManager.DataConvertor = null;
-            LocalHttpServer.FramesUntil(() => EngineHost.Errors.Count > 0);
+            FramesUntil(() => EngineHost.Errors.Count > 0);
 
             HttpManager.DataConvertor = new JsonHttpDataConvertor();
             HttpManager.POST(new WordSend { api = "/api/echo" }, r => got = r);
-            LocalHttpServer.FramesUntil(() => got != null);
+            FramesUntil(() => got != null);
 
             Assert.Equal(new[] { "/api/echo" }, Server.Requests.Select(r => r.Path));
         }

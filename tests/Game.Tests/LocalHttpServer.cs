@@ -5,7 +5,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using UnityEngine;
 
 namespace Game.Tests
 {
@@ -51,18 +50,6 @@ namespace Game.Tests
                 ctx.Response.StatusCode = answer.status;
                 ctx.Response.OutputStream.Write(answer.body, 0, answer.body.Length);
                 ctx.Response.Close();
-            }
-        }
-
-        /// <summary>Steps engine frames until the condition holds (fails after 10 s).</summary>
-        public static void FramesUntil(Func<bool> done)
-        {
-            var end = DateTime.UtcNow.AddSeconds(10);
-            while (!done())
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the engine did not get there in 10 s");
-                EngineHost.Frame();
-                Thread.Sleep(2);
             }
         }
 

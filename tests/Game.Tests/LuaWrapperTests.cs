@@ -67,9 +67,9 @@ namespace Game.Tests
                 env.DoString(@"local H = CS.Game.ColoringDraw.Data.UploadDataHelper
                     H.ResentIntervals = 0.2
                     H.UploadMessage(H.GetUrl(H.UploadType.Message), '{""page"":3}')");
-                LocalHttpServer.FramesUntil(() => server.Requests.Count == 1);
+                FramesUntil(() => server.Requests.Count == 1);
                 server.Answer("/upload/message", "ok");
-                LocalHttpServer.FramesUntil(() => server.Requests.Count == 2);
+                FramesUntil(() => server.Requests.Count == 2);
                 var sent = server.Requests.Last();
                 Assert.Equal("POST", sent.Method);
                 Assert.Equal("{\"page\":3}", sent.Body);
@@ -82,7 +82,7 @@ namespace Game.Tests
         {
             PromoteService.Data = "{\"icons\":[{\"launchUrl\":\"https://store/a\"},{\"launchUrl\":\"https://store/b\"}]}";
             var pm = PromoteManager.Instance;
-            LocalHttpServer.FramesUntil(() => pm.IsEntryDataReady);
+            FramesUntil(() => pm.IsEntryDataReady);
             env = LuaTests.StartLua();
             env.Global.Set("pm", pm);
             var r = env.DoString("return pm:GetRandomIcon().launchUrl");

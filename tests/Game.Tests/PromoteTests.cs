@@ -47,7 +47,7 @@ namespace Game.Tests
         {
             PromoteService.Data = J(json);
             var pm = PromoteManager.Instance;
-            LocalHttpServer.FramesUntil(() => ready(pm));
+            FramesUntil(() => ready(pm));
             return pm;
         }
 

@@ -79,7 +79,7 @@ namespace Game.Tests
             var dialog = Open();
 
             Enter(dialog, " 012345 ");
-            LocalHttpServer.FramesUntil(() => mUsed != null);
+            FramesUntil(() => mUsed != null);
             var request = mServer.Requests.Single();
             Assert.Equal("POST", request.Method);
             Assert.Equal("{\"deviceId\":\"device-0001\",\"bundleId\":\"com.example.game\",\"channel\":\"GOOGLE_PLAY\",\"code\":\"012345\"}", request.Body);
@@ -101,7 +101,7 @@ namespace Game.Tests
             mServer.Answer("/validate", "{\"message\":\"\",\"code\":200,\"data\":" + answer + "}");
             var dialog = Open();
             Enter(dialog, "123456");
-            LocalHttpServer.FramesUntil(() => mUsed != null);
+            FramesUntil(() => mUsed != null);
             Assert.Equal(answer, mUsed);
             Assert.Equal(new[] { message }, WJNative.MessageBoxes);
             Assert.False(dialog.maskLayer.gameObject.activeSelf);
