@@ -21,16 +21,6 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        static T Ui<T>(string name, Transform parent, float x, float y) where T : Component
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent, false);
-            var rt = (RectTransform)go.transform;
-            rt.anchoredPosition = new Vector2(x, y);
-            rt.sizeDelta = new Vector2(100, 100);
-            return go.GetComponent<T>() ?? go.AddComponent<T>();
-        }
-
         /// <summary>The dialog prefab with the parts the script is given.</summary>
         internal static void RegisterDialog(string path)
         {
@@ -65,7 +55,7 @@ namespace Game.Tests
         static void Enter(RedeemCodeScript dialog, string code)
         {
             dialog.inputBar.text = code;
-            EngineHost.Tap(dialog.submitBtn.gameObject);
+            Tap(dialog.submitBtn);
         }
 
         [Fact]
@@ -89,7 +79,7 @@ namespace Game.Tests
             var dialog = Open();
 
             Enter(dialog, " 012345 ");
-            LocalHttpServer.FramesUntil(() => mUsed != null);
+            FramesUntil(() => mUsed != null);
             var request = mServer.Requests.Single();
             Assert.Equal("POST", request.Method);
             Assert.Equal("{\"deviceId\":\"device-0001\",\"bundleId\":\"com.example.game\",\"channel\":\"GOOGLE_PLAY\",\"code\":\"012345\"}", request.Body);
@@ -111,7 +101,7 @@ namespace Game.Tests
             mServer.Answer("/validate", "{\"message\":\"\",\"code\":200,\"data\":" + answer + "}");
             var dialog = Open();
             Enter(dialog, "123456");
-            LocalHttpServer.FramesUntil(() => mUsed != null);
+            FramesUntil(() => mUsed != null);
             Assert.Equal(answer, mUsed);
             Assert.Equal(new[] { message }, WJNative.MessageBoxes);
             Assert.False(dialog.maskLayer.gameObject.activeSelf);

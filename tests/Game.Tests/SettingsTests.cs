@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,15 +19,6 @@ namespace Game.Tests
             MainApp.SummaryModel.Instance = null;
             WJSound2D.Mute = false;
             base.Dispose();
-        }
-
-        static T Ui<T>(string name, Transform parent, float x, float y, float size) where T : Graphic
-        {
-            var g = new GameObject(name).AddComponent<T>();
-            g.transform.SetParent(parent, false);
-            g.rectTransform.anchoredPosition = new Vector2(x, y);
-            g.rectTransform.sizeDelta = new Vector2(size, size);
-            return g;
         }
 
         static Sprite NewSprite(string path)
@@ -72,8 +62,6 @@ namespace Game.Tests
             EngineHost.Step(0.5f);
             return panel;
         }
-
-        static void Tap(Component c) => EngineHost.Tap(c.gameObject);
 
         static string Label(Image button) => button.transform.GetChild(1).GetComponent<Text>().text;
 
