@@ -54,15 +54,14 @@ namespace XLua.CSObjectWrap
 		}
 		
 		/// <summary>
-		/// This is the third part of the list. It holds the UI, DOTween, Spine, scene and
-		/// asset-bundle entries.
+		/// This is the third part of the list. It holds the DOTween, asset-bundle and WJUtils
+		/// entries.
 		/// </summary>
 		static void wrapInit2(LuaEnv luaenv, ObjectTranslator translator)
 		{
 			var translatorEx = translator as ObjectTranslatorExtensions;
-			// The DOTween extension classes on lines 148-151, 157 and 159 carry the tweening
-			// shortcuts. Scripts that tween transforms, UI or audio depend on these entries, not
-			// only on the Tween and Tweener wrappers.
+			// The DOTween extension class carries the tweening shortcuts. Scripts that tween
+			// transforms depend on this entry, not only on the Tween and Tweener wrappers.
 			translatorEx.DelayWrapLoader(typeof(DG.Tweening.ShortcutExtensions), DGTweeningShortcutExtensionsWrap.__Register);
 			translatorEx.DelayWrapLoader(typeof(AssetBundleBrowser.AssetBundlePacker.GameDownloader), AssetBundleBrowserAssetBundlePackerGameDownloaderWrap.__Register);
 			translatorEx.DelayWrapLoader(typeof(AssetBundleBrowser.AssetBundlePacker.AssetBundleManager), AssetBundleBrowserAssetBundlePackerAssetBundleManagerWrap.__Register);
