@@ -127,10 +127,22 @@ namespace Game.Tests
             f.playText = Ui<Text>("playText", f.transform, 500, -450);
             f.closeBtn = Ui<Image>("close", f.transform, 800, 450);
             MediaPlayer.HostDurationMs = 10000f;
-            Promote("{'interstitial':{'appLink':'https://store/zoo','videoUrl':'" + Video + "','isShowSkip':true,'videoSkipDelay':2,'gameName':'Zoo'}}",
-                m => m.isInterstitialReady);
-            Assert.True(PromoteUIManager.ShowInterstitial());
+            Promote("{'interstitial':{'appLink':'https://store/zoo','videoUrl':'" + Video + "','isShowSkip':true,'videoSkipDelay':2,'gameName':'Zoo'," +
+                "'gameIconUrl':'" + Img + "','bgUrl':'" + Server.Url + "/bg.png'}}", m => m.isInterstitialReady);
+            // One draw in four of ShowAds tries the own interstitial.
+            while (!UnityEngine.Object.FindObjectOfType<InterstitialVideoPanel>()) PromoteUIManager.ShowAds(WJAdUtils.ChartboostLevel.LevelComplete);
             return UnityEngine.Object.FindObjectOfType<InterstitialVideoPanel>();
+        }
+
+        [Fact]
+        public void VideoEndCardActiveInItsPrefabShowsItsPicturesOnceTheVideoEnds()
+        {
+            Server.Answer("/bg.png", new Texture2D(8, 8).EncodeToPNG());
+            var f = ShowVideo().finalPanel;
+            EngineHost.Step(10.5f);
+            Assert.True(f.gameObject.activeSelf);
+            FramesUntil(() => f.bgImage.texture && f.gameIcon.texture);
+            Assert.Equal(8, f.bgImage.texture.width);
         }
 
         [Fact]
@@ -241,6 +253,22 @@ namespace Game.Tests
             EngineHost.Step(0.2f);
             Assert.Equal((a, b), (mat.GetTexture("_MainTex"), mat.GetTexture("_ToTex")));
             Assert.True(script.newIcon.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void MoreGameButtonCrossFadesThePromotedIconsWithoutDestroyingThem()
+        {
+            var urls = new[] { "owl", "fox", "cat" }.Select(n => Img + "?" + n).ToArray();
+            var pm = Promote("{'icons':[" + string.Join(",", urls.Select(u => "{'iconUrl':'" + u + "'}")) + "]}", m => m.IsEntryDataReady);
+            var button = Ui<MoreGameButtonScript>("button", NewCanvas());
+            button.zh = Ui<RawImage>("zh", button.transform);
+            button.en = Ui<RawImage>("en", button.transform);
+            button.en.gameObject.AddComponent<IconScript>().newIcon = Ui<Image>("new", button.en.transform);
+
+            button.Show();
+            EngineHost.Step(9.5f);
+            Assert.All(urls, u => Assert.True(pm.GetTexture(u)));
+            Assert.True(button.en.material.GetTexture("_MainTex") && button.en.material.GetTexture("_ToTex"));
         }
 
         static void ButtonPrefab()

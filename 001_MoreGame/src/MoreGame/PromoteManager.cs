@@ -295,11 +295,20 @@ namespace MoreGame
         }
 
         /// <summary>
-        /// The icon of a more-games button: a promoted one, else the default.
+        /// The icon of a more-games button: a promoted one, else the default. The button's
+        /// IconScript destroys each icon it fades from, so it gets a copy of the one kept here.
         /// </summary>
         public DisplayModel GetTexAction()
         {
-            return GetRandomIcon(true);
+            DisplayModel model = GetRandomIcon(true);
+            if (model.icon == null)
+            {
+                return model;
+            }
+
+            DisplayModel copy = JsonUtility.FromJson<DisplayModel>(JsonUtility.ToJson(model));
+            copy.icon = Instantiate(model.icon);
+            return copy;
         }
 
         public Texture2D GetTexture(string key)

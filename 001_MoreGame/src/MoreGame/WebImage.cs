@@ -40,17 +40,22 @@ namespace MoreGame
             }
         }
 
+        /// <summary>
+        /// The URL stays dirty until its picture is in, so a download that disabling stopped runs
+        /// again on the next enable.
+        /// </summary>
         private void Load()
         {
-            mIsDirty = false;
             if (string.IsNullOrEmpty(mUrl))
             {
+                mIsDirty = false;
                 return;
             }
 
             Texture2D tex = fetchImageAction != null ? fetchImageAction(mUrl) : null;
             if (tex != null)
             {
+                mIsDirty = false;
                 texture = tex;
                 return;
             }
@@ -64,6 +69,7 @@ namespace MoreGame
                     return;
                 }
 
+                mIsDirty = false;
                 texture = fetched;
                 if (cacheImageAction != null)
                 {
