@@ -1,8 +1,9 @@
 // Stand-in for xLua's native layer (LuaDLL.Lua, the lua_*/luaL_* imports and xLua's own xlua_*
 // C helpers), written over KeraLua's Lua 5.4 (the NuGet package ships the native library).
 // C# functions never raise a Lua error themselves: a longjmp must not cross managed frames. They
-// return the marker that luaL_error pushes, and the small Lua closure every C# function is wrapped
-// in (see LuaEnv) raises the error from Lua.
+// return the marker that luaL_error pushes (the dispatcher returns it also when a wrapper returns 0
+// after luaL_error, which does not return in Lua), and the small Lua closure every C# function is
+// wrapped in (see LuaEnv) raises the error from Lua.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -56,7 +57,9 @@ namespace XLua.LuaDLL
             var f = functions[(int)S(L).ToInteger(KeraLua.Lua.UpValueIndex(1))];
             try
             {
-                return f(L);
+                int results = f(L);
+                bool raised = lua_gettop(L) >= 2 && lua_type(L, -2) == LuaTypes.LUA_TLIGHTUSERDATA && lua_touserdata(L, -2) == ErrorMarker;
+                return raised ? 2 : results;
             }
             catch (Exception e)
             {

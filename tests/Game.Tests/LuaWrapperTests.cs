@@ -57,6 +57,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OnStartGameCallbackWithAnotherOperatorRaisesInvalidArguments()
+        {
+            env = LuaTests.StartLua();
+            var r = env.DoString("local gm = CS.GameManager() return pcall(gm.onStartGameCallback, gm, '*', function() end)");
+            Assert.Equal(new object[] { false, "invalid arguments to GameManager.onStartGameCallback!" }, r);
+        }
+
+        [Fact]
         public void UploadMessageReachesServerAndIsSentAgainAfterAFailure()
         {
             using (var server = new LocalHttpServer())

@@ -131,6 +131,7 @@ namespace Game.Tests
             p.title = Ui<RawImage>("title", c, -300, 300);
             p.info = Ui<RawImage>("info", c, 300, 300);
             p.btnText = Ui<Text>("text", Ui<Image>("go", c, 0, -300, 150).transform);
+            p.closeBtn = Ui<Image>("close", c, 400, 400);
             NewCanvas();
             Texture2D main = new Texture2D(4, 4), title = new Texture2D(4, 4), info = new Texture2D(4, 4);
             int go = 0;
@@ -142,6 +143,9 @@ namespace Game.Tests
             Assert.Equal((main, title, info), ((Texture2D)notice.mainImage.texture, (Texture2D)notice.title.texture, (Texture2D)notice.info.texture));
             Assert.Equal("Go Now", notice.btnText.text);
             Assert.Equal(1, go);
+            // The close button the notice leaves at scale zero takes no taps.
+            EngineHost.Step(0.5f);
+            Assert.True(notice);
         }
 
         [Fact]

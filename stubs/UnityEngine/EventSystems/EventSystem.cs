@@ -52,6 +52,8 @@ namespace UnityEngine.EventSystems
                 var canvas = g.GetComponentInParent<Canvas>();
                 if (canvas == null || !canvas.isActiveAndEnabled) continue;
                 var rt = g.rectTransform;
+                // A graphic scaled to zero covers no point (its matrix has no inverse).
+                if (rt.lossyScale.x == 0f || rt.lossyScale.y == 0f) continue;
                 if (!rt.rect.Contains((Vector2)rt.InverseTransformPoint(worldPoint))) continue;
                 int sorting = canvas.EffectiveSortingOrder, depth = order.TryGetValue(rt, out var d) ? d : 0;
                 if (sorting > bestSorting || sorting == bestSorting && depth > bestDepth)
