@@ -130,8 +130,9 @@ namespace Game.Tests
             Promote("{'interstitial':{'appLink':'https://store/zoo','videoUrl':'" + Video + "','isShowSkip':true,'videoSkipDelay':2,'gameName':'Zoo'," +
                 "'gameIconUrl':'" + Img + "','bgUrl':'" + Server.Url + "/bg.png'}}", m => m.isInterstitialReady);
             // One draw in four of ShowAds tries the own interstitial.
-            while (!UnityEngine.Object.FindObjectOfType<InterstitialVideoPanel>()) PromoteUIManager.ShowAds(WJAdUtils.ChartboostLevel.LevelComplete);
-            return UnityEngine.Object.FindObjectOfType<InterstitialVideoPanel>();
+            InterstitialVideoPanel panel;
+            while (!(panel = UnityEngine.Object.FindObjectOfType<InterstitialVideoPanel>())) PromoteUIManager.ShowAds(WJAdUtils.ChartboostLevel.LevelComplete);
+            return panel;
         }
 
         [Fact]
