@@ -8,9 +8,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Rating prompt. Tapping it opens the store page and records the time. When the app returns to the
-/// foreground more than REWARD_TIME seconds later, the rating is stored as done and OnFinishRate
-/// fires.
+/// Rating prompt. Tapping it opens the store page and records the time. When the app first returns
+/// to the foreground after that, more than REWARD_TIME seconds later, the rating is stored as done
+/// and OnFinishRate fires.
 /// </summary>
 public class FiveStarRateScript : MonoBehaviour
 {
@@ -107,6 +107,8 @@ public class FiveStarRateScript : MonoBehaviour
         var lstDate = DateTime.TryParse(dateString, out var date);
         if (lstDate)
         {
+            // The tap time counts for the first return only.
+            PlayerPrefs.DeleteKey(RATE_TIME_KEY);
             var time = (DateTime.Now - date).TotalSeconds;
             // Returning within 5 seconds is not counted, so a quick bounce back from the store
             // gets no reward.

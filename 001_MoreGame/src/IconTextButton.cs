@@ -19,8 +19,8 @@ public class IconTextButton : MonoBehaviour {
         {
             btnName.text = I18N.Get(nameKey);
             btnName.font = I18N.Font(true);
-            if (fontSize != 0) btnName.fontSize = fontSize;
         }
+        if (fontSize != 0) btnName.fontSize = fontSize;
 			
         // Each call with onClick adds another handler, so calling Set twice runs both.
         if (onClick != null)

@@ -51,6 +51,8 @@ public class InterstitialPicPanel : MonoBehaviour
 
     IEnumerator Close()
     {
+        // The mask takes the taps during the slide-out, so the panel closes once.
+        mask.gameObject.SetActive(true);
         // Sends the close notification before the slide-out, so the native side hears about it
         // even if the object is destroyed afterwards.
         WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", 120));
@@ -70,7 +72,7 @@ public class InterstitialPicPanel : MonoBehaviour
     {
         onClickPlay = () =>
         {
-            PromoteManager.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner", "inter", "inner", string.Empty, model.videoName, model.videoId, model.pictureName);
+            PromoteManager.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner", "inter", "inner", string.Empty, string.Empty, string.Empty, model.pictureName);
             Debug.Log($"OpenURL:<color=blue>{model.appLink}</color>");
             WJUtils.OpenURL(model.appLink, false);
         };
@@ -96,7 +98,8 @@ public class InterstitialPicPanel : MonoBehaviour
                 mask.gameObject.SetActive(false);
             })
             .SetId("common_move");
-        // The show is reported with empty video fields because this is a picture-only ad.
+        // The show, like the click, is reported with empty video fields because this is a
+        // picture-only ad.
         PromoteManager.Instance.ReportAd(model.packageName, "show", model.pictureId, "inner", "inter", "inner", string.Empty, string.Empty, string.Empty, model.pictureName);
     }
 }

@@ -186,7 +186,10 @@ namespace Game.Tests
             var panel = Show(new[] { 10, 20 });
             Assert.NotNull(panel);
             Tap(panel.boxAnim);
-            EngineHost.Step(4f);
+            // Tapped again once the mask lifts, while the box is still leaving.
+            EngineHost.Step(1f);
+            Tap(panel.boxAnim);
+            EngineHost.Step(3f);
             Assert.Equal(new[] { (0, 2) }, claims);
             Assert.Equal((boxIcons[0], "+ 10"), ((Texture2D)panel.giftItem.texture, panel.boxCoinText.text));
             Assert.Null(DailyBonusManager.Show(null, null, new[] { 10 }, "UI", null, null));

@@ -343,6 +343,12 @@ namespace Game.Tests
             EngineHost.Step(1.5f);
             Assert.False(ui.P2.gameObject.activeSelf);
             Assert.Equal(1, closed);
+
+            // Opened from code before the button's first check.
+            var page2 = UnityEngine.Object.Instantiate(root).GetComponent<PromoteUIScript>();
+            page2.OnClickMoreGame(null);
+            EngineHost.Step(1.5f);
+            Assert.Equal((2, 3), (page2.bannerRoot.childCount, page2.tableRoot.childCount));
             Assert.Empty(EngineHost.Errors);
         }
 

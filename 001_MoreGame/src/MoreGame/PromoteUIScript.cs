@@ -108,9 +108,10 @@ namespace MoreGame
         private List<DisplayModel> _tables;
 
 
-        private Func<List<DisplayModel>> getBanners => MonoSingleton<PromoteManager>.Instance.GetBanners;
+        // The promotion data unless OpenP1 is given other sources.
+        private Func<List<DisplayModel>> getBanners = () => MonoSingleton<PromoteManager>.Instance.GetBanners();
 
-        private Func<List<DisplayModel>> getTables => MonoSingleton<PromoteManager>.Instance.GetTables;
+        private Func<List<DisplayModel>> getTables = () => MonoSingleton<PromoteManager>.Instance.GetTables();
 
         private void Awake()
         {
@@ -146,6 +147,8 @@ namespace MoreGame
 
         public void OnClickMoreGame(Action onClickClose)
         {
+            // Fills the lists the page lays out, as the more-games button's check does.
+            IsDataValid();
             StartCoroutine(OpenP2());
 
             // A null callback leaves the callback from an earlier call in place.
@@ -167,6 +170,8 @@ namespace MoreGame
 
 
             this.isChinese = isChinese;
+            this.getBanners = getBanners ?? this.getBanners;
+            this.getTables = getTables ?? this.getTables;
 
             // 显示更多游戏按钮
             MoreGameButton.Show(null);

@@ -660,6 +660,8 @@ namespace TORVILOR.MODULE.DailyBonus
 
     void OnClickGiftBox()
     {
+      // The box opens on one tap; later gifts come from the video.
+      EventTriggerListener.Get(boxAnim.gameObject).OnUnityClick.RemoveAllListeners();
       if (OnSaveGiftClaimed != null) {
         OnSaveGiftClaimed(mToOpenIndex, 2);
       }
