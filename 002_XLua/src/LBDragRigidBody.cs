@@ -106,23 +106,25 @@ public class LBDragRigidBody : MonoBehaviour
     void OnPress(bool isPressed)
     {
         // Only the finger that began the drag can release it; int.MinValue means no finger is
-        // held.
-        if (mCurrentTouchID == int.MinValue || mCurrentTouchID == Input.GetTouch(0).fingerId)
+        // held, and -1 is the mouse.
+        int touchID = Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1;
+        if (mCurrentTouchID == int.MinValue || mCurrentTouchID == touchID)
         {
-            mCurrentTouchID = Input.GetTouch(0).fingerId;
+            mCurrentTouchID = touchID;
             if (isPressed)
             {
                 // Save must run before Read, or release would put back the drag settings instead
                 // of the originals.
                 SaveRigidbodyState();
                 ReadRigidbodyState();
-                mIsDragging = true;
 
                 mCurScreenPos = Input.mousePosition;
                 mCurScreenPos.z = Camera.main.nearClipPlane;
                 RaycastHit hit;
                 if (WJUtils.IsScreenPointHitGameObject(mCurScreenPos, gameObject, Camera.main, out hit, false))
                 {
+                    // Only a press that hits the body sets the anchor the drag pulls.
+                    mIsDragging = true;
                     if (IsCenter)
                     {
                         mTargetPointWorld = IsMassCenter ? GetComponent<Rigidbody>().worldCenterOfMass : transform.position;

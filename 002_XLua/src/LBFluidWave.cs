@@ -384,9 +384,9 @@ public class LBFluidWave : MonoBehaviour
         // normals keep the Vector3.up set at start.
         for (int i = 0; i < PrecisionCircle; ++i)
         {
-            mNormals[normalIndex] = Vector3.zero;
             for (int j = 0; j < Precision; ++j)
             {
+                mNormals[normalIndex] = Vector3.zero;
                 if (i == 0)
                 {
                     if (j == Precision - 1)
@@ -567,7 +567,8 @@ public class LBFluidWave : MonoBehaviour
         if (isPressed)
         {
             RaycastHit hitInfo;
-            Ray testRay = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+            // The mouse position follows the first touch, so a finger or the mouse both press.
+            Ray testRay = Camera.main.ScreenPointToRay(Input.mousePosition);
             // Only a press whose first hit is this object's collider makes a wave; a closer
             // collider on any layer blocks it.
             if (Physics.Raycast(testRay, out hitInfo)

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's touch, mouse and key input. The host (a test or the example)
 // puts fingers down, moves and lifts them and presses keys with the Set* methods; at the end of
 // each frame the one-frame states pass (Began and Moved become Stationary, lifted fingers go, key
-// ups clear), as on a device. As on a phone, the first finger also drives the mouse position.
+// ups clear), as on a device. As on a phone, the first finger also drives the mouse position; on
+// its own the mouse moves with SetMouse.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -50,6 +51,9 @@ namespace UnityEngine
             if (i >= 0) s_Touches[i] = touch; else s_Touches.Add(touch);
             if (s_Touches[0].fingerId == fingerId) s_MousePosition = position;
         }
+
+        /// <summary>Host side: the mouse moves to a screen position, with no finger down.</summary>
+        public static void SetMouse(Vector2 position) => s_MousePosition = position;
 
         /// <summary>Host side: a key is pressed (true) or released (false).</summary>
         public static void SetKey(KeyCode key, bool pressed)

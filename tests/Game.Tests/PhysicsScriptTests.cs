@@ -12,8 +12,16 @@ namespace Game.Tests
             return go.AddComponent<Camera>();
         }
 
-        [Fact]
-        public void DragPullsTheBodyTowardsTheDraggedPoint()
+        /// <summary>A finger, or with mouse the mouse alone, at a screen point.</summary>
+        static void Point(bool mouse, Vector2 p, TouchPhase phase)
+        {
+            if (mouse) Input.SetMouse(p); else Input.SetTouch(0, p, phase);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DragPullsTheBodyTowardsTheDraggedPoint(bool mouse)
         {
             var camera = MainCamera(new Vector3(0f, 0f, -10f), Quaternion.identity);
             var body = new GameObject("Body");
@@ -21,9 +29,9 @@ namespace Game.Tests
             body.AddComponent<LBDragRigidBody>();
             EngineHost.Frame();
 
-            Input.SetTouch(0, new Vector2(960f, 540f), TouchPhase.Began);
+            Point(mouse, new Vector2(960f, 540f), TouchPhase.Began);
             body.SendMessage("OnPress", true);
-            Input.SetTouch(0, new Vector2(1160f, 540f), TouchPhase.Moved);
+            Point(mouse, new Vector2(1160f, 540f), TouchPhase.Moved);
             body.SendMessage("OnDrag", new Vector2(200f, 0f));
             // The grab point is pulled ApproachDistance (5) towards the camera, and follows the finger at that depth.
             var dragged = camera.ScreenToWorldPoint(new Vector3(1160f, 540f, 5f));
@@ -33,6 +41,8 @@ namespace Game.Tests
             Assert.True(Vector3.Angle(rb.velocity, dragged - Vector3.zero) < 1f, rb.velocity.ToString("F3"));
             EngineHost.Frames(30);
             Assert.True((dragged - body.transform.position).magnitude < dragged.magnitude * 0.5f);
+            body.SendMessage("OnPress", false);
+            Assert.Equal(0f, rb.drag);
             Assert.Empty(EngineHost.Errors);
         }
 
@@ -70,6 +80,26 @@ namespace Game.Tests
             Assert.True(near > 0.9f, "near " + near);
             Assert.True(far > 0.2f && far < near * 0.7f, "far " + far);
             Assert.True(nearLate < near * 0.5f, "late " + nearLate);
+            Assert.Empty(EngineHost.Errors);
+        }
+
+        [Fact]
+        public void MousePressAtTheCentreRaisesARoundRipple()
+        {
+            MainCamera(new Vector3(0f, 20f, 0f), Quaternion.Euler(90f, 0f, 0f));
+            var fluid = new GameObject("Fluid").AddComponent<LBFluidWave>();
+            // A small surface: its normals are the sums of short cross products.
+            fluid.MaxRadius = 1f;
+            EngineHost.Frame();
+
+            Input.SetMouse(Camera.main.WorldToScreenPoint(new Vector3(0f, 1f, 0f)));
+            fluid.SendMessage("OnPress", true);
+            EngineHost.Frames(10);
+
+            // Ring 4 towards +x (direction 0) and towards +z (direction 3) rise and tilt alike.
+            var mesh = fluid.GetComponent<MeshFilter>().sharedMesh;
+            Assert.True(Mathf.Abs(mesh.vertices[1 + 12 * 4].y - fluid.BaseHeight) > 0.1f);
+            Assert.Equal(mesh.normals[1 + 12 * 4].y, mesh.normals[1 + 12 * 4 + 3].y, 3);
             Assert.Empty(EngineHost.Errors);
         }
 
