@@ -331,6 +331,13 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 		//拖动开始的时候解除一切跟随物
 		Follow2DObject(null);
 		
+		if(render != null)
+		{
+			// The finger's trail takes its point in GL's 0..1, as the follow point does.
+			Vector2 pos = Input.touches[0].position;
+			render.AddNewPoint(new Vector2(pos.x / Screen.width, pos.y / Screen.height));
+			RefreshEffectPosition(pos, render.Effect);
+		}
 		if(render != null && render.Effect != null)
 		{
 			render.Effect.enableEmission = true;

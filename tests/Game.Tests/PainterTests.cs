@@ -110,12 +110,20 @@ namespace Game.Tests
             var painter = NewPainter(typeof(SequenceImagePainter), Color.red);
             painter.ChangeRate = 20f;
 
+            // From a press at 4: short moves, and one long move.
+            painter.ClickDraw(Screen(4f, 20f));
             Drag(painter, 20f, 4f, 54f, 10f);
+            painter.ClickDraw(Screen(4f, 40f));
+            Drag(painter, 40f, 4f, 54f, 50f);
 
             var canvas = Texture2DIO.RenderTextureToTexture2D(painter.Rt);
-            Assert.Equal(Color.red, canvas.GetPixel(14, 20));
-            Assert.Equal(Color.red, canvas.GetPixel(34, 20));
-            Assert.Equal(Color.black, canvas.GetPixel(24, 20));
+            foreach (int y in new[] { 20, 40 })
+            {
+                Assert.Equal(Color.red, canvas.GetPixel(24, y));
+                Assert.Equal(Color.red, canvas.GetPixel(44, y));
+                Assert.Equal(Color.black, canvas.GetPixel(14, y));
+                Assert.Equal(Color.black, canvas.GetPixel(34, y));
+            }
         }
 
         [Fact]

@@ -59,7 +59,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DragAcrossTheHitTargetReportsTheHit()
+        public void DragAcrossTheHitTargetReportsTheHitAndDrawsTheTrail()
         {
             var scratch = NewScratch();
             var target = new GameObject("Target").AddComponent<BoxCollider>();
@@ -73,8 +73,18 @@ namespace Game.Tests
             scratch.SendMessage("OnDragStart");
             Input.SetTouch(0, new Vector2(900f, 540f), TouchPhase.Moved);
             scratch.SendMessage("OnDrag", new Vector2(800f, 0f));
-
             Assert.Same(target.gameObject, hit);
+
+            // The finger's trail follows it.
+            for (float x = 1000f; x <= 1400f; x += 100f)
+            {
+                Input.SetTouch(0, new Vector2(x, 540f), TouchPhase.Moved);
+                scratch.SendMessage("OnDrag", new Vector2(100f, 0f));
+                EngineHost.Frame();
+            }
+            Assert.Contains(GL.DrawnVertices, v => v.x > 1200f / Screen.width);
+            Assert.All(GL.DrawnVertices, v => Assert.InRange(v.y, 0.45f, 0.55f));
+            Assert.Empty(EngineHost.Errors);
         }
     }
 }

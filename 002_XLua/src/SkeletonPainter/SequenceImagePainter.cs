@@ -96,15 +96,16 @@ namespace SkeletonPainter
                 m_uv.width = m_canvasSize.x;
                 m_uv.height = m_canvasSize.y;
 
-                // The whole segment length is added at once, so at most one reset per call; for
-                // example, a change rate of 50 and a drag of 60 resets once, then draws once.
+                // dragLength runs from the last stamp to current, and step i lies delta - i before
+                // current, so a stamp comes once per change rate of drag; for example, a change
+                // rate of 50, 30 carried and a drag of 60 stamp 20 along and carry 40.
                 dragLength += delta;
 
                 for (float i = 0f; i < delta; i += lerpStep)
                 {
-                    if (dragLength >= m_changeRate)
+                    if (dragLength - (delta - i) >= m_changeRate)
                     {
-                        dragLength = 0;
+                        dragLength = delta - i;
                         //换笔刷纹理
                         int randNum;
                         // Rerolls until the pick differs from the last frame.
