@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         volatile bool m_Done;
         volatile float m_Progress;
@@ -86,6 +86,9 @@ namespace UnityEngine
         public string text => Encoding.UTF8.GetString(bytes);
         public Dictionary<string, string> responseHeaders => m_Done ? m_ResponseHeaders : new Dictionary<string, string>();
         public override bool keepWaiting => !m_Done;
+
+        /// <summary>Lets go of the answer; the request itself is released once it is done.</summary>
+        public void Dispose() { m_Bytes = new byte[0]; m_ResponseHeaders = new Dictionary<string, string>(); }
     }
 }
 

@@ -73,6 +73,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void InitDownload_takes_a_corrupt_local_config_as_none()
+        {
+            File.WriteAllText(Root + "/ResConfig.cfg", "[{\"path\":\"/a.ab\",");
+            Server.Answer("/v1/ResConfig.cfg", Config("a:1"));
+            bool? result = null;
+
+            DownloadManager.Instance.InitDownload(r => result = r);
+            FramesUntil(() => result != null);
+
+            Assert.True(result);
+            Assert.True(DownloadManager.Instance.CheckAsset("a", false));
+        }
+
+        [Fact]
         public void StartDownload_fetches_only_changed_bundles_and_LoadAsset_reads_them()
         {
             Local("a:1", "b:1");
@@ -148,6 +162,7 @@ namespace Game.Tests
             Assert.Equal("1", File.ReadAllText(Root + "/one"));
             Assert.NotNull(error);
             Assert.Single(queue);
+            Assert.All(Server.Requests, r => Assert.Equal("GET", r.Method));
         }
 
         [Fact]

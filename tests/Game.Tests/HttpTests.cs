@@ -64,13 +64,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void A_server_error_calls_onFail_and_the_next_request_is_still_sent()
+        public void A_server_error_or_a_failing_callback_leaves_the_next_request_to_be_sent()
         {
             Server.Answer("/api/broken", "", 500);
             Server.Answer("/api/echo", "{\"word\":\"next\"}");
             string error = null;
             HttpRevPackage got = null;
             HttpManager.POST(new WordSend { api = "/api/broken" }, r => Assert.Fail("no answer expected"), e => error = e);
+            HttpManager.POST(new WordSend { api = "/api/echo" }, r => throw new System.InvalidOperationException("callback"));
             HttpManager.POST(new WordSend { api = "/api/echo" }, r => got = r);
 
             FramesUntil(() => got != null);

@@ -67,7 +67,8 @@ namespace DownloadModule
             string path = DownLoadResources.GetResourceRootPath() + _configPath;
             if (File.Exists(path))
             {
-                _resConfig = ReadJson<List<ResConfigNode>>(path);
+                // A config that does not parse counts as none, so every bundle is fetched anew.
+                _resConfig = ReadJson<List<ResConfigNode>>(path) ?? new List<ResConfigNode>();
             }
         }
 

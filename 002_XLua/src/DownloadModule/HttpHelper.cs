@@ -25,7 +25,7 @@ namespace DownloadModule
             {
                 Debug.Log(originPath);
                 httpRequest = WebRequest.Create(originPath) as HttpWebRequest;
-                httpRequest.Method = "Post";
+                httpRequest.Method = "GET";
                 httpRequest.Timeout = TimeOutCount;
                 httpResponse = httpRequest.GetResponse() as HttpWebResponse;
                 if (httpResponse.StatusCode != HttpStatusCode.OK)
@@ -54,10 +54,12 @@ namespace DownloadModule
 
         private void StreamToFile(Stream stream, string fileName)
         {
-            // FileMode.Create replaces any existing file at this path.
-            FileStream file = new FileStream(fileName, FileMode.Create);
-            stream.CopyTo(file);
-            file.Close();
+            // FileMode.Create replaces any existing file at this path. The file is closed also when
+            // the copy fails.
+            using (FileStream file = new FileStream(fileName, FileMode.Create))
+            {
+                stream.CopyTo(file);
+            }
         }
     }
 }

@@ -98,36 +98,42 @@ namespace TORVILOR
             
             yield return www;
             
-            // A session killed while waiting for the reply discards the response, and neither the
-            // hooks nor the callbacks run.
-            if (!session.IsKilled)
+            try
             {
-                if (www.error != null)
+                // A session killed while waiting for the reply discards the response, and neither
+                // the hooks nor the callbacks run.
+                if (!session.IsKilled)
                 {
-                    if (HttpResponser == null || HttpResponser.OnNotifyResponseFailed(www.error, session.SendPackage) != IHttpResponser.HttpResponseResult.BREAK)
+                    if (www.error != null)
                     {
-                        if (session != null && session.OnResponseFailed != null)
-                            session.OnResponseFailed(www.error);
+                        if (HttpResponser == null || HttpResponser.OnNotifyResponseFailed(www.error, session.SendPackage) != IHttpResponser.HttpResponseResult.BREAK)
+                        {
+                            if (session != null && session.OnResponseFailed != null)
+                                session.OnResponseFailed(www.error);
+                        }
+                    }
+                    else
+                    {
+                        // The response is parsed before the hook, so OnNotifyResponseSucceed
+                        // already sees the filled RelevantRevPackage.
+                        DataConvertor.FillRevNetData(session.SendPackage.RelevantRevPackage, www.text, www.responseHeaders);
+
+						if( HttpResponser == null || HttpResponser.OnNotifyResponseSucceed( session ) != IHttpResponser.HttpResponseResult.BREAK )
+						{
+							if (session != null && session.OnResponseSuccessed != null)
+								session.OnResponseSuccessed(session.SendPackage.RelevantRevPackage);
+						}
                     }
                 }
-                else
-                {
-                    // The response is parsed before the hook, so OnNotifyResponseSucceed already
-                    // sees the filled RelevantRevPackage.
-                    DataConvertor.FillRevNetData(session.SendPackage.RelevantRevPackage, www.text, www.responseHeaders);
-
-					if( HttpResponser == null || HttpResponser.OnNotifyResponseSucceed( session ) != IHttpResponser.HttpResponseResult.BREAK )
-					{
-						if (session != null && session.OnResponseSuccessed != null)
-							session.OnResponseSuccessed(session.SendPackage.RelevantRevPackage);
-					}
-                }
-
-                // Flagging the session here lets Update drop it once State is Completed.
-                session.IsKilled = true;
             }
-
-            session.State = HttpSession.SessionState.Completed;
+            finally
+            {
+                // Flagging the session here lets Update drop it once State is Completed, also when
+                // parsing or a callback threw; the request is released either way.
+                session.IsKilled = true;
+                session.State = HttpSession.SessionState.Completed;
+                www.Dispose();
+            }
         }
 
         private void Update()
