@@ -99,7 +99,7 @@ public class LBCameraMoveZoom : MonoBehaviour
                     if (Physics.Raycast(ray, out hit))
                     {
                         // True when the hit object's layer bit is set in ObstacleLayer.
-                        mIsObstacleTouched = ((1 << hit.transform.gameObject.layer) & ObstacleLayer.value) > 0;
+                        mIsObstacleTouched = ((1 << hit.transform.gameObject.layer) & ObstacleLayer.value) != 0;
                     }
                     else
                     {

@@ -47,7 +47,7 @@ public class LBCuttingTool : MonoBehaviour
 
     void OnDrawGizmos()
     {
-        if (IsDebug)
+        if (IsDebug && GetComponent<Rigidbody>())
         {
             Gizmos.color = Color.black;
             Gizmos.DrawSphere(GetComponent<Rigidbody>().worldCenterOfMass, 0.3f);
@@ -57,6 +57,8 @@ public class LBCuttingTool : MonoBehaviour
 
     protected void DoDestroy()
     {
+        // The piece's mesh is its own (cut or instanced), so it goes with the piece.
+        Object.Destroy(mMeshFilter.mesh);
         Object.Destroy(gameObject);
     }
 
@@ -141,7 +143,9 @@ public class LBCuttingTool : MonoBehaviour
             GetComponent<MeshCollider>().sharedMesh = null;
             retGo1 = CreateNewObject(m1, -planeNormal);
             retGo2 = CreateNewObject(m2, planeNormal);
-            // Destroyed only after both clones exist, because they are copied from this object.
+            // Destroyed only after both clones exist, because they are copied from this object;
+            // its own mesh goes with it, as the pieces have new ones.
+            Destroy(mMeshFilter.mesh);
             DestroyImmediate(gameObject);
         }
     }

@@ -109,4 +109,10 @@ using UnityEngine;using System.Collections;public class LBSpriteSheet : MonoBeha
 		}
 	}
 
+	// The tiles are made at runtime, so they go with the sheet.
+	void OnDestroy() {
+		if(mSegmentTextures == null) return;
+		foreach(var t in mSegmentTextures) Destroy(t);
+	}
+
 }

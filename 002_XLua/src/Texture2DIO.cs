@@ -84,7 +84,7 @@ public static class Texture2DIO
         // A result of 1x1 or smaller is treated as a failed load.
         if (tex.LoadImage(bytes) && tex.width * tex.height > 1)
         {
-            AddToCache(tex.name, tex);
+            AddToCache(url, tex);
             return tex;
         }
 

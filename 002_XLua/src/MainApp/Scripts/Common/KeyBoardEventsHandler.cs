@@ -30,10 +30,17 @@ namespace MainApp.Scripts.Common
         {
              // Every scene load restores QuitGame, so a scene must call SetEscapeAction after
              // loading to override the Back key.
-             SceneManager.sceneLoaded += delegate(Scene scene, LoadSceneMode mode)
-             {
-                 OnEscapeUp = QuitGame;
-             };
+             SceneManager.sceneLoaded += OnSceneLoaded;
+        }
+
+        void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+        {
+            OnEscapeUp = QuitGame;
+        }
+
+        void OnDestroy()
+        {
+            SceneManager.sceneLoaded -= OnSceneLoaded;
         }
 
         /// <summary>
