@@ -327,6 +327,8 @@ namespace SkeletonPainter
 
         public bool ColorTest(Vector3 screenPos, Camera camera = null)
         {
+            if (m_penTexs == null || m_penTexs.Length <= m_penTexIndex || m_penTexs[m_penTexIndex] == null)
+                return false;
             if (camera == null)
                 camera = Camera.main;
             Vector2 uv = SpriteHitPoint2UV(camera.ScreenToWorldPoint(screenPos));
@@ -501,9 +503,9 @@ namespace SkeletonPainter
 
         protected virtual void SetCurType()
         {
-            // The canvas shader is always looked up by name here, replacing whatever
-            // m_canvasShader held.
-            m_canvasShader = Shader.Find("Painter/Canvas Particle Shader");
+            // The canvas shader is looked up by name unless one was set.
+            if (m_canvasShader == null)
+                m_canvasShader = Shader.Find("Painter/Canvas Particle Shader");
             InitMat(ref m_canvasMat, m_canvasShader, m_canvasColor, BlendMode.One, BlendMode.OneMinusSrcAlpha, 1f, 0.02f);
             CreateQuad(m_canvasMat);
             // 设置画布混合
