@@ -165,6 +165,14 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 	}
 
 	/// <summary>
+	/// The first finger's id, or -1 for the mouse when no finger is down.
+	/// </summary>
+	protected int CurrentTouchID
+	{
+		get{ return Input.touchCount > 0 ? Input.touches[0].fingerId : -1;}
+	}
+
+	/// <summary>
 	/// 刷新光晕的位置
 	/// </summary>
 	/// <param name="position">Position.</param>
@@ -285,9 +293,9 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 		}
 		LBScratchRender render = GetFreeRender();
 		render.IsUsed = true;
-		// The first touch's fingerId binds this render to the drag until OnDragEnd looks it up by
-		// the same id.
-		render.Tag = Input.touches[0].fingerId;
+		// The first touch's fingerId (or the mouse's) binds this render to the drag until OnDragEnd
+		// looks it up by the same id.
+		render.Tag = CurrentTouchID;
 		render.Clear();
 	}
 	
@@ -299,7 +307,7 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 			return;
 		}
 		//结束的时候解除对对象的固定使用
-		LBScratchRender render = GetCurrentRenderByTouchID(Input.touches[0].fingerId);
+		LBScratchRender render = GetCurrentRenderByTouchID(CurrentTouchID);
 		if(render != null)
 		{
 			render.IsUsed = false;
@@ -327,14 +335,15 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 		}
 
 		//获得渲染对象
-		LBScratchRender render = GetCurrentRenderByTouchID(Input.touches[0].fingerId);
+		LBScratchRender render = GetCurrentRenderByTouchID(CurrentTouchID);
 		//拖动开始的时候解除一切跟随物
 		Follow2DObject(null);
 		
 		if(render != null)
 		{
-			// The finger's trail takes its point in GL's 0..1, as the follow point does.
-			Vector2 pos = Input.touches[0].position;
+			// The finger's trail takes its point in GL's 0..1, as the follow point does; the mouse
+			// position follows the first finger.
+			Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			render.AddNewPoint(new Vector2(pos.x / Screen.width, pos.y / Screen.height));
 			RefreshEffectPosition(pos, render.Effect);
 		}

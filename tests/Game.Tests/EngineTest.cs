@@ -32,6 +32,12 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>A finger, or with mouse the mouse alone, at a screen point.</summary>
+        internal static void Point(bool mouse, Vector2 p, TouchPhase phase)
+        {
+            if (mouse) Input.SetMouse(p); else Input.SetTouch(0, p, phase);
+        }
+
         /// <summary>A tap on the centre of the object, as UGUI sends it.</summary>
         internal static void Tap(Component c) => EngineHost.Tap(c.gameObject);
     }

@@ -12,12 +12,6 @@ namespace Game.Tests
             return go.AddComponent<Camera>();
         }
 
-        /// <summary>A finger, or with mouse the mouse alone, at a screen point.</summary>
-        static void Point(bool mouse, Vector2 p, TouchPhase phase)
-        {
-            if (mouse) Input.SetMouse(p); else Input.SetTouch(0, p, phase);
-        }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

@@ -58,8 +58,10 @@ namespace Game.Tests
             Assert.Contains(GL.DrawnVertices, v => (new Vector2(v.x, v.y) - tip).magnitude < 1e-3f);
         }
 
-        [Fact]
-        public void DragAcrossTheHitTargetReportsTheHitAndDrawsTheTrail()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DragAcrossTheHitTargetReportsTheHitAndDrawsTheTrail(bool mouse)
         {
             var scratch = NewScratch();
             var target = new GameObject("Target").AddComponent<BoxCollider>();
@@ -69,16 +71,16 @@ namespace Game.Tests
             GameObject hit = null;
             scratch.OnTriggerHit += (force, point, go) => hit = go;
 
-            Input.SetTouch(0, new Vector2(100f, 540f), TouchPhase.Began);
+            Point(mouse, new Vector2(100f, 540f), TouchPhase.Began);
             scratch.SendMessage("OnDragStart");
-            Input.SetTouch(0, new Vector2(900f, 540f), TouchPhase.Moved);
+            Point(mouse, new Vector2(900f, 540f), TouchPhase.Moved);
             scratch.SendMessage("OnDrag", new Vector2(800f, 0f));
             Assert.Same(target.gameObject, hit);
 
             // The finger's trail follows it.
             for (float x = 1000f; x <= 1400f; x += 100f)
             {
-                Input.SetTouch(0, new Vector2(x, 540f), TouchPhase.Moved);
+                Point(mouse, new Vector2(x, 540f), TouchPhase.Moved);
                 scratch.SendMessage("OnDrag", new Vector2(100f, 0f));
                 EngineHost.Frame();
             }
