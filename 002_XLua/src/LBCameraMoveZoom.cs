@@ -77,14 +77,14 @@ public class LBCameraMoveZoom : MonoBehaviour
         }
         else
         {
-            bool hasBeginToucht = false;
+            bool hasBeganTouch = false;
             Vector3 touchPos = Vector3.zero;
             if (Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Began)
             {
-                hasBeginToucht = true;
+                hasBeganTouch = true;
                 touchPos = Input.touches[0].position;
             }
-            if (hasBeginToucht)
+            if (hasBeganTouch)
             {
                 if (IsUiObstacle)
                 {
@@ -116,13 +116,13 @@ public class LBCameraMoveZoom : MonoBehaviour
         {
             Touch firstTouch = Input.touches[0];
             Touch secondTouch = Input.touches[1];
-            bool isEnd = firstTouch.phase == TouchPhase.Ended || firstTouch.phase == TouchPhase.Canceled;
-            bool isEnd2 = secondTouch.phase == TouchPhase.Ended || secondTouch.phase == TouchPhase.Canceled;
-            if (isEnd || isEnd2)
+            bool firstEnded = firstTouch.phase == TouchPhase.Ended || firstTouch.phase == TouchPhase.Canceled;
+            bool secondEnded = secondTouch.phase == TouchPhase.Ended || secondTouch.phase == TouchPhase.Canceled;
+            if (firstEnded || secondEnded)
             {
                 // Moves the pan anchor to the finger still down, so the next single-finger move
                 // does not jump.
-                OnDoubleTouchEnd(isEnd ? secondTouch.position : firstTouch.position, 0f);
+                OnDoubleTouchEnd(firstEnded ? secondTouch.position : firstTouch.position, 0f);
                 return;
             }
 
@@ -169,12 +169,10 @@ public class LBCameraMoveZoom : MonoBehaviour
     protected void LimitMoving()
     {
         Vector3 pos;
-        Vector2 pos2;
         Vector3 oPos = GetComponent<Camera>().transform.position;
         GetComponent<Camera>().transform.position = mDestPosition;
         CalcHitGroundPointByViewPoint(new Vector2(0.5f,0.5f), out pos);
-        pos2 = new Vector2(pos.x, pos.z);
-        if (!WJUtils.IsPointInPoly(pos2, GroundRegionPolys))
+        if (!WJUtils.IsPointInPoly(new Vector2(pos.x, pos.z), GroundRegionPolys))
         {
             // Both points lie on the ground plane, so this shift is horizontal and leaves the
             // height unchanged.
@@ -236,27 +234,27 @@ public class LBCameraMoveZoom : MonoBehaviour
     /// Returns false with a zero point when the ray is parallel to the ground or points away from
     /// it.
     /// </summary>
-    protected bool CalcHitGroundPointByViewPoint(Vector2 viewPoint, out Vector3 v3)
+    protected bool CalcHitGroundPointByViewPoint(Vector2 viewPoint, out Vector3 groundPoint)
     {
-        v3 = Vector3.zero;
+        groundPoint = Vector3.zero;
         Ray ray = GetComponent<Camera>().ViewportPointToRay(viewPoint);
         float hitDis;
         if (mGroundPlane.Raycast(ray, out hitDis))
         {
-            v3 = ray.GetPoint(hitDis);
+            groundPoint = ray.GetPoint(hitDis);
             return true;
         }
         return false;
     }
 
-    protected bool CalcHitGroundPointByScreenPos(Vector2 screenPoint, out Vector3 v3)
+    protected bool CalcHitGroundPointByScreenPos(Vector2 screenPoint, out Vector3 groundPoint)
     {
-        v3 = Vector3.zero;
+        groundPoint = Vector3.zero;
         Ray ray = GetComponent<Camera>().ScreenPointToRay(screenPoint);
         float hitDis;
         if (mGroundPlane.Raycast(ray, out hitDis))
         {
-            v3 = ray.GetPoint(hitDis);
+            groundPoint = ray.GetPoint(hitDis);
             return true;
         }
         return false;
@@ -266,17 +264,17 @@ public class LBCameraMoveZoom : MonoBehaviour
     {
         Vector2 p = new Vector2(groundPoint.x, groundPoint.z);
         float shortDistance = float.MaxValue;
-        Vector2 closetPoint;
+        Vector2 closestPoint;
         float outDis;
         // Walks every edge, including the closing edge from the last vertex to the first. An empty
         // polygon returns the point unchanged.
         for (int i = 0, j = GroundRegionPolys.Length - 1; i < GroundRegionPolys.Length; j = i++)
         {
-            WJUtils.ClosestPointOnLine(p, GroundRegionPolys[i], GroundRegionPolys[j], out closetPoint, out outDis);
-            outDis = (closetPoint - p).magnitude;
+            WJUtils.ClosestPointOnLine(p, GroundRegionPolys[i], GroundRegionPolys[j], out closestPoint, out outDis);
+            outDis = (closestPoint - p).magnitude;
             if (outDis < shortDistance)
             {
-                groundPoint = new Vector3(closetPoint.x, GroundHeight, closetPoint.y);
+                groundPoint = new Vector3(closestPoint.x, GroundHeight, closestPoint.y);
                 shortDistance = outDis;
             }
         }
@@ -334,8 +332,8 @@ public class LBCameraMoveZoom : MonoBehaviour
         // Finds where the pinch centre recorded at Began lands from the new target pose.
         GetComponent<Camera>().transform.position = mDestPosition;
 
-        Vector3 v3;
-        CalcHitGroundPointByScreenPos(mLastScreenPos, out v3);
+        Vector3 focusGroundPos;
+        CalcHitGroundPointByScreenPos(mLastScreenPos, out focusGroundPos);
 
         GetComponent<Camera>().transform.position = oPos;
 
@@ -348,7 +346,7 @@ public class LBCameraMoveZoom : MonoBehaviour
 
         // Keeps the ground point that was under the pinch centre at Began fixed on screen while
         // zooming.
-        mDestPosition += mLastHitGroundPos - v3;
+        mDestPosition += mLastHitGroundPos - focusGroundPos;
 
         m2PointDistance = d;
     }

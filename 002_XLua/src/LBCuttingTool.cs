@@ -66,13 +66,13 @@ public class LBCuttingTool : MonoBehaviour
     {
         if (GetComponent<Rigidbody>())
         {
-            float mass = (GetComponent<Rigidbody>().mass / 1f);
+            float mass = GetComponent<Rigidbody>().mass;
             // Runs in Start for every clone too. A piece at or below DiscardMinMass is thrown,
             // then destroyed after DiscardDelay, and stays locked so it cannot be cut again.
             if (IsAutoDiscard && GetComponent<Rigidbody>().mass <= DiscardMinMass)
             {
-                Vector3 v3 = transform.localToWorldMatrix.MultiplyVector(mCutForceDir);
-                GetComponent<Rigidbody>().AddForce((v3 + DiscardForceDir) * DiscardForceScale * mass);
+                Vector3 worldCutForceDir = transform.localToWorldMatrix.MultiplyVector(mCutForceDir);
+                GetComponent<Rigidbody>().AddForce((worldCutForceDir + DiscardForceDir) * DiscardForceScale * mass);
                 GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                 gameObject.GetComponent<Collider>().isTrigger = !IsCollision;
                 Invoke("DoDestroy", DiscardDelay);
@@ -93,7 +93,7 @@ public class LBCuttingTool : MonoBehaviour
 
     protected GameObject CreateNewObject(Mesh mesh, Vector3 force)
     {
-        GameObject go = Instantiate(gameObject) as GameObject;
+        GameObject go = Instantiate(gameObject);
         go.layer = gameObject.layer;
         go.transform.parent = gameObject.transform.parent;
         go.transform.localPosition = gameObject.transform.localPosition;

@@ -113,10 +113,10 @@ public class LBDragRigidBody : MonoBehaviour
             mCurrentTouchID = touchID;
             if (isPressed)
             {
-                // Save must run before Read, or release would put back the drag settings instead
+                // Save must run before Apply, or release would put back the drag settings instead
                 // of the originals.
                 SaveRigidbodyState();
-                ReadRigidbodyState();
+                ApplyRigidbodyState();
 
                 mCurScreenPos = Input.mousePosition;
                 mCurScreenPos.z = Camera.main.nearClipPlane;
@@ -181,7 +181,7 @@ public class LBDragRigidBody : MonoBehaviour
     /// <summary>
     /// 设置刚体属性
     /// </summary>
-    protected void ReadRigidbodyState()
+    protected void ApplyRigidbodyState()
     {
         GetComponent<Rigidbody>().drag = Drag;
         GetComponent<Rigidbody>().angularDrag = AngularDrag;

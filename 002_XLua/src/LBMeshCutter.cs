@@ -393,8 +393,7 @@ public class LBMeshCutter
             }
         }
 
-        int[] triangle = new int[triangles.Count];
-        triangle = triangles.ToArray();
+        int[] triangle = triangles.ToArray();
 
 
         Vector3[] vertices;
@@ -525,11 +524,11 @@ public class LBMeshCutter
             mLocalPlane.GetDistanceToPoint(mVerties[vIndex1]) == 0f)
         {
             //通过线性插值计算pos uv
-            float magniff = outEnter / length;
+            float lerpFactor = outEnter / length;
             // outEnter is a distance along the unit ray, so divide by edge length to get the lerp
             // factor. An edge 4 long hit at 1 gives 0.25.
-            info.Pos = Vector3.Lerp(mVerties[vIndex1], mVerties[vIndex2], magniff);
-            info.Uv = Vector2.Lerp(mUvs[vIndex1], mUvs[vIndex2], magniff);
+            info.Pos = Vector3.Lerp(mVerties[vIndex1], mVerties[vIndex2], lerpFactor);
+            info.Uv = Vector2.Lerp(mUvs[vIndex1], mUvs[vIndex2], lerpFactor);
         }
         else
         {

@@ -176,11 +176,11 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;publ
 	/// 刷新光晕的位置
 	/// </summary>
 	/// <param name="position">Position.</param>
-	protected void RefreshEffectPosition(Vector2 screenPosition, ParticleSystem emiterr)
+	protected void RefreshEffectPosition(Vector2 screenPosition, ParticleSystem emitter)
 	{
-		if(emiterr != null)
+		if(emitter != null)
 		{
-			emiterr.transform.position = mUICamera.ScreenToWorldPoint(screenPosition);
+			emitter.transform.position = mUICamera.ScreenToWorldPoint(screenPosition);
 		}
 	}
 

@@ -166,15 +166,15 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;[Req
 	{
 		int vertexIndex = 0;
 		Vector2 extendPoint = new Vector2();
-		Color defaltColor = new Color();
+		Color defaultColor = new Color();
 		// The direction of the last segment, stretched to mForwardLength, so the tip reaches past
 		// the newest point.
 		extendPoint = mPaths[mLastIndex - 1] - mPaths[mLastIndex - 2];
 		extendPoint = extendPoint.normalized * mForwardLength;
-		defaltColor = mTopColor * 0.5f + mBottomColor * 0.5f;
+		defaultColor = mTopColor * 0.5f + mBottomColor * 0.5f;
 		//计算顶点
 		mVertexes [vertexIndex].Vertexes = mPaths [0];
-		mVertexes [vertexIndex].Color = defaltColor;
+		mVertexes [vertexIndex].Color = defaultColor;
 		vertexIndex ++;
 		mVertexes [vertexIndex].Vertexes = mPaths [1];
 		mVertexes [vertexIndex].Color = mMidColor;
@@ -224,7 +224,7 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;[Req
 		vertexIndex ++;
 		
 		mVertexes [vertexIndex].Vertexes = mPaths [mLastIndex - 1] + extendPoint;
-		mVertexes [vertexIndex].Color = defaltColor;
+		mVertexes [vertexIndex].Color = defaultColor;
 		vertexIndex ++;
 		
 		mVertexes [vertexIndex].Vertexes = CalcVerticalPoint (mLastIndex - 2, mLastIndex - 1, mScratchWith);
@@ -236,7 +236,7 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;[Req
 		vertexIndex ++;
 		
 		mVertexes [vertexIndex].Vertexes = mPaths [mLastIndex - 1] + extendPoint;
-		mVertexes [vertexIndex].Color = defaltColor;
+		mVertexes [vertexIndex].Color = defaultColor;
 		vertexIndex ++;
 		
 		mVertexes [vertexIndex].Vertexes = CalcVerticalPoint (mLastIndex - 2, mLastIndex - 1, -mScratchWith);
@@ -285,7 +285,7 @@ using UnityEngine;using System.Collections;using System.Collections.Generic;[Req
 		
 		//计算头部底部
 		mVertexes [vertexIndex].Vertexes = mPaths [0];
-		mVertexes [vertexIndex].Color = defaltColor;
+		mVertexes [vertexIndex].Color = defaultColor;
 		vertexIndex ++;
 		
 		mVertexes [vertexIndex].Vertexes = mPaths [1];

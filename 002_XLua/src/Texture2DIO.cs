@@ -48,8 +48,8 @@ public static class Texture2DIO
 
         // Create a file to write to.
         FileStream newFile = File.Open(url, FileMode.Create);
-        BinaryWriter write = new BinaryWriter(newFile);
-        write.Write(bytes);
+        BinaryWriter writer = new BinaryWriter(newFile);
+        writer.Write(bytes);
         newFile.Close();
     }
 
@@ -158,7 +158,7 @@ public static class Texture2DIO
             {
                 for (int x = 0; x < newT2D.width; x++)
                 {
-                    Color newColor = src.GetPixelBilinear((float)x * factorX, (float)y * factorY);
+                    Color newColor = src.GetPixelBilinear(x * factorX, y * factorY);
                     newT2D.SetPixel(x, y, newColor);
                 }
             }

@@ -64,8 +64,7 @@ namespace SkeletonPainter
                 var rect = new Rect(screenPos.x - width * 0.5f, screenPos.y - height * 0.5f, width, height);
                 m_uv.width = m_canvasSize.x;
                 m_uv.height = m_canvasSize.y;
-                bool result = Intersect(ref rect, ref m_uv);
-                if (result)
+                if (Intersect(ref rect, ref m_uv))
                 {
                     GL.PushMatrix();
                     GL.LoadPixelMatrix(0, m_canvasSize.x, m_canvasSize.y, 0);
@@ -87,12 +86,12 @@ namespace SkeletonPainter
 
                     if (m_drawParticle)
                     {
-                        m_maskPen.color = Color.red;
+                        m_maskPen.color = MaskC;
                         Graphics.DrawTexture(rect, tex, m_maskPen);
                     }
                     else
                     {
-                        m_maskPen.color = Color.black;
+                        m_maskPen.color = DMaskC;
                         Graphics.DrawTexture(rect, tex, m_maskPen);
                     }
                     m_maskPen.color = color;

@@ -106,11 +106,11 @@ namespace SkeletonPainter
                     Color orig = m_maskPen.color;
                     if (m_drawParticle)
                     {
-                        m_maskPen.color = Color.red;
+                        m_maskPen.color = MaskC;
                         Graphics.DrawTexture(rect, texture, m_maskPen);
                     }else
                     {
-                        m_maskPen.color = Color.black;
+                        m_maskPen.color = DMaskC;
                         Graphics.DrawTexture(rect, texture, m_maskPen);
                     }
                     

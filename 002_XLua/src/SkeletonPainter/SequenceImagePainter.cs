@@ -56,12 +56,12 @@ namespace SkeletonPainter
                     Color orig = m_maskPen.color;
                     if (m_drawParticle)
                     {
-                        m_maskPen.color = Color.red;
+                        m_maskPen.color = MaskC;
                         Graphics.DrawTexture(rect, texture, m_maskPen);
                     }
                     else
                     {
-                        m_maskPen.color = Color.black;
+                        m_maskPen.color = DMaskC;
                         Graphics.DrawTexture(rect, texture, m_maskPen);
                     }
                     m_maskPen.color = orig;
@@ -120,13 +120,13 @@ namespace SkeletonPainter
                         width = penTex.width * m_brushScale;
                         height = penTex.height * m_brushScale;
 
-                        // n1 is the fraction along the segment; for example, step 10 of a delta of
+                        // fraction is how far along the segment; for example, step 10 of a delta of
                         // 40 gives a stamp a quarter of the way from prev to current.
-                        float n1 = i / delta;
-                        float dx1 = current.x - prev.x;																												// 算出差值的x偏移
-                        float dy1 = current.y - prev.y;																												// 算出差值的y偏移
-                        pos.x = prev.x + (dx1 * n1);																												// 算出这次渲染的x位置
-                        pos.y = prev.y + (dy1 * n1);																												// 算出这次渲染的y位置
+                        float fraction = i / delta;
+                        float dx = current.x - prev.x;																												// 算出差值的x偏移
+                        float dy = current.y - prev.y;																												// 算出差值的y偏移
+                        pos.x = prev.x + (dx * fraction);																												// 算出这次渲染的x位置
+                        pos.y = prev.y + (dy * fraction);																												// 算出这次渲染的y位置
                         Rect rect = new Rect(pos.x - width * .5f, pos.y - height * .5f, width, height);
 
                         if (drawOutside || Intersect(ref m_uv, ref rect))

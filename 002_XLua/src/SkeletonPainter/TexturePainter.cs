@@ -614,20 +614,20 @@ namespace SkeletonPainter
                 float ph2 = ph * 0.5f;
                 // Stamp spacing is the smaller brush side times the damping. A 64x64 pen at scale
                 // 1 and damping 0.02 gives 1.28 px, so a 100 px move draws about 79 stamps.
-                float df = (Mathf.Min(pw, ph) * m_drawLerpDamp);  // 阻尼越小 线越流畅
+                float lerpStep = Mathf.Min(pw, ph) * m_drawLerpDamp;  // 阻尼越小 线越流畅
                 m_uv.width = m_canvasSize.x;
                 m_uv.height = m_canvasSize.y;
 
                 // 插值绘制
-                float detalX = current.x - prev.x;
-                float detalY = current.y - prev.y;
+                float deltaX = current.x - prev.x;
+                float deltaY = current.y - prev.y;
                 // f stays below 1, so the current point itself is stamped at the start of the next
                 // segment.
-                for (float i = 0; i < distance; i += df)
+                for (float i = 0; i < distance; i += lerpStep)
                 {
                     float f = i / distance;
-                    cornerPoint.x = prev.x + detalX * f;
-                    cornerPoint.y = prev.y + detalY * f;
+                    cornerPoint.x = prev.x + deltaX * f;
+                    cornerPoint.y = prev.y + deltaY * f;
 
                     Rect drawingRect = new Rect(cornerPoint.x - pw2, cornerPoint.y - ph2, pw, ph);
 
@@ -647,12 +647,12 @@ namespace SkeletonPainter
         }
 
         // 对蒙版贴图的划线点同步绘制
-        protected virtual void LerpDrawOfMask(Texture penTex,Material mat,bool drawPartcle = false)
+        protected virtual void LerpDrawOfMask(Texture penTex,Material mat,bool drawParticle = false)
         {
             // The caller's colour is saved and restored so the main-layer stamps keep the pen
             // colour. With particles on, the mask is marked with MaskC.
             Color c = mat.color;
-            mat.color = drawPartcle ? MaskC : DMaskC;
+            mat.color = drawParticle ? MaskC : DMaskC;
             for (int i = 0; i < rects.Count; i++)
             {
                 Graphics.DrawTexture(rects[i], penTex, mat);

@@ -85,10 +85,9 @@ namespace TALVAREN
                     float t = mPlayElapse / mPlayIKTime;
                     for (int i = 0; i < Bones.Length; i++)
                     {
-                        Bone bone = Bones[i];
                         Quaternion rotation = Quaternion.Slerp(Bones[i].MotionRotation, Bones[i].Trans.rotation, t);
                         Bones[i].Trans.rotation = rotation;
-                        bone.LastRotation = rotation;
+                        Bones[i].LastRotation = rotation;
                     }
 
                     mPlayElapse += Time.deltaTime;

@@ -106,12 +106,11 @@ namespace TALVAREN
             angleLimit = Mathf.Min(Mathf.Max(0f, Vector3.Angle(lookat, dir) - tolerance), angleLimit);
             Quaternion r = (Quaternion.FromToRotation(lookat, dir) * ik.Trans.rotation);
             r = Quaternion.RotateTowards(ik.Trans.rotation, Quaternion.Slerp(ik.Trans.rotation, r, weight), angleLimit);
-            Bone abone = ik;
             // Weight here is the component field, while weight is the fade. This eases from last
             // frame's result by Weight*deltaTime*speed each frame.
             Quaternion q = Quaternion.Slerp(ik.LastRotation, r, Weight * Time.deltaTime * speed);
             ik.Trans.rotation = q;
-            abone.LastRotation = q;
+            ik.LastRotation = q;
         }
 
 

@@ -66,10 +66,10 @@ namespace TALVAREN
         {
             for (int i = 0; i < Bones.Length; i++)
             {
-                RotationLimit rotatio = Bones[i].Trans.GetComponent<RotationLimit>();
-                if (rotatio != null)
+                RotationLimit rotationLimit = Bones[i].Trans.GetComponent<RotationLimit>();
+                if (rotationLimit != null)
                 {
-                    rotatio.SetDefaultLocalRotation();
+                    rotationLimit.SetDefaultLocalRotation();
                 }
             }
         }
