@@ -32,8 +32,7 @@ public class GameLaunchEx : MonoBehaviour {
 
         // Branding follows the channel's language, not the device language; any channel language
         // other than Chinese selects the international set.
-        bool based_on_zh = ((int)SystemLanguage.Chinese ==
-                        (int)WJChannelUtils.GetLanguageByChannel());
+        bool based_on_zh = SystemLanguage.Chinese == WJChannelUtils.GetLanguageByChannel();
         // Each plain/_zh pair is toggled opposite, so exactly one variant shows; a child that is
         // not found is skipped. logo_word has no Chinese counterpart and is just hidden under
         // Chinese branding.
@@ -134,14 +133,14 @@ public class GameLaunchEx : MonoBehaviour {
 		if(WJUtils.GetChannelName() != "APP_STORE")
 		{
 			WJUtils.OnMoreGameButtonClickedCallback += delegate(){
-				MonoBehaviour.print("Show MoreGame: Send MT Event!");
+				print("Show MoreGame: Send MT Event!");
 				MagicTavernHelper.Track("moreGames", new object[0]);
 			};
 		}
 		
 		// 初始化AppsFlyer上报工具
         AppsFlyerEventHelper.Init("YOUR_APPSFLYER_APP_ID", "YOUR_BUNDLE_ID");
-		Game.ColoringDraw.Data.UploadDataHelper.Init();
+		UploadDataHelper.Init();
         // 华为环境下需要额外设置一个version, 这与google Play渠道区分开
         if(WJUtils.GetChannelName() != "APP_STORE") {
             // Set for every channel except APP_STORE.

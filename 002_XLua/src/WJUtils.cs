@@ -312,16 +312,16 @@ public class WJUtils
 
     /// <summary>
     /// Plays a rewarded video for the unlock key. When it closes, the key is unlocked when the video
-    /// was watched to its end (and locked when not); with upadteView, OnGetFreeRewardVideoClose is
+    /// was watched to its end (and locked when not); with updateView, OnGetFreeRewardVideoClose is
     /// then raised so that the views showing the lock update.
     /// </summary>
-    public static void PlayGetFreeRewardVideo(string unlockKey, bool upadteView = true)
+    public static void PlayGetFreeRewardVideo(string unlockKey, bool updateView = true)
     {
         s_LastRewardVideoLockKey = unlockKey;
         WJNative.PlayRewardVideo(unlockKey, watched =>
         {
             SetGetFreeUnlocked(unlockKey, watched);
-            if (upadteView && OnGetFreeRewardVideoClose != null)
+            if (updateView && OnGetFreeRewardVideoClose != null)
                 OnGetFreeRewardVideoClose(unlockKey, watched ? 1 : 0);
         });
     }

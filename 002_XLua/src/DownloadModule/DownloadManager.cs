@@ -26,15 +26,15 @@ namespace DownloadModule
         // 本地资源配置信息
         private static List<ResConfigNode> _resConfig = new List<ResConfigNode>();
 
-        private static Queue<DownloadChacheNode> _downloadChache = new Queue<DownloadChacheNode>();
+        private static Queue<DownloadCacheNode> _downloadCache = new Queue<DownloadCacheNode>();
 
-        private class DownloadChacheNode
+        private class DownloadCacheNode
         {
             public string[] assetNames;
             public Action<float> updateCall;
             public Action<bool> endCall;
 
-            public DownloadChacheNode(string[] assetNames, Action<float> updateCall, Action<bool> endCall)
+            public DownloadCacheNode(string[] assetNames, Action<float> updateCall, Action<bool> endCall)
             {
                 this.assetNames = assetNames;
                 this.updateCall = updateCall;
@@ -215,10 +215,10 @@ namespace DownloadModule
         /// <summary>
         /// 开始下载（未初始化时先下载最新的配置文件）
         /// </summary>
-        /// <param name="assetBoudleNames">AssetBundle相对路径</param>
-        public void StartDownload(string[] assetBoudleNames, Action<float> updateCall, Action<bool> endCall)
+        /// <param name="assetBundleNames">AssetBundle相对路径</param>
+        public void StartDownload(string[] assetBundleNames, Action<float> updateCall, Action<bool> endCall)
         {
-            if (assetBoudleNames == null || assetBoudleNames.Length == 0)
+            if (assetBundleNames == null || assetBundleNames.Length == 0)
             {
                 Debug.Log("DownloadManager: Download Null!");
                 endCall(false);
@@ -230,7 +230,7 @@ namespace DownloadModule
                 InitDownload((b) => {
                     if (b)
                     {
-                        DownLoad(assetBoudleNames, updateCall, endCall);
+                        DownLoad(assetBundleNames, updateCall, endCall);
                     }
                     else
                     {
@@ -240,13 +240,13 @@ namespace DownloadModule
             }
             else
             {
-                DownLoad(assetBoudleNames, updateCall, endCall);
+                DownLoad(assetBundleNames, updateCall, endCall);
             }
         }
 
-        public void StartDownloadLoop(string[] assetBoudleNames, Action<float> updateCall, Action<bool> endCall)
+        public void StartDownloadLoop(string[] assetBundleNames, Action<float> updateCall, Action<bool> endCall)
         {
-            if (assetBoudleNames == null || assetBoudleNames.Length == 0)
+            if (assetBundleNames == null || assetBundleNames.Length == 0)
             {
                 Debug.Log("DownloadManager: Download Null!");
                 if (endCall != null)
@@ -255,8 +255,8 @@ namespace DownloadModule
                 }
                 return;
             }
-            _downloadChache.Enqueue(new DownloadChacheNode(assetBoudleNames, updateCall, endCall));
-            if (_downloadChache.Count == 1)
+            _downloadCache.Enqueue(new DownloadCacheNode(assetBundleNames, updateCall, endCall));
+            if (_downloadCache.Count == 1)
             {
                 LoopDownload();
             }
@@ -264,28 +264,28 @@ namespace DownloadModule
 
         private void LoopDownload()
         {
-            DownloadChacheNode node = _downloadChache.Peek();
+            DownloadCacheNode node = _downloadCache.Peek();
             StartDownload(node.assetNames, node.updateCall, (b) => {
-                _downloadChache.Dequeue();
+                _downloadCache.Dequeue();
                 if (node.endCall != null)
                 {
                     node.endCall(b);
                 }
                 if (!b)
                 {
-                    _downloadChache.Enqueue(node);
+                    _downloadCache.Enqueue(node);
                 }
-                if (_downloadChache.Count > 0)
+                if (_downloadCache.Count > 0)
                 {
                     LoopDownload();
                 }
             });
         }
 
-        private void DownLoad(string[] assetBoudleNames, Action<float> updateCall, Action<bool> endCall)
+        private void DownLoad(string[] assetBundleNames, Action<float> updateCall, Action<bool> endCall)
         {
             Queue<PathPair> queue = new Queue<PathPair>();
-            foreach (string bundleName in assetBoudleNames)
+            foreach (string bundleName in assetBundleNames)
             {
                 Debug.Log("DownloadManager:" + bundleName + " 加入队列");
                 ResConfigNode rcn = _resConfig.Find((n)=> { return n.unityPath == bundleName; });
@@ -512,7 +512,7 @@ namespace DownloadModule
         {
             IsLoading = true;
             IsError = false;
-            float readyNum = 0;
+            float downloadedCount = 0;
             int count = queue.Count;
             while (queue.Count > 0)
             {
@@ -534,8 +534,8 @@ namespace DownloadModule
                 {
                     if (updateCall != null)
                     {
-                        Debug.Log("DownloadManager: Progress  = " + ((www.progress + readyNum) / count));
-                        updateCall((www.progress + readyNum) / count);
+                        Debug.Log("DownloadManager: Progress  = " + ((www.progress + downloadedCount) / count));
+                        updateCall((www.progress + downloadedCount) / count);
                     }
                     yield return new WaitForEndOfFrame();
                 }
@@ -544,10 +544,10 @@ namespace DownloadModule
                     string _targetPath = DownLoadResources.GetResourceRootPath() + "/" + _pp.TargetPath;
                     CheckAndCreatePath(_targetPath);
                     File.WriteAllBytes(_targetPath, www.bytes);
-                    readyNum++;
+                    downloadedCount++;
                     if (updateCall != null)
                     {
-                        updateCall(readyNum / count);
+                        updateCall(downloadedCount / count);
                     }
                     rcn.updateType = 0;
                     SaveJson(DownLoadResources.GetResourceRootPath() + "//ResConfig.cfg", _resConfig);

@@ -10,7 +10,7 @@ namespace DownloadModule
         /// <summary>
         /// HttpWebRequest.Timeout is in milliseconds, so this is 10 seconds.
         /// </summary>
-        private const int TimeOutCount = 10000;
+        private const int TimeoutMilliseconds = 10000;
 
         /// <summary>
         /// Blocks until the whole body is written. A non-OK status is logged, nothing is written and
@@ -26,7 +26,7 @@ namespace DownloadModule
                 Debug.Log(originPath);
                 httpRequest = WebRequest.Create(originPath) as HttpWebRequest;
                 httpRequest.Method = "GET";
-                httpRequest.Timeout = TimeOutCount;
+                httpRequest.Timeout = TimeoutMilliseconds;
                 httpResponse = httpRequest.GetResponse() as HttpWebResponse;
                 if (httpResponse.StatusCode != HttpStatusCode.OK)
                 {

@@ -461,9 +461,9 @@ namespace XLua.CSObjectWrap
             if (gen_top == 2&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TBOOLEAN) 
             {
                 string unlockKey = LuaAPI.lua_tostring(L, 1);
-                bool upadteView = LuaAPI.lua_toboolean(L, 2);
+                bool updateView = LuaAPI.lua_toboolean(L, 2);
                 
-                WJUtils.PlayGetFreeRewardVideo( unlockKey, upadteView );
+                WJUtils.PlayGetFreeRewardVideo( unlockKey, updateView );
                 
                 
                 
