@@ -13,8 +13,7 @@ public class DailyBonusManager{
         Action<int,int> onSaveGiftClaimed,bool isLandscape = true, Action onDailyPanelClose = null,
         Camera panelCamera = null)
     {
-        var isUnclaimed = C.IsShouldClaimed(coins);
-        if (!isUnclaimed)
+        if (!C.IsShouldClaimed(coins))
         {
             Debug.Log("daily gift NOT ready for claim !");
             return null;

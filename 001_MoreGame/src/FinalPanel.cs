@@ -42,7 +42,7 @@ public class FinalPanel : MonoBehaviour
         {
             // Both the play button and the background report a click before opening the link, so
             // one tap produces one report and one store visit.
-            MonoSingleton<PromoteManager>.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner", "inter", "inner", string.Empty, model.videoName, model.videoId, model.pictureName);
+            PromoteManager.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner", "inter", "inner", string.Empty, model.videoName, model.videoId, model.pictureName);
             if (onClickPlay != null)
             {
                 onClickPlay();
@@ -51,7 +51,7 @@ public class FinalPanel : MonoBehaviour
 
         bgImage.gameObject.OnUpClick(delegate
         {
-            MonoSingleton<PromoteManager>.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner", "inter", "inner", string.Empty, model.videoName, model.videoId, model.pictureName);
+            PromoteManager.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner", "inter", "inner", string.Empty, model.videoName, model.videoId, model.pictureName);
             if (onClickPlay != null)
             {
                 onClickPlay();

@@ -104,8 +104,7 @@ public class FiveStarRateScript : MonoBehaviour
         }
 
         var dateString = PlayerPrefs.GetString(RATE_TIME_KEY, string.Empty);
-        var lstDate = DateTime.TryParse(dateString, out var date);
-        if (lstDate)
+        if (DateTime.TryParse(dateString, out var date))
         {
             // The tap time counts for the first return only.
             PlayerPrefs.DeleteKey(RATE_TIME_KEY);

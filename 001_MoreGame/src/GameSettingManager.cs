@@ -26,7 +26,7 @@ public class GameSettingManager
         var showRate = !string.IsNullOrEmpty(rateUrl);
         var showFollow = !string.IsNullOrEmpty(followUrl);
 
-        var format = string.Format(PREFAB_FORMAT,
+        var prefabName = string.Format(PREFAB_FORMAT,
             showHome? 1 : 0,
             showStore? 1 : 0,
             showShare ? 1 : 0,
@@ -36,7 +36,7 @@ public class GameSettingManager
             );
 
         // Every flag combination in each orientation needs its own prefab under Resources.
-        var prefab = Resources.Load<GameObject>(format);
+        var prefab = Resources.Load<GameObject>(prefabName);
         var panel = GameObject.Instantiate(prefab).GetComponent<GameSettingPanelScript>();
         panel.transform.SetParent(renderCanvas.transform);
         // Resets scale and position after reparenting so the canvas transform does not distort the

@@ -84,10 +84,10 @@ public class GameSettingPanelScript : BasePanel
             }
             
             storeBtn.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(mIsStore ? "imgs/store" : "imgs/renew");
-            var t = storeBtn.transform.GetChild(1).GetComponent<Text>();
-            t.text = I18N.Get(mIsStore ? "STORE_NAME" : (isPurchased ? "SUBSCRIBED" : "SUBSCRIBE"));
+            var label = storeBtn.transform.GetChild(1).GetComponent<Text>();
+            label.text = I18N.Get(mIsStore ? "STORE_NAME" : (isPurchased ? "SUBSCRIBED" : "SUBSCRIBE"));
             // This overrides whatever size the prefab gives the label.
-            t.fontSize = 50;
+            label.fontSize = 50;
         }
 
         StartCoroutine(Open(tran));
@@ -102,7 +102,7 @@ public class GameSettingPanelScript : BasePanel
         mRectTransform = transform as RectTransform;
         maskLayer = transform.GetChild(2) as RectTransform;
         container = transform.GetChild(1) as RectTransform;
-        mAudioSource = ContainerCoreMain.Extensions.GetOrAddComponent<AudioSource>(this);
+        mAudioSource = this.GetOrAddComponent<AudioSource>();
 
         int count = container.childCount;
         Text text = null;
@@ -111,9 +111,9 @@ public class GameSettingPanelScript : BasePanel
             Transform c = container.GetChild(i);
             // Only children with at least two children have a label at index 1. For others text is
             // null, so every branch that sets text.text needs a child with a label.
-            if (c.transform.childCount > 1)
+            if (c.childCount > 1)
             {
-                text = c.transform.GetChild(1).GetComponent<Text>();
+                text = c.GetChild(1).GetComponent<Text>();
                 text.font = I18N.Font(true);
                 // Dark grey, about 45 of 255 per channel.
                 text.color = new Color(0.176f,0.176f,0.176f);

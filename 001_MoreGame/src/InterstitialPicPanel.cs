@@ -55,7 +55,7 @@ public class InterstitialPicPanel : MonoBehaviour
         mask.gameObject.SetActive(true);
         // Sends the close notification before the slide-out, so the native side hears about it
         // even if the object is destroyed afterwards.
-        WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", 120));
+        WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_STOP));
         yield return container
             .DOAnchorPosY(-1000, .2f)
             .SetEase(Ease.InCubic)

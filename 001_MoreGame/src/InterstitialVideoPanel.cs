@@ -23,12 +23,12 @@ public class InterstitialVideoPanel : MonoBehaviour
         // the same native close notification.
         videoPanel.SetData(model, () =>
         {
-            WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", 120));
+            WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_STOP));
             videoPanel.gameObject.SetActive(false);
             finalPanel.gameObject.SetActive(true);
         }, () =>
         {
-            WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", 120));
+            WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_STOP));
             videoPanel.gameObject.SetActive(false);
             finalPanel.gameObject.SetActive(true);
         }, OnClickPlay);
@@ -36,7 +36,7 @@ public class InterstitialVideoPanel : MonoBehaviour
         finalPanel.SetData(model, () =>
         {
             // Closing the final panel ends the whole interstitial.
-            WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", 120));
+            WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", "0", "crosspromote", WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_STOP));
             Destroy(gameObject);
         }, OnClickPlay);
     }

@@ -36,7 +36,7 @@ public class LaunchSceneScript : MonoBehaviour {
 	// Use this for initialization
 	IEnumerator Start () {
         // 是否显示防沉迷迷文字
-        HealthText.gameObject.SetActive(IScriptableObjectReader<SettingReader, SettingAsset>.ScriptableObject.showHealthNotice);
+        HealthText.gameObject.SetActive(SettingReader.ScriptableObject.showHealthNotice);
 
         bool isChinese = I18N.isChinese;
         if (isChinese)
@@ -60,9 +60,9 @@ public class LaunchSceneScript : MonoBehaviour {
         StartCoroutine(UpdateText());
 
 		//是否显示版权字样
-		if (IScriptableObjectReader<SettingReader, SettingAsset>.ScriptableObject.showTorvilorGameCode && isChinese)
+		if (SettingReader.ScriptableObject.showTorvilorGameCode && isChinese)
 		{
-			CopyRightText.text = IScriptableObjectReader<SettingReader, SettingAsset>.ScriptableObject.GetCopyRightString();
+			CopyRightText.text = SettingReader.ScriptableObject.GetCopyRightString();
 		}
 		else
 		{

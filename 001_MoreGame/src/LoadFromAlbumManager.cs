@@ -12,9 +12,9 @@ public class LoadFromAlbumManager {
     {
         // Without a canvas, the first active one found is used.
         if (renderCanvas == null) renderCanvas = GameObject.FindObjectOfType<Canvas>();
-        var res = Screen.width > Screen.height ? "LoadFromAlbumP" : "LoadFromAlbumP";
-        var go = Resources.Load<GameObject>(res);
-        var panel = GameObject.Instantiate(go).GetComponent<LoadFromAlbumScript>();
+        var prefabName = Screen.width > Screen.height ? "LoadFromAlbumP" : "LoadFromAlbumP";
+        var prefab = Resources.Load<GameObject>(prefabName);
+        var panel = GameObject.Instantiate(prefab).GetComponent<LoadFromAlbumScript>();
 
         panel.transform.SetParent(renderCanvas.transform);
         panel.transform.localScale = Vector3.one;

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class MoreGameBigButton : MonoBehaviour
 {
-    bool isChinese => MonoSingleton<PromoteManager>.Instance.isChinese;
+    bool isChinese => PromoteManager.Instance.isChinese;
 
     public RawImage zh, en;
 

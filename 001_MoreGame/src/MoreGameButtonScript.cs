@@ -31,15 +31,15 @@ public class MoreGameButtonScript : MonoBehaviour {
     /// The image cross-fades the promoted icons (through its IconScript, when it has one), and a
     /// tap on it plays the click sound and runs OnClick.
     /// </summary>
-    private void SetupUI(RawImage go, Func<DisplayModel> getTexAction, Action onClickClose = null)
+    private void SetupUI(RawImage image, Func<DisplayModel> getTexAction, Action onClickClose = null)
     {
-        IconScript icon = go.GetComponent<IconScript>();
+        IconScript icon = image.GetComponent<IconScript>();
         if (icon != null)
         {
             icon.SetAction(getTexAction, DefaultIcon);
         }
 
-        EventTriggerListener listener = EventTriggerListener.Get(go.gameObject);
+        EventTriggerListener listener = EventTriggerListener.Get(image.gameObject);
         listener.OnUp -= OnImageUp;
         listener.OnUp += OnImageUp;
     }

@@ -28,8 +28,8 @@ public class ParentControlManager
         // The orientation picks the landscape (L) or portrait (P) prefab.
         var prefabPath = isLandscape ? "ParentControlL" : "ParentControlP";
         var prefab = Resources.Load<GameObject>(prefabPath);
-        var o = Object.Instantiate(prefab);
-        var script = o.GetComponent<ParentControlScript>();
+        var panelObject = Object.Instantiate(prefab);
+        var script = panelObject.GetComponent<ParentControlScript>();
         script.transform.SetParent(renderCanvas.transform);
         script.transform.localScale = Vector3.one;
         script.transform.localPosition = Vector3.zero;
@@ -83,10 +83,10 @@ public class ParentControlScript : BasePanel
         }
 
         // Chinese text gets wider gaps between the three spoken digits.
-        var target = I18N.isChinese ? "{0}         {1}         {2}" : "{0}     {1}     {2}";
+        var targetFormat = I18N.isChinese ? "{0}         {1}         {2}" : "{0}     {1}     {2}";
 
         // Each digit is shown as a word via key "NUM_" + digit, e.g. NUM_7.
-        targetTexts.text = string.Format(target, I18N.Get("NUM_" + targetNums[0]), I18N.Get("NUM_" + targetNums[1]), I18N.Get("NUM_" + targetNums[2]));
+        targetTexts.text = string.Format(targetFormat, I18N.Get("NUM_" + targetNums[0]), I18N.Get("NUM_" + targetNums[1]), I18N.Get("NUM_" + targetNums[2]));
 
 
         for (var i = 0; i < numBtns.Length; i++)
@@ -117,10 +117,10 @@ public class ParentControlScript : BasePanel
                 if (ValidateInput(displayText[0].text + displayText[1].text + displayText[2].text))
                 {
                     // Wraps any existing OnClosed so it still runs after OnValidated(true).
-                    Action temp = null;
+                    Action previousOnClosed = null;
                     if (OnClosed != null)
                     {
-                        temp = OnClosed;
+                        previousOnClosed = OnClosed;
                     }
 
                     OnClosed = () =>
@@ -131,9 +131,9 @@ public class ParentControlScript : BasePanel
                             OnValidated(true);
                         }
 
-                        if (temp != null)
+                        if (previousOnClosed != null)
                         {
-                            temp();
+                            previousOnClosed();
                         }
                     };
                     Close();

@@ -40,9 +40,9 @@ public class RedeemCodeScript : BasePanel
     {
         // Existing click listeners are cleared first so a second Start never submits twice per
         // tap.
-        var submitCLick = EventTriggerListener.Get(submitBtn.gameObject).OnUnityClick;
-        submitCLick.RemoveAllListeners();
-        submitCLick.AddListener(() =>
+        var submitClick = EventTriggerListener.Get(submitBtn.gameObject).OnUnityClick;
+        submitClick.RemoveAllListeners();
+        submitClick.AddListener(() =>
         {
             OnClickSubmit();
         });
@@ -97,7 +97,7 @@ public class RedeemCodeScript : BasePanel
         // after it finishes growing.
         EventTriggerListener.Get(maskLayer.gameObject).OnUnityClick.AddListener(() =>
         {
-            congratContainer.transform.DOScale(0, 0.3f).OnComplete(()=>Destroy(gameObject));;
+            congratContainer.transform.DOScale(0, 0.3f).OnComplete(()=>Destroy(gameObject));
         });
         congratImg.texture = Resources.Load<Texture2D>(I18N.Get("CONGRAT_TEXTURE_NAME"));
         congratContainer.gameObject.SetActive(true);

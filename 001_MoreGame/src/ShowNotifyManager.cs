@@ -15,8 +15,8 @@ public class ShowNotifyManager
             renderCanvas = GameObject.FindObjectOfType<Canvas>();
         // Landscape screens load the L prefab; square or portrait ones load the P prefab.
         var panelFile = Screen.width > Screen.height ? "ShowNotifyL" : "ShowNotifyP";
-        var obj = Resources.Load<GameObject>(panelFile);
-        var panel = GameObject.Instantiate(obj).GetComponent<ShowNotifyScript>();
+        var prefab = Resources.Load<GameObject>(panelFile);
+        var panel = GameObject.Instantiate(prefab).GetComponent<ShowNotifyScript>();
         panel.transform.SetParent(renderCanvas.transform);
         panel.transform.localScale = Vector3.one;
         panel.transform.localPosition = Vector3.zero;

@@ -73,7 +73,7 @@ public class VideoPlayPanel : MonoBehaviour
         // tap anywhere counts.
         blockBtn.gameObject.OnUpClick((o, data) =>
             {
-                MonoSingleton<PromoteManager>.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner",
+                PromoteManager.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner",
                     "inter", "inner", string.Empty,
                     model.videoName, model.videoId, model.pictureName);
                 
@@ -85,7 +85,7 @@ public class VideoPlayPanel : MonoBehaviour
 
         video.gameObject.OnUpClick((o, data) =>
         {
-            MonoSingleton<PromoteManager>.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner",
+            PromoteManager.Instance.ReportAd(model.packageName, "click", model.pictureId, "inner",
                 "inter", "inner", string.Empty,
                 model.videoName, model.videoId, model.pictureName);
             
@@ -161,7 +161,7 @@ public class VideoPlayPanel : MonoBehaviour
         {
             if (errorCode != ErrorCode.None)
             {
-                WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", 0, "crosspromote", 121));
+                WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", 0, "crosspromote", WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL));
 
                 if (onClickSkip != null)
                 {
@@ -175,9 +175,9 @@ public class VideoPlayPanel : MonoBehaviour
         
         // A cached file replaces the player's source with a path relative to persistent data;
         // otherwise the prefab's own source stays.
-        if (File.Exists(MonoSingleton<PromoteManager>.Instance.GetVideoFullLocalPath(model.videoUrl)))
+        if (File.Exists(PromoteManager.Instance.GetVideoFullLocalPath(model.videoUrl)))
         {
-            videoUrl = MonoSingleton<PromoteManager>.Instance.GetVideoShortLocalPath(model.videoUrl);
+            videoUrl = PromoteManager.Instance.GetVideoShortLocalPath(model.videoUrl);
             video._mediaPlayer.m_VideoLocation = MediaPlayer.FileLocation.RelativeToPeristentDataFolder;
             video._mediaPlayer.m_VideoPath = videoUrl;
         }
@@ -185,8 +185,8 @@ public class VideoPlayPanel : MonoBehaviour
         gameName.text = model.gameName;
         gameDesc.text = model.gameDesc;
         
-        gameIcon.fetchImageAction = MonoSingleton<PromoteManager>.Instance.GetTexture;
-        gameIcon.cacheImageAction = MonoSingleton<PromoteManager>.Instance.OnTextureFetched;
+        gameIcon.fetchImageAction = PromoteManager.Instance.GetTexture;
+        gameIcon.cacheImageAction = PromoteManager.Instance.OnTextureFetched;
         gameIcon.url = model.gameIconUrl;
         
         this.onVideoFinished = onVideoFinished;
@@ -194,7 +194,7 @@ public class VideoPlayPanel : MonoBehaviour
         this.onClickPlay = onClickPlay;
         
         // The show is reported once, when data arrives, not when playback starts.
-        MonoSingleton<PromoteManager>.Instance.ReportAd(model.packageName, "show", model.pictureId, "inner",
+        PromoteManager.Instance.ReportAd(model.packageName, "show", model.pictureId, "inner",
             "inter", "inner", string.Empty,
             model.videoName, model.videoId, model.pictureName);
         

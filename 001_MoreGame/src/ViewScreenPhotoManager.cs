@@ -19,8 +19,8 @@ public class ViewScreenPhotoManager
             renderCanvas = GameObject.FindObjectOfType<Canvas>();
         // Landscape screens load the L prefab; square or portrait ones load the P prefab.
         var panelFile = Screen.width > Screen.height ? "ViewScreenPhotoL" : "ViewScreenPhotoP";
-        var obj = Resources.Load<GameObject>(panelFile);
-        var panel = GameObject.Instantiate(obj).GetComponent<ViewScreenPhotoScript>();
+        var prefab = Resources.Load<GameObject>(panelFile);
+        var panel = GameObject.Instantiate(prefab).GetComponent<ViewScreenPhotoScript>();
         panel.transform.SetParent(renderCanvas.transform);
         panel.transform.localScale = Vector3.one;
         panel.transform.localPosition = Vector3.zero;

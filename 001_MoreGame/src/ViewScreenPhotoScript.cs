@@ -72,7 +72,6 @@ public class ViewScreenPhotoScript : BasePanel
         mShowingPhoto = showingPhoto;
         mOnShareFinished = onShareFinished;
         mOrigin = tran;
-        mShowingPhoto = showingPhoto;
         photo.texture = mShowingPhoto;
         int width = mShowingPhoto.width;
         int height = mShowingPhoto.height;
@@ -87,9 +86,9 @@ public class ViewScreenPhotoScript : BasePanel
         if (PlayerPrefs.GetString(SHARE_DATE_KEY, string.Empty) != G.GetDateString())
         {
             bubble.gameObject.SetActive(true);
-            var buble = bubble.transform.GetChild(0).GetComponent<RawImage>();
-            buble.texture = bubleGift;
-            buble.SetNativeSize();
+            var bubbleImage = bubble.transform.GetChild(0).GetComponent<RawImage>();
+            bubbleImage.texture = bubleGift;
+            bubbleImage.SetNativeSize();
             PlayerPrefs.SetInt(SHARE_DONE_KEY, 0);
         }
         else

@@ -41,7 +41,7 @@ namespace MoreGame {
 
             btn.onClick.AddListener(() =>
             {
-                MonoSingleton<PromoteManager>.Instance.PlayClickSound();
+                PromoteManager.Instance.PlayClickSound();
                 WJUtils.OpenURL(dm.launchUrl, false);
 
             });
@@ -53,7 +53,7 @@ namespace MoreGame {
                 installButton.onClick.RemoveAllListeners();
                 installButton.onClick.AddListener(() =>
                 {
-                    MonoSingleton<PromoteManager>.Instance.PlayClickSound();
+                    PromoteManager.Instance.PlayClickSound();
                     WJUtils.OpenURL(dm.launchUrl, false);
                 });
             }

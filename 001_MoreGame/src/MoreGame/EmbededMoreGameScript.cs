@@ -14,7 +14,7 @@ namespace MoreGame {
     /// </summary>
     public class EmbededMoreGameScript : MonoBehaviour {
         private WebImage _rawImage;
-        private ImageWithRoundedCorners _RoundScript;
+        private ImageWithRoundedCorners _roundedCorners;
         private bool isDragged;
         public bool isEmbedded;
 
@@ -41,11 +41,11 @@ namespace MoreGame {
                 if (this._rawImage == null) {
                     this._rawImage = this.GetComponent<WebImage>();
                 }
-                if (this._RoundScript == null) {
-                    this._RoundScript = this.GetOrAddComponent<ImageWithRoundedCorners>();
+                if (this._roundedCorners == null) {
+                    this._roundedCorners = this.GetOrAddComponent<ImageWithRoundedCorners>();
                 }
                 if (this._rawImage && this._rawImage.cacheImageAction == null) {
-                    this._rawImage.cacheImageAction = MonoSingleton<PromoteManager>.Instance.OnTextureFetched;
+                    this._rawImage.cacheImageAction = PromoteManager.Instance.OnTextureFetched;
                 }
                 return this._rawImage;
             }
@@ -155,7 +155,7 @@ namespace MoreGame {
             }
             if (this.isClickable) {
                 this.PlayClickSound();
-                if (IScriptableObjectReader<SettingReader, SettingAsset>.ScriptableObject.IsParentControlEnable) {
+                if (SettingReader.ScriptableObject.IsParentControlEnable) {
                     Canvas canvas = this.transform.root.GetComponent<Canvas>();
                     if (!canvas) {
                         canvas = this.GetComponentInParent<Canvas>();
@@ -181,7 +181,7 @@ namespace MoreGame {
             }
             // Every 600 frames a new random icon is picked, so the artwork rotates while the
             // object stays enabled.
-            if (Time.frameCount % 600 == 0 && this.mRawImage && MonoSingleton<PromoteManager>.Instance) {
+            if (Time.frameCount % 600 == 0 && this.mRawImage && PromoteManager.Instance) {
                 this.SetGameIcon();
             }
         }
@@ -190,13 +190,13 @@ namespace MoreGame {
             WJUtils.ShowMoreGameDialog(string.Empty, string.Empty);
             // The click is only reported once entry data is ready, although the dialog opens
             // either way.
-            if (MonoSingleton<PromoteManager>.Instance.IsEntryDataReady) {
+            if (PromoteManager.Instance.IsEntryDataReady) {
                 WJUtils.ReportMoreGameClick(this.MoreGameType.ToString());
             }
         }
 
         private void SetGameIcon() {
-            DisplayModel model = MonoSingleton<PromoteManager>.Instance.GetRandomIcon(true);
+            DisplayModel model = PromoteManager.Instance.GetRandomIcon(true);
             if (this.mRawImage) {
                 if (model.icon) {
                     this.mRawImage.texture = model.icon;
@@ -207,7 +207,7 @@ namespace MoreGame {
             if (this.IsShowAdCornerMark && model.markType == "ad") {
                 this.SetCornerMark("ad", 15f);
             }
-            this._RoundScript.SetRadius((float)model.roundAngle);
+            this._roundedCorners.SetRadius(model.roundAngle);
             // An empty link keeps the previous URL, so a model without a link falls back to the
             // last known one.
             if (!string.IsNullOrEmpty(model.link)) {

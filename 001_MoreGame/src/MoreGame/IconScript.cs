@@ -33,7 +33,7 @@ namespace MoreGame {
 
         public void OnClicked() {
             if (this.mGetTextureAction != null) {
-                var item = this.mGetTextureAction.Invoke();
+                this.mGetTextureAction.Invoke();
             }
         }
 
@@ -56,7 +56,7 @@ namespace MoreGame {
                         DestroyImmediate(mainTex);
                     }
                 }
-                this.p = 0f;
+                this.progress = 0f;
                 if (this.targetTex) {
                     // The previous target becomes the new base, so each fade continues from the
                     // last icon shown.
@@ -76,31 +76,31 @@ namespace MoreGame {
             }
         }
 
-        private float p = 0f;
+        private float progress = 0f;
         private Material mMat;
         /// <summary>
         /// Starts above INTERVAL, so the first Update swaps the texture immediately.
         /// </summary>
-        private float t = 3f + 8f;
+        private float elapsed = 3f + 8f;
         private const int INTERVAL = 3;
 
         private Texture2D targetTex;
         private Texture mainTex;
 
         private void Update() {
-            if (this.t > IconScript.INTERVAL) {
-                this.t = 0f;
+            if (this.elapsed > IconScript.INTERVAL) {
+                this.elapsed = 0f;
                 this.ChangeTexture();
             }
             if (this.mMat) {
-                this.mMat.SetFloat("_Progress", this.p);
+                this.mMat.SetFloat("_Progress", this.progress);
             }
             if (this.targetTex && !string.IsNullOrEmpty(this.targetTex.name)) {
                 // Progress only advances once a named target exists, and it is reset to 0 on every
                 // swap.
-                this.p += Time.deltaTime;
+                this.progress += Time.deltaTime;
             }
-            this.t += Time.deltaTime;
+            this.elapsed += Time.deltaTime;
         }
     }
 }

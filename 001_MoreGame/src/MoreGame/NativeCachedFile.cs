@@ -62,8 +62,7 @@ namespace MoreGame
 
         public static string GetPicassoKey(string url)
         {
-            var key = CryptUtils.Md5(url, Encoding.UTF8).ToLower();
-            return key;
+            return CryptUtils.Md5(url, Encoding.UTF8).ToLower();
         }
     }
 }

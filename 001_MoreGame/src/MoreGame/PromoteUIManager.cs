@@ -14,7 +14,7 @@ namespace MoreGame
 public class PromoteUIManager
 {
 
-    private static GameObject instertitialObject;
+    private static GameObject interstitialObject;
 
     private static bool isBannerShow;
     private static bool isMoreGameShow;
@@ -132,11 +132,11 @@ public class PromoteUIManager
             if (WJUtils.GetChannelName() == "GOOGLE_PLAY")
             {
                 // On Google Play, more games shows only when no other ad is up.
-                return MonoSingleton<PromoteManager>.Instance.isMoreGameEnabled && showCount <= 0;    
+                return PromoteManager.Instance.isMoreGameEnabled && showCount <= 0;    
             }
             else
             {
-                return MonoSingleton<PromoteManager>.Instance.isMoreGameEnabled;  
+                return PromoteManager.Instance.isMoreGameEnabled;  
             }
         }
     }
@@ -145,9 +145,8 @@ public class PromoteUIManager
     {
         // One draw in four tries our own interstitial first; the rest go straight to Chartboost,
         // which is also the fallback.
-        int value = Random.Range(0, 4);
         
-        if (value == 0)
+        if (Random.Range(0, 4) == 0)
         {
             if (!ShowInterstitial())
             {
@@ -164,12 +163,12 @@ public class PromoteUIManager
     {
         // Only one interstitial at a time; the field is set on creation and nothing here clears
         // it.
-        if (instertitialObject)
+        if (interstitialObject)
         {
             return false;            
         }
         
-        if (!MonoSingleton<PromoteManager>.Instance.isInterstitialReady)
+        if (!PromoteManager.Instance.isInterstitialReady)
         {
             Debug.Log("INTERSTITIAL: failed to show interstitial <--- Not data or cached ready");
             
@@ -178,37 +177,37 @@ public class PromoteUIManager
 
         // Prefab name from type and orientation, e.g. a landscape video gives
         // "InterstitialPanelVid_L".
-        string uiName = "InterstitialPanel{0}_{1}";
+        string prefabNameFormat = "InterstitialPanel{0}_{1}";
         
         bool isLandscape = Screen.width > Screen.height;
-        bool isPlayVideo = MonoSingleton<PromoteManager>.Instance.isIntertitialVideo;
+        bool isPlayVideo = PromoteManager.Instance.isIntertitialVideo;
         
-        GameObject instertitialPrefab =
-            Resources.Load<GameObject>(string.Format(uiName, isPlayVideo ? "Vid" : "Pic", isLandscape ? "L" : "P"));
+        GameObject interstitialPrefab =
+            Resources.Load<GameObject>(string.Format(prefabNameFormat, isPlayVideo ? "Vid" : "Pic", isLandscape ? "L" : "P"));
         
-        instertitialObject = GameObject.Instantiate(instertitialPrefab);
+        interstitialObject = GameObject.Instantiate(interstitialPrefab);
         // The panel survives scene loads.
-        GameObject.DontDestroyOnLoad(instertitialObject);
+        GameObject.DontDestroyOnLoad(interstitialObject);
     
-        WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", 0, "crosspromote", 119));
+        WJUtils.Native_Callback(string.Format("{0}#$#{1}#$#{2}", 0, "crosspromote", WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_START));
     
         if (isPlayVideo)
         {
-            InterstitialVideoPanel script = instertitialObject.GetComponent<InterstitialVideoPanel>();
-            DisplayInterstitialModel model = MonoSingleton<PromoteManager>.Instance.GetInterstitialDisplayModel();
+            InterstitialVideoPanel script = interstitialObject.GetComponent<InterstitialVideoPanel>();
+            DisplayInterstitialModel model = PromoteManager.Instance.GetInterstitialDisplayModel();
         
             script.SetData(model);
         }
         else
         {
-            InterstitialPicPanel script = instertitialObject.GetComponent<InterstitialPicPanel>();
-            DisplayInterstitialModel model = MonoSingleton<PromoteManager>.Instance.GetInterstitialDisplayModel();
+            InterstitialPicPanel script = interstitialObject.GetComponent<InterstitialPicPanel>();
+            DisplayInterstitialModel model = PromoteManager.Instance.GetInterstitialDisplayModel();
         
             script.SetData(model);
         }
 
         // The current interstitial is consumed once its panel has its data.
-        MonoSingleton<PromoteManager>.Instance.currentInterstitial = null;
+        PromoteManager.Instance.currentInterstitial = null;
 
         return true;
     }

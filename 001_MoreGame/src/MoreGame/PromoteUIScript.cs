@@ -109,9 +109,9 @@ namespace MoreGame
 
 
         // The promotion data unless OpenP1 is given other sources.
-        private Func<List<DisplayModel>> getBanners = () => MonoSingleton<PromoteManager>.Instance.GetBanners();
+        private Func<List<DisplayModel>> getBanners = () => PromoteManager.Instance.GetBanners();
 
-        private Func<List<DisplayModel>> getTables = () => MonoSingleton<PromoteManager>.Instance.GetTables();
+        private Func<List<DisplayModel>> getTables = () => PromoteManager.Instance.GetTables();
 
         private void Awake()
         {

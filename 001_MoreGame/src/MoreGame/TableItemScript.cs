@@ -22,7 +22,7 @@ namespace MoreGame
             installButton.onClick.RemoveAllListeners();
             installButton.onClick.AddListener(() =>
             {
-                MonoSingleton<PromoteManager>.Instance.PlayClickSound();
+                PromoteManager.Instance.PlayClickSound();
                 WJUtils.OpenURL(dm.launchUrl, false);
             });
             icon.texture = dm.icon;

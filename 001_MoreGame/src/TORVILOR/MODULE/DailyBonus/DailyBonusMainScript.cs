@@ -149,7 +149,7 @@ namespace TORVILOR.MODULE.DailyBonus
       // 显示遮罩
       panelMask.gameObject.SetActive(true);
       
-      PlaySound(C.GetSoundName("AUDIO_COME_TOMORROW"));
+      PlaySound(C.GetSoundName(C.AUDIO_COME_TOMORROW));
       
       //天数大于3，显示玩家领取的统计
       if (C.GotDayInx >= 4) {
@@ -274,8 +274,7 @@ namespace TORVILOR.MODULE.DailyBonus
               for (int j = 0; j < days.Length; ++j)
               {
                 // 在领取过程中，由于第七天的特殊排布，可能有些格子已经不在其位置
-                var t = C.GetItemState(j);
-                days[j].SetState(t);
+                days[j].SetState(C.GetItemState(j));
               }
               giftPanel.SetActive(true);
               PlaySound("bling1");
@@ -297,7 +296,7 @@ namespace TORVILOR.MODULE.DailyBonus
     }
 
     IEnumerator OnDayGiftFinishMove() {
-      PlaySound(C.GetSoundName("AUDIO_CHEERS_GIFT"));
+      PlaySound(C.GetSoundName(C.AUDIO_CHEERS_GIFT));
       // On the last day there is no next gift to unlock by video, so the panel closes straight
       // away.
       if (C.GotDayInx >= days.Length - 1) {
@@ -369,13 +368,13 @@ namespace TORVILOR.MODULE.DailyBonus
       }
     }
 
-    private void UpdateGetBtnState(Image getBtn, RawImage videoIcon, Text btnText, Text btnText1, Text btnText2, Tweener getBtnAnim, bool isNetworkOK, bool foreceUpdate = false) {
+    private void UpdateGetBtnState(Image getBtn, RawImage videoIcon, Text btnText, Text btnText1, Text btnText2, Tweener getBtnAnim, bool isNetworkOK, bool forceUpdate = false) {
       var iscn = videoIcon.texture.name.Contains("_cn");
       var isLocal = !videoIcon.texture.name.Contains("_s");
       // Texture names carry the state: "_cn" marks the Chinese art and a missing "_s" marks the
       // ready art. Reloading only when language or readiness differs from the current texture
       // keeps Update from loading resources every frame; forceUpdate overrides that.
-      if (iscn != I18N.isChinese || isLocal != isNetworkOK || foreceUpdate) {
+      if (iscn != I18N.isChinese || isLocal != isNetworkOK || forceUpdate) {
         videoIcon.texture = Resources.Load<Texture2D>("ClaimCoin/ads" + (isNetworkOK ? string.Empty : "_s") + (I18N.isChinese ? "_cn" : string.Empty));
         SetBtnText(btnText, btnText1, btnText2, isNetworkOK);
         
@@ -542,8 +541,7 @@ namespace TORVILOR.MODULE.DailyBonus
       for (int j = 0; j < days.Length; ++j)
       {
         // 在领取过程中，由于第七天的特殊排布，可能有些格子已经不在其位置
-        var t = C.GetItemState(j);
-        days[j].SetState(t);
+        days[j].SetState(C.GetItemState(j));
       }
 
       // 关闭遮罩
@@ -675,7 +673,7 @@ namespace TORVILOR.MODULE.DailyBonus
       StartCoroutine(DoBoxClaimGift(0 == mToOpenIndex ? 0f: 1.3f));
     }
 
-    private IEnumerator DoBoxClaimGift(float t = 0f) {
+    private IEnumerator DoBoxClaimGift(float delay = 0f) {
       
       boxThanksBtn.gameObject.SetActive(true);
       boxCloseBtn.gameObject.SetActive(true);
@@ -724,9 +722,9 @@ namespace TORVILOR.MODULE.DailyBonus
       boxAnim.rectTransform.anchoredPosition = Vector2.zero;
       
       // 如果不是首次打开，需要等待
-      if (t != 0) {
+      if (delay != 0) {
         boxAnim.AnimationState.SetAnimation(1, "aniIdle", false);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(delay);
       }
       
       // 播放礼盒动画
@@ -745,7 +743,7 @@ namespace TORVILOR.MODULE.DailyBonus
       // 移出画面
       yield return boxAnim.rectTransform.DOAnchorPosY(-2000, 0.5f).SetEase(Ease.InBack).SetDelay(0.2f).WaitForCompletion();
 
-      PlaySound(C.GetSoundName("AUDIO_CHEERS_BOX"));
+      PlaySound(C.GetSoundName(C.AUDIO_CHEERS_BOX));
       
       boxGetMoreBtn.transform.localScale = Vector3.one;
       boxGetMoreBtn.color = Color.white;
