@@ -9,18 +9,18 @@ namespace XLua.CSObjectWrap
  
  public static void __Register(System.IntPtr L)
  {
-  XLua.ObjectTranslator objects = (XLua.ObjectTranslator) XLua.ObjectTranslatorPool.Instance.Find(L);
+  XLua.ObjectTranslator translator = XLua.ObjectTranslatorPool.Instance.Find(L);
   System.Type type = typeof(AssetBundleBrowser.AssetBundlePacker.AssetBundleManager);
   // The 1 is the instance method count and must match the single RegisterFunc below.
-  XLua.Utils.BeginObjectRegister(type, L, objects, 0, 1, 0, 0);
+  XLua.Utils.BeginObjectRegister(type, L, translator, 0, 1, 0, 0);
   
   XLua.Utils.RegisterFunc(L, XLua.Utils.METHOD_IDX, "Relaunch", _m_Relaunch);
-  XLua.Utils.EndObjectRegister(type, L, objects, null, null,
+  XLua.Utils.EndObjectRegister(type, L, translator, null, null,
       null, null, null);
   XLua.Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
   
   
-  XLua.Utils.EndClassRegister(type, L, objects);
+  XLua.Utils.EndClassRegister(type, L, translator);
  }
  
  [XLua.MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
@@ -28,13 +28,13 @@ namespace XLua.CSObjectWrap
  {
   
   try {
-   XLua.ObjectTranslator objects = (XLua.ObjectTranslator) XLua.ObjectTranslatorPool.Instance.Find(L); 
+   XLua.ObjectTranslator translator = XLua.ObjectTranslatorPool.Instance.Find(L); 
    // Calling the class from Lua passes the class table itself, so one stack slot means no
    // constructor arguments. Any other count falls through to the invalid-arguments error.
    if(XLua.LuaDLL.Lua.lua_gettop(L) == 1)
    {
     AssetBundleBrowser.AssetBundlePacker.AssetBundleManager gen_ret = new AssetBundleBrowser.AssetBundlePacker.AssetBundleManager();
-    objects.Push(L, gen_ret);
+    translator.Push(L, gen_ret);
     
     return 1;
    }
@@ -60,9 +60,9 @@ namespace XLua.CSObjectWrap
  static int _m_Relaunch(System.IntPtr L)
  {
   try {
-   XLua.ObjectTranslator objects = (XLua.ObjectTranslator) XLua.ObjectTranslatorPool.Instance.Find(L);
+   XLua.ObjectTranslator translator = XLua.ObjectTranslatorPool.Instance.Find(L);
    // Slot 1 is the receiver from a colon call such as obj:Relaunch().
-   AssetBundleBrowser.AssetBundlePacker.AssetBundleManager gen_to_be_invoked = (AssetBundleBrowser.AssetBundlePacker.AssetBundleManager)objects.FastGetCSObj(L, 1);{
+   AssetBundleBrowser.AssetBundlePacker.AssetBundleManager gen_to_be_invoked = (AssetBundleBrowser.AssetBundlePacker.AssetBundleManager)translator.FastGetCSObj(L, 1);{
     
     
         var gen_ret = gen_to_be_invoked.Relaunch(  );

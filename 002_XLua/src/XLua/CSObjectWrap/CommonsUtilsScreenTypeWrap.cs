@@ -14,18 +14,18 @@ namespace XLua.CSObjectWrap
         }
         public static void __Register(RealStatePtr L)
         {
-            ObjectTranslatorExtensions externals = (object) ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
-            Utils.BeginObjectRegister(typeof(ScreenType), L, externals, 0, 0, 0, 0, -1);
-            Utils.EndObjectRegister(typeof(ScreenType), L, externals, null, null, null, null, null);
+            ObjectTranslatorExtensions translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+            Utils.BeginObjectRegister(typeof(ScreenType), L, translator, 0, 0, 0, 0, -1);
+            Utils.EndObjectRegister(typeof(ScreenType), L, translator, null, null, null, null, null);
             // The 4 counts the class fields: the three screen names plus __CastFrom. Keep it
             // matched when members change.
             Utils.BeginClassRegister(typeof(ScreenType), L, null, 4, 0, 0);
             // Index -4 addresses the class table that BeginClassRegister left on the stack.
-            Utils.RegisterObject(L, externals, -4, "Pad", ScreenType.Pad);
-            Utils.RegisterObject(L, externals, -4, "NormalPhone", ScreenType.NormalPhone);
-            Utils.RegisterObject(L, externals, -4, "NotchPhone", ScreenType.NotchPhone);
-            Utils.RegisterFunc(L, -4, "__CastFrom", new LuaCSFunction(CommonsUtilsScreenTypeWrap.__CastFrom));
-            Utils.EndClassRegister(typeof(ScreenType), L, externals);
+            Utils.RegisterObject(L, translator, -4, "Pad", ScreenType.Pad);
+            Utils.RegisterObject(L, translator, -4, "NormalPhone", ScreenType.NormalPhone);
+            Utils.RegisterObject(L, translator, -4, "NotchPhone", ScreenType.NotchPhone);
+            Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+            Utils.EndClassRegister(typeof(ScreenType), L, translator);
         }
         /// <summary>
         /// Unity's AOT builds need this attribute to hand a static method to native Lua as a
@@ -34,27 +34,27 @@ namespace XLua.CSObjectWrap
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
         private static int __CastFrom(System.IntPtr L)
         {
-            ObjectTranslatorExtensions externals = (object) ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+            ObjectTranslatorExtensions translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
             // Slot 1 holds the single argument the script passed.
-            LuaTypes types = XLua.LuaDLL.Lua.lua_type(L, 1);
-            if (types == LuaTypes.LUA_TNUMBER)
+            LuaTypes lua_type = XLua.LuaDLL.Lua.lua_type(L, 1);
+            if (lua_type == LuaTypes.LUA_TNUMBER)
             {
                 // Any integer is cast as is; only strings are checked against the names.
-                externals.PushCommonsUtilsScreenType(L, (ScreenType)XLua.LuaDLL.Lua.xlua_tointeger(L, 1));
+                translator.PushCommonsUtilsScreenType(L, (ScreenType)XLua.LuaDLL.Lua.xlua_tointeger(L, 1));
             }
             else
             {
-                if (types != LuaTypes.LUA_TSTRING)
+                if (lua_type != LuaTypes.LUA_TSTRING)
                 {
-                    return XLua.LuaDLL.Lua.luaL_error(L, "invalid lua type for Commons.Utils.ScreenType! Expect number or string, got + " + types);
+                    return XLua.LuaDLL.Lua.luaL_error(L, "invalid lua type for Commons.Utils.ScreenType! Expect number or string, got + " + lua_type);
                 }
                 if (XLua.LuaDLL.Lua.xlua_is_eq_str(L, 1, "Pad"))
                 {
-                    externals.PushCommonsUtilsScreenType(L, ScreenType.Pad);
+                    translator.PushCommonsUtilsScreenType(L, ScreenType.Pad);
                 }
                 else if (XLua.LuaDLL.Lua.xlua_is_eq_str(L, 1, "NormalPhone"))
                 {
-                    externals.PushCommonsUtilsScreenType(L, ScreenType.NormalPhone);
+                    translator.PushCommonsUtilsScreenType(L, ScreenType.NormalPhone);
                 }
                 else
                 {
@@ -62,7 +62,7 @@ namespace XLua.CSObjectWrap
                     {
                         return XLua.LuaDLL.Lua.luaL_error(L, "invalid string for Commons.Utils.ScreenType!");
                     }
-                    externals.PushCommonsUtilsScreenType(L, ScreenType.NotchPhone);
+                    translator.PushCommonsUtilsScreenType(L, ScreenType.NotchPhone);
                 }
             }
             // One value, the enum, is left on the stack for the caller.

@@ -16,11 +16,11 @@ namespace XLua.CSObjectWrap
         
         public static void __Register (System.IntPtr L)
         {
-            ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             System.Type type = typeof(global::FiveStarRateScript);
             // The counts 0, 0, 3, 3 size the method, getter and setter tables, so they must match
             // the three getters and three setters registered below.
-            XLua.Utils.BeginObjectRegister(type, L, translatorDelegate, 0, 0, 3, 3, -1);
+            XLua.Utils.BeginObjectRegister(type, L, translator, 0, 0, 3, 3, -1);
             XLua.Utils.RegisterFunc(L, -2, "closeBtn", _g_get_closeBtn);
             XLua.Utils.RegisterFunc(L, -2, "OnFinishRate", _g_get_OnFinishRate);
             XLua.Utils.RegisterFunc(L, -2, "url", _g_get_url);
@@ -31,20 +31,20 @@ namespace XLua.CSObjectWrap
             XLua.Utils.RegisterFunc(L, -1, "OnFinishRate", _s_set_OnFinishRate);
             XLua.Utils.RegisterFunc(L, -1, "url", _s_set_url);
             
-			XLua.Utils.EndObjectRegister(type, L, translatorDelegate, null, null,
+			XLua.Utils.EndObjectRegister(type, L, translator, null, null,
 			    null, null, null);
 
-		    XLua.Utils.BeginClassRegister(type, L, ___CreateInstance, 1, 0, 0);
+		    XLua.Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
 			
             
-			XLua.Utils.EndClassRegister(type, L, translatorDelegate);
+			XLua.Utils.EndClassRegister(type, L, translator);
         }
         
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
-        static int ___CreateInstance(System.IntPtr L)
+        static int __CreateInstance(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
 				// Lua passes the class table as the first argument, so a top of 1 means the
 				// constructor was called with no arguments; any other count falls through to the
@@ -52,7 +52,7 @@ namespace XLua.CSObjectWrap
 				if(XLua.LuaDLL.Lua.lua_gettop(L) == 1)
 				{
 					global::FiveStarRateScript __cl_gen_ret = new global::FiveStarRateScript();
-					translatorDelegate.Push(L, __cl_gen_ret);
+					translator.Push(L, __cl_gen_ret);
 					
 					return 1;
 				}
@@ -73,11 +73,11 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 // Stack slot 1 holds the instance (the self of a method call); the cast throws if
                 // Lua passes some other object, and the catch reports that as a Lua error.
-                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translatorDelegate.FastGetCSObj(L, 1);
-                translatorDelegate.Push(L, gen_to_be_invoked.closeBtn);
+                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translator.FastGetCSObj(L, 1);
+                translator.Push(L, gen_to_be_invoked.closeBtn);
             } 
             catch(System.Exception gen_e) 
             {
@@ -92,9 +92,9 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translatorDelegate.FastGetCSObj(L, 1);
-                translatorDelegate.Push(L, gen_to_be_invoked.OnFinishRate);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translator.FastGetCSObj(L, 1);
+                translator.Push(L, gen_to_be_invoked.OnFinishRate);
             } 
             catch(System.Exception gen_e) 
             {
@@ -109,8 +109,8 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translatorDelegate.FastGetCSObj(L, 1);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translator.FastGetCSObj(L, 1);
                 // The url is pushed as a Lua string instead of through the translator, so Lua sees
                 // a string value and not an object handle.
                 XLua.LuaDLL.Lua.lua_pushstring(L, gen_to_be_invoked.url);
@@ -130,10 +130,10 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translatorDelegate.FastGetCSObj(L, 1);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translator.FastGetCSObj(L, 1);
                 // GetObject converts slot 2 to a RawImage; a Lua nil clears the field.
-                gen_to_be_invoked.closeBtn = (UnityEngine.UI.RawImage)translatorDelegate.GetObject(L, 2, typeof(UnityEngine.UI.RawImage));
+                gen_to_be_invoked.closeBtn = (UnityEngine.UI.RawImage)translator.GetObject(L, 2, typeof(UnityEngine.UI.RawImage));
             } 
             catch(System.Exception gen_e) 
             {
@@ -147,11 +147,11 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translatorDelegate.FastGetCSObj(L, 1);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translator.FastGetCSObj(L, 1);
                 // The Lua function in slot 2 is wrapped as an Action, and assigning it replaces
                 // any earlier callback instead of adding to it.
-                gen_to_be_invoked.OnFinishRate = translatorDelegate.GetDelegate<System.Action>(L, 2);
+                gen_to_be_invoked.OnFinishRate = translator.GetDelegate<System.Action>(L, 2);
             } 
             catch(System.Exception gen_e) 
             {
@@ -165,8 +165,8 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translatorDelegate.FastGetCSObj(L, 1);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::FiveStarRateScript gen_to_be_invoked = (global::FiveStarRateScript)translator.FastGetCSObj(L, 1);
                 gen_to_be_invoked.url = XLua.LuaDLL.Lua.lua_tostring(L, 2);
             } 
             catch(System.Exception gen_e) 

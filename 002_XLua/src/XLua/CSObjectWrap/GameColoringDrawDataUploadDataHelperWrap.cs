@@ -15,16 +15,16 @@ namespace XLua.CSObjectWrap
         
         public static void __Register (System.IntPtr L)
         {
-            ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             System.Type type = typeof(Game.ColoringDraw.Data.UploadDataHelper);
-            XLua.Utils.BeginObjectRegister(type, L, translatorDelegate, 0, 0, 0, 0, -1);
+            XLua.Utils.BeginObjectRegister(type, L, translator, 0, 0, 0, 0, -1);
             
-			XLua.Utils.EndObjectRegister(type, L, translatorDelegate, null, null,
+			XLua.Utils.EndObjectRegister(type, L, translator, null, null,
 			    null, null, null);
 
 		    // The counts 10, 1, 1 size the class table for the static functions and fields and the
 		    // single getter and setter pair registered below.
-		    XLua.Utils.BeginClassRegister(type, L, ___CreateInstance, 10, 1, 1);
+		    XLua.Utils.BeginClassRegister(type, L, __CreateInstance, 10, 1, 1);
 			XLua.Utils.RegisterFunc(L, -4, "GetConfVersion", _m_GetConfVersion_xlua_st_);
             XLua.Utils.RegisterFunc(L, -4, "Init", _m_Init_xlua_st_);
             XLua.Utils.RegisterFunc(L, -4, "GetInstance", _m_GetInstance_xlua_st_);
@@ -37,26 +37,26 @@ namespace XLua.CSObjectWrap
 			
 			// The bundle-id prefix is stored in the class table as a fixed value at registration
 			// time, so Lua reads a copy and writing to it does not reach C#.
-			XLua.Utils.RegisterObject(L, translatorDelegate, -4, "_preBundleId", "com.toyfold.");
+			XLua.Utils.RegisterObject(L, translator, -4, "_preBundleId", Game.ColoringDraw.Data.UploadDataHelper._preBundleId);
             XLua.Utils.RegisterFunc(L, -2, "ResentIntervals", _g_get_ResentIntervals);
             
 			XLua.Utils.RegisterFunc(L, -1, "ResentIntervals", _s_set_ResentIntervals);
             
-			XLua.Utils.EndClassRegister(type, L, translatorDelegate);
+			XLua.Utils.EndClassRegister(type, L, translator);
         }
         
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
-        static int ___CreateInstance(System.IntPtr L)
+        static int __CreateInstance(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
 				// A constructor call from Lua carries only the class table, so exactly one stack
 				// value is required.
 				if(XLua.LuaDLL.Lua.lua_gettop(L) == 1)
 				{
 					Game.ColoringDraw.Data.UploadDataHelper __cl_gen_ret = new Game.ColoringDraw.Data.UploadDataHelper();
-					translatorDelegate.Push(L, __cl_gen_ret);
+					translator.Push(L, __cl_gen_ret);
 					
 					return 1;
 				}
@@ -118,13 +118,13 @@ namespace XLua.CSObjectWrap
         static int _m_GetInstance_xlua_st_(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
                 {
                     
                         
                         Game.ColoringDraw.Data.UploadDataHelper __cl_gen_ret = Game.ColoringDraw.Data.UploadDataHelper.GetInstance(  );
-                        translatorDelegate.Push(L, __cl_gen_ret);
+                        translator.Push(L, __cl_gen_ret);
                         
                         
                         
@@ -165,12 +165,12 @@ namespace XLua.CSObjectWrap
         static int _m_GetUrl_xlua_st_(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
                 {
                     // The upload type in slot 1 is converted to the C# enum by the translator, so
                     // Lua must pass a value the translator maps to UploadType.
-                    Game.ColoringDraw.Data.UploadDataHelper.UploadType _type;translatorDelegate.Get(L, 1, out _type);
+                    Game.ColoringDraw.Data.UploadDataHelper.UploadType _type;translator.Get(L, 1, out _type);
                         
                         string __cl_gen_ret = Game.ColoringDraw.Data.UploadDataHelper.GetUrl( _type );
                         XLua.LuaDLL.Lua.lua_pushstring(L, __cl_gen_ret);
@@ -191,13 +191,13 @@ namespace XLua.CSObjectWrap
         static int _m_UploadMessage_xlua_st_(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
                 {
                     string _url = XLua.LuaDLL.Lua.lua_tostring(L, 1);
                     // Slot 2 is taken as a plain object, so any Lua value, tables included, is
                     // passed on unchanged in type.
-                    object _object = translatorDelegate.GetObject(L, 2, typeof(object));
+                    object _object = translator.GetObject(L, 2, typeof(object));
                     
                     Game.ColoringDraw.Data.UploadDataHelper.UploadMessage( _url, _object );
                     
@@ -216,7 +216,7 @@ namespace XLua.CSObjectWrap
         static int _m_UploadTexture_xlua_st_(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
                 {
                     // Static call with no self: arguments start at slot 1, in the order url, file
@@ -226,7 +226,7 @@ namespace XLua.CSObjectWrap
                     string _parameters = XLua.LuaDLL.Lua.lua_tostring(L, 3);
                     // A nil in slot 4 yields a null texture; the cast throws only when a
                     // non-texture object is passed.
-                    UnityEngine.Texture2D _texture2D = (UnityEngine.Texture2D)translatorDelegate.GetObject(L, 4, typeof(UnityEngine.Texture2D));
+                    UnityEngine.Texture2D _texture2D = (UnityEngine.Texture2D)translator.GetObject(L, 4, typeof(UnityEngine.Texture2D));
                     
                     Game.ColoringDraw.Data.UploadDataHelper.UploadTexture( _url, _filePath, _parameters, _texture2D );
                     
@@ -245,12 +245,12 @@ namespace XLua.CSObjectWrap
         static int _m_GetDateTime_xlua_st_(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
                 {
                     // The Lua function is wrapped as an Action<string>, and the result arrives
                     // through that callback later instead of as a return value.
-                    System.Action<string> _callback = translatorDelegate.GetDelegate<System.Action<string>>(L, 1);
+                    System.Action<string> _callback = translator.GetDelegate<System.Action<string>>(L, 1);
                     
                     Game.ColoringDraw.Data.UploadDataHelper.GetDateTime( _callback );
                     

@@ -16,11 +16,11 @@ namespace XLua.CSObjectWrap
         
         public static void __Register (System.IntPtr L)
         {
-            ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             System.Type type = typeof(global::GameManager);
             // The counts 0, 4, 2, 1 size the tables for four methods (the event accessor among
             // them), two getters and one setter, which must agree with the registrations below.
-            XLua.Utils.BeginObjectRegister(type, L, translatorDelegate, 0, 4, 2, 1, -1);
+            XLua.Utils.BeginObjectRegister(type, L, translator, 0, 4, 2, 1, -1);
             XLua.Utils.RegisterFunc(L, -3, "StartGame", _m_StartGame);
             XLua.Utils.RegisterFunc(L, -3, "GetGameStateInfo", _m_GetGameStateInfo);
             XLua.Utils.RegisterFunc(L, -3, "GetAppResInfo", _m_GetAppResInfo);
@@ -34,28 +34,28 @@ namespace XLua.CSObjectWrap
 			// Only localGameStateInfo gets a setter; SummaryInfo is read-only from Lua.
 			XLua.Utils.RegisterFunc(L, -1, "localGameStateInfo", _s_set_localGameStateInfo);
             
-			XLua.Utils.EndObjectRegister(type, L, translatorDelegate, null, null,
+			XLua.Utils.EndObjectRegister(type, L, translator, null, null,
 			    null, null, null);
 
 		    // The count 2 sizes the class table for the static helper and the constructor.
-		    XLua.Utils.BeginClassRegister(type, L, ___CreateInstance, 2, 0, 0);
+		    XLua.Utils.BeginClassRegister(type, L, __CreateInstance, 2, 0, 0);
 			XLua.Utils.RegisterFunc(L, -4, "CalcAssetBundleDownloadURLBySubGame", _m_CalcAssetBundleDownloadURLBySubGame_xlua_st_);
             
 			
             
-			XLua.Utils.EndClassRegister(type, L, translatorDelegate);
+			XLua.Utils.EndClassRegister(type, L, translator);
         }
         
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
-        static int ___CreateInstance(System.IntPtr L)
+        static int __CreateInstance(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 
 				if(XLua.LuaDLL.Lua.lua_gettop(L) == 1)
 				{
 					global::GameManager __cl_gen_ret = new global::GameManager();
-					translatorDelegate.Push(L, __cl_gen_ret);
+					translator.Push(L, __cl_gen_ret);
 					
 					return 1;
 				}
@@ -74,9 +74,9 @@ namespace XLua.CSObjectWrap
         static int _m_StartGame(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
             
             
                 {
@@ -100,9 +100,9 @@ namespace XLua.CSObjectWrap
         static int _m_GetGameStateInfo(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
             
             
                 {
@@ -110,7 +110,7 @@ namespace XLua.CSObjectWrap
                     
                         MainApp.GameStateInfo __cl_gen_ret = gen_to_be_invoked.GetGameStateInfo( _id );
                         // A null result is pushed as nil, so callers must check before using it.
-                        translatorDelegate.Push(L, __cl_gen_ret);
+                        translator.Push(L, __cl_gen_ret);
                         
                         
                         
@@ -128,16 +128,16 @@ namespace XLua.CSObjectWrap
         static int _m_GetAppResInfo(System.IntPtr L)
         {
             try {
-				ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
             
             
                 {
                     string _UUID = XLua.LuaDLL.Lua.lua_tostring(L, 2);
                     
                         MainApp.AppResInfo __cl_gen_ret = gen_to_be_invoked.GetAppResInfo( _UUID );
-                        translatorDelegate.Push(L, __cl_gen_ret);
+                        translator.Push(L, __cl_gen_ret);
                         
                         
                         
@@ -183,9 +183,9 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
-                translatorDelegate.Push(L, gen_to_be_invoked.SummaryInfo);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
+                translator.Push(L, gen_to_be_invoked.SummaryInfo);
             } 
             catch(System.Exception gen_e) 
             {
@@ -200,9 +200,9 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
-                translatorDelegate.Push(L, gen_to_be_invoked.localGameStateInfo);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
+                translator.Push(L, gen_to_be_invoked.localGameStateInfo);
             } 
             catch(System.Exception gen_e) 
             {
@@ -218,11 +218,11 @@ namespace XLua.CSObjectWrap
         {
             try 
             {
-                ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
+                ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
                 // A Lua nil in slot 2 clears the field; a value of the wrong type makes the cast
                 // throw, and that is reported as a Lua error.
-                gen_to_be_invoked.localGameStateInfo = (MainApp.LocalGameStateInfo)translatorDelegate.GetObject(L, 2, typeof(MainApp.LocalGameStateInfo));
+                gen_to_be_invoked.localGameStateInfo = (MainApp.LocalGameStateInfo)translator.GetObject(L, 2, typeof(MainApp.LocalGameStateInfo));
             } 
             catch(System.Exception gen_e) 
             {
@@ -236,14 +236,14 @@ namespace XLua.CSObjectWrap
         static int _e_onStartGameCallback(System.IntPtr L) 
         {
             try {
-		        ObjectTranslator translatorDelegate = ObjectTranslatorPool.Instance.Find(L);
+		        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 // Expected stack: self, then the "+" or "-" operator string, then the handler.
                 int gen_param_count = XLua.LuaDLL.Lua.lua_gettop(L);
-                global::GameManager gen_to_be_invoked = (global::GameManager)translatorDelegate.FastGetCSObj(L, 1);
+                global::GameManager gen_to_be_invoked = (global::GameManager)translator.FastGetCSObj(L, 1);
                 // Lua sees a separate delegate wrapper for each function, so removing with "-"
                 // only detaches a handler when the translator returns the same delegate that "+"
                 // added.
-                global::GameManager.OnStartGameCallback gen_delegate = translatorDelegate.GetDelegate<global::GameManager.OnStartGameCallback>(L, 3);
+                global::GameManager.OnStartGameCallback gen_delegate = translator.GetDelegate<global::GameManager.OnStartGameCallback>(L, 3);
                 if(gen_delegate == null) 
                 {
                     return XLua.LuaDLL.Lua.luaL_error(L, "#3 need GameManager.OnStartGameCallback!");

@@ -1,6 +1,5 @@
 namespace XLua.CSObjectWrap
 {
-    using Spine.Unity;
     using System;
     using XLua;
     using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
@@ -14,19 +13,19 @@ namespace XLua.CSObjectWrap
 		}
 		public static void __Register(RealStatePtr L)
 		{
-			ObjectTranslatorExtensions externals = (object) ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+			ObjectTranslatorExtensions translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
 			// The enum has no instance methods or fields, so every object count is zero.
-			Utils.BeginObjectRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, externals, 0, 0, 0, 0, -1);
-			Utils.EndObjectRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, externals, null, null, null, null, null);
+			Utils.BeginObjectRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, translator, 0, 0, 0, 0, -1);
+			Utils.EndObjectRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, translator, null, null, null, null, null);
 			// The 4 counts Off, IgnoreColor, IgnoreAll and __CastFrom, so it must grow with any
 			// new entry.
 			Utils.BeginClassRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, null, 4, 0, 0);
 			// -4 is the class table's stack slot after BeginClassRegister.
-			Utils.RegisterObject(L, externals, -4, "Off", SkeletonPainter.TexturePainter.IgnoreReferenceColorType.Off);
-			Utils.RegisterObject(L, externals, -4, "IgnoreColor", SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreColor);
-			Utils.RegisterObject(L, externals, -4, "IgnoreAll", SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreAll);
-			Utils.RegisterFunc(L, -4, "__CastFrom", new LuaCSFunction(SkeletonPainterTexturePainterIgnoreReferenceColorTypeWrap.__CastFrom));
-			Utils.EndClassRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, externals);
+			Utils.RegisterObject(L, translator, -4, "Off", SkeletonPainter.TexturePainter.IgnoreReferenceColorType.Off);
+			Utils.RegisterObject(L, translator, -4, "IgnoreColor", SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreColor);
+			Utils.RegisterObject(L, translator, -4, "IgnoreAll", SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreAll);
+			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.EndClassRegister(typeof(SkeletonPainter.TexturePainter.IgnoreReferenceColorType), L, translator);
 		}
 		/// <summary>
 		/// Needed so AOT-compiled builds can pass this static method to Lua's native side.
@@ -34,28 +33,28 @@ namespace XLua.CSObjectWrap
 		[MonoPInvokeCallback(typeof(LuaCSFunction))]
 		private static int __CastFrom(System.IntPtr L)
 		{
-			ObjectTranslatorExtensions externals = (object) ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
-			LuaTypes types = XLua.LuaDLL.Lua.lua_type(L, 1);
-			if (types == LuaTypes.LUA_TNUMBER)
+			ObjectTranslatorExtensions translator = ObjectTranslatorPool.Instance.Find(L) as ObjectTranslatorExtensions;
+			LuaTypes lua_type = XLua.LuaDLL.Lua.lua_type(L, 1);
+			if (lua_type == LuaTypes.LUA_TNUMBER)
 			{
 				// Numbers become the enum by a direct cast, so a value outside the three names is
 				// still pushed.
-				externals.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, (SkeletonPainter.TexturePainter.IgnoreReferenceColorType)XLua.LuaDLL.Lua.xlua_tointeger(L, 1));
+				translator.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, (SkeletonPainter.TexturePainter.IgnoreReferenceColorType)XLua.LuaDLL.Lua.xlua_tointeger(L, 1));
 			}
 			else
 			{
-				if (types != LuaTypes.LUA_TSTRING)
+				if (lua_type != LuaTypes.LUA_TSTRING)
 				{
-					return XLua.LuaDLL.Lua.luaL_error(L, "invalid lua type for SkeletonPainter.TexturePainter.IgnoreReferenceColorType! Expect number or string, got + " + types);
+					return XLua.LuaDLL.Lua.luaL_error(L, "invalid lua type for SkeletonPainter.TexturePainter.IgnoreReferenceColorType! Expect number or string, got + " + lua_type);
 				}
 				// Names are tried in order, and a string matching none raises a Lua error.
 				if (XLua.LuaDLL.Lua.xlua_is_eq_str(L, 1, "Off"))
 				{
-					externals.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType.Off);
+					translator.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType.Off);
 				}
 				else if (XLua.LuaDLL.Lua.xlua_is_eq_str(L, 1, "IgnoreColor"))
 				{
-					externals.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreColor);
+					translator.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreColor);
 				}
 				else
 				{
@@ -63,7 +62,7 @@ namespace XLua.CSObjectWrap
 					{
 						return XLua.LuaDLL.Lua.luaL_error(L, "invalid string for SkeletonPainter.TexturePainter.IgnoreReferenceColorType!");
 					}
-					externals.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreAll);
+					translator.PushSkeletonPainterTexturePainterIgnoreReferenceColorType(L, SkeletonPainter.TexturePainter.IgnoreReferenceColorType.IgnoreAll);
 				}
 			}
 			// Returns 1 because exactly one result was pushed.

@@ -24,49 +24,49 @@ namespace XLua.CSObjectWrap
         bool System.Collections.IEnumerator.MoveNext()
         {
             RealStatePtr L = luaEnv.L;
-            int ret = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
+            int err_func = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
             LuaAPI.lua_getref(L, luaReference);
             LuaAPI.xlua_pushasciistring(L, "MoveNext");
             if (0 != LuaAPI.xlua_pgettable(L, -2))
             {
-                luaEnv.ThrowExceptionFromError(ret - 1);
+                luaEnv.ThrowExceptionFromError(err_func - 1);
             }
             if (!LuaAPI.lua_isfunction(L, -1))
             {
                 LuaAPI.xlua_pushasciistring(L, "no such function MoveNext");
-                luaEnv.ThrowExceptionFromError(ret - 1);
+                luaEnv.ThrowExceptionFromError(err_func - 1);
             }
             LuaAPI.lua_pushvalue(L, -2);
             LuaAPI.lua_remove(L, -3);
-            int __gen_error = LuaAPI.lua_pcall(L, 1, 1, ret);
+            int __gen_error = LuaAPI.lua_pcall(L, 1, 1, err_func);
             if (__gen_error != 0)
-                luaEnv.ThrowExceptionFromError(ret - 1);
-                bool __gen_ret = LuaAPI.lua_toboolean(L, ret + 1);
-            LuaAPI.lua_settop(L, ret -1);
+                luaEnv.ThrowExceptionFromError(err_func - 1);
+                bool __gen_ret = LuaAPI.lua_toboolean(L, err_func + 1);
+            LuaAPI.lua_settop(L, err_func -1);
             return __gen_ret;
         }
 
         void System.Collections.IEnumerator.Reset()
         {
             RealStatePtr L = luaEnv.L;
-            int ret = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
+            int err_func = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
             LuaAPI.lua_getref(L, luaReference);
             LuaAPI.xlua_pushasciistring(L, "Reset");
             if (0 != LuaAPI.xlua_pgettable(L, -2))
             {
-                luaEnv.ThrowExceptionFromError(ret - 1);
+                luaEnv.ThrowExceptionFromError(err_func - 1);
             }
             if (!LuaAPI.lua_isfunction(L, -1))
             {
                 LuaAPI.xlua_pushasciistring(L, "no such function Reset");
-                luaEnv.ThrowExceptionFromError(ret - 1);
+                luaEnv.ThrowExceptionFromError(err_func - 1);
             }
             LuaAPI.lua_pushvalue(L, -2);
             LuaAPI.lua_remove(L, -3);
-            int __gen_error = LuaAPI.lua_pcall(L, 1, 0, ret);
+            int __gen_error = LuaAPI.lua_pcall(L, 1, 0, err_func);
             if (__gen_error != 0)
-                luaEnv.ThrowExceptionFromError(ret - 1);
-            LuaAPI.lua_settop(L, ret -1);
+                luaEnv.ThrowExceptionFromError(err_func - 1);
+            LuaAPI.lua_settop(L, err_func -1);
         }
 
 		object System.Collections.IEnumerator.Current
@@ -75,7 +75,7 @@ namespace XLua.CSObjectWrap
 			{
                 RealStatePtr L = luaEnv.L;
                 int top = LuaAPI.lua_gettop(L);
-                ObjectTranslatorExtensions objectTranslatorExtensions = luaEnv.translator as ObjectTranslatorExtensions;
+                ObjectTranslatorExtensions translator = luaEnv.translator as ObjectTranslatorExtensions;
 				LuaAPI.lua_getref(L, luaReference);
 				LuaAPI.xlua_pushasciistring(L, "Current");
 				if (0 != LuaAPI.xlua_pgettable(L, -2))
@@ -83,7 +83,7 @@ namespace XLua.CSObjectWrap
 					luaEnv.ThrowExceptionFromError(top);
 				}
 				
-				object ret = (object)objectTranslatorExtensions.GetObject(L, -1, typeof(object));
+				object ret = translator.GetObject(L, -1, typeof(object));
 				LuaAPI.lua_pop(L, 2);
 				return ret;
 			}

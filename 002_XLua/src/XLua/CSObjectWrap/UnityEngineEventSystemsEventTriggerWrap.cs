@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine.Events;
 using XLua;
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using XLua.LuaDLL;

@@ -17,7 +17,7 @@ namespace XLua.CSObjectWrap
 			    int __gen_param_count = LuaAPI.lua_gettop(L);
                 // The handler is converted before the operator is checked, so a missing or
                 // unsuitable handler fails here even for a bad operator.
-                System.Action<bool> __gen_action0 = (System.Action<bool>)translator.GetDelegate<System.Action<bool>>(L, 2);
+                System.Action<bool> __gen_action0 = translator.GetDelegate<System.Action<bool>>(L, 2);
                 if (__gen_action0 == null) 
                 {
                     return LuaAPI.luaL_error(L, "#2 need System.Action<bool>!");

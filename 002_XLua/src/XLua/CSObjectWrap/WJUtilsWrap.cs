@@ -130,7 +130,7 @@ namespace XLua.CSObjectWrap
 			// example WJUtils._ACTION_VOID_CALLBACK_INAPP_PURCHASE.
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INAPP_PURCHASE", 11);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_GAME_INIT_COMPLETE", 14);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_CONFIRM_QUIT", 16);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_CONFIRM_QUIT", global::WJUtils.ACTION_VOID_CONFIRM_QUIT);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_RESCAN_MEDIA_FILE", 17);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_GET_THISAPP_VERSION_NAME", 18);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_MOREGAME_SHOW_BUTTON", 19);
@@ -138,7 +138,7 @@ namespace XLua.CSObjectWrap
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_GET_DEVICE_MODEL", 26);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_CALLBACK_DIALOG_3BUTTONS", 27);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_AWARD_SHOW_DIALOG", 29);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_CHARTBOOST", 31);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_CHARTBOOST", global::WJUtils.ACTION_VOID_CHARTBOOST);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_GET_DEVICE_TYPE", 33);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_IOS_SAVEPHOTO_TO_ALBUM", 34);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_GET_DEVICE_ORIENTATION", 38);
@@ -154,9 +154,9 @@ namespace XLua.CSObjectWrap
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_GET_IDFA_ORIGINAL", 105);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_GET_IDFV_ORIGINAL", 112);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RETSTR_INTERSTITIAL_READY", 118);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INTERSTITIAL_START", 119);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INTERSTITIAL_STOP", 120);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL", 121);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INTERSTITIAL_START", global::WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_START);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INTERSTITIAL_STOP", global::WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_STOP);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL", global::WJUtils._ACTION_VOID_CALLBACK_INTERSTITIAL_FAIL);
 			// Codes here are not in numeric order; 138 is registered before 133. Lookup is by
 			// name, so order has no effect, but any new code must not reuse a number that is
 			// already taken.
@@ -166,7 +166,7 @@ namespace XLua.CSObjectWrap
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_UI_IMPACT_FEEDBACK", 133);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_LOCALE_COUNTRY_CODE", 134);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_TORVILOR_CROSS_INTERSTITIAL", 135);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION", 136);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION", global::WJUtils._ACTION_RETSTR_TORVILOR_ANDROID_NATIVE_VERSION);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CHECK_IAP_PURCHASE_FINISH", 137);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_SHOW_FEEDLIST", 139);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_HIDE_FEEDLIST", 140);
@@ -174,14 +174,14 @@ namespace XLua.CSObjectWrap
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_FEEDLIST_HIDE", 142);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_MOREGAME_DATA_READY", 144);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_MOREGAME_BUTTON_SHOW", 145);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_MOREGAME_BUTTON_CLICK", 146);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_MOREGAME_BUTTON_CLICK", global::WJUtils._ACTION_VOID_MOREGAME_BUTTON_CLICK);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_GET_ALL_PREFS_KEY", 147);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_GET_PRAISE_REWARD_PARAMS", 148);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_GP_OWNED_ENTITLEMENT", 149);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_COPY_TXT", 150);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_REVIEW_STATUS", 151);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_BANNER_START", 153);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_BANNER_STOP", 154);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_BANNER_START", global::WJUtils._ACTION_VOID_CALLBACK_BANNER_START);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_BANNER_STOP", global::WJUtils._ACTION_VOID_CALLBACK_BANNER_STOP);
 			// 999 stands apart from the small consecutive codes. Scripts should compare against
 			// this constant rather than the literal number.
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_VOID_CALLBACK_SHARE_RESULT", 999);
@@ -191,7 +191,7 @@ namespace XLua.CSObjectWrap
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_SET_MAX_USERID", 7031);
 			// The result codes are one-letter strings, not numbers. Lua must compare a callback
 			// result with these string values, because comparing with a number will never match.
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RESULT_YES", "Y");
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RESULT_YES", global::WJUtils.ACTION_RESULT_YES);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RESULT_NO", "N");
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RESULT_OK", "O");
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTION_RESULT_IAP_RESTORE_SUCCESS", "R");
@@ -199,7 +199,7 @@ namespace XLua.CSObjectWrap
 			// floater codes use the 7000s. A new code should stay in the range of its group.
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_RETSTR_HAS_PERMISSION", 6000);
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_REQUEST_PERMISSION", 6001);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_REQUEST_PERMISSION", 6002);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "_ACTION_VOID_CALLBACK_REQUEST_PERMISSION", global::WJUtils._ACTION_VOID_CALLBACK_REQUEST_PERMISSION);
 			// The ad sizes are C# chars, not strings. What Lua sees is whatever xLua produces when
 			// it pushes a char. Scripts should pass these constants back unchanged rather than
 			// build their own values.

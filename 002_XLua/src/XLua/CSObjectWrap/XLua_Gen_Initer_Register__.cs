@@ -50,7 +50,6 @@ namespace XLua.CSObjectWrap
 		/// </summary>
 		static void wrapInit1(LuaEnv luaenv, ObjectTranslator translator)
 		{
-			var translatorEx = translator as ObjectTranslatorExtensions;
 		}
 		
 		/// <summary>
